@@ -1,0 +1,8 @@
+namespace Norvotor.Epm.Business.Resources2
+{
+    public enum RecordType
+    {
+        Insert,
+        Update,
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+using Microsoft.Office.Project.Server.Library;
+using Microsoft.ProjectServer.Client;
+using Norvotor.Epm.Context;
+using Norvotor.Epm.Common.Resources;
+using Norvotor.Epm.Data.ServiceCenter.ServiceCenterDataTableAdapters;
+
+
+namespace Norvotor.Epm.Business.ServiceCenter
+{
+    public class UpdateStatusInDbOperation : Operation
+    {
+        private Norvotor.Epm.Context.Context _context;
+	
+	    public UpdateStatusInDbOperation(Context.Context context) :
+			base(context.InstanceUrl, context.EpmConfigPath) { _context = context; }
+
+        public void Execute(Guid sessionUid, string currentInstance)
+        {
+            _context.Logger.Write(Epm.Common.Enumerables.Logging.ELoggingLevel.Verbose, "STARTING update status in database at {0}", DateTime.Now);
+            using (Epm.Data.ServiceCenter.ServiceCenterDataTableAdapters.QueryTableAdapter tu = new Epm.Data.ServiceCenter.ServiceCenterDataTableAdapters.QueryTableAdapter(InstanceUrl, EpmConfigPath))
+            {
+                tu.SP_PER_Export_UpdateStatus2A(sessionUid, currentInstance);
+            }
+          
+         }
+    }
+}

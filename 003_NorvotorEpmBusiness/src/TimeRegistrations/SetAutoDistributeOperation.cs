@@ -1,0 +1,23 @@
+using Norvotor.Epm.Context;
+using Norvotor.Epm.Data.TimeRegistrations.ExportTimeRegistrationDataTableAdapters;
+using Nirvana.Core.Business;
+using Nirvana.Core.Transactions;
+
+namespace Norvotor.Epm.Business.TimeRegistrations
+{
+    internal class SetAutoDistributeOperation : Operation
+    {
+        public SetAutoDistributeOperation(ISession session)
+            : base(session)
+        {
+        }
+
+        public void Execute(Context.Context context)
+        {
+            using (var queries = new QueriesTableAdapter(context.InstanceUrl, context.EpmConfigPath))
+            {
+                queries.SetAutoDistributeField();
+            }
+        }
+    }
+}

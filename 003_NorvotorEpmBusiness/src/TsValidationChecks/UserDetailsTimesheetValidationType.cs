@@ -1,0 +1,10 @@
+namespace Norvotor.Epm.Business.TsValidationChecks
+{
+    internal enum UserDetailsTimesheetValidationType
+    {
+        NoValidation,
+        Full,
+        Warning,
+        Blocking
+    }
+}

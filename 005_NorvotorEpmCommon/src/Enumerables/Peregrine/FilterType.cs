@@ -1,0 +1,9 @@
+namespace Norvotor.Epm.Common.Enumerables.Peregrine
+{
+    public enum FilterType
+    {
+        New
+       , Default
+       , Custom
+    }
+}

@@ -1,0 +1,11 @@
+namespace Nirvana.Common.Content.FileSystem
+{
+    public class FileSystemDocument : DocumentBase
+    {
+        public FileSystemDocument()
+            : base()
+        {
+
+        }
+    }
+}
