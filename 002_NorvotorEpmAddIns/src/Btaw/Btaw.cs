@@ -285,7 +285,7 @@ namespace Norvotor.Epm.Addins.Btaw
 
                     IEnumerable<BtawMessage> messagesActionLevel = BuildMessages(PjField.pjTaskName, task, false, null);
 
-                    if (messagesActionLevel.Any(m => m.Level == BtawActionLevel.ActionIsDenied))
+                    if (messagesActionLevel.Any(m => m.Level == BtawActionLevel.Blocking))
                     {
                         messages.AddRange(messagesActionLevel);
                         task.SetField(CustomFields.BtawTraceFlag, "1");
@@ -303,7 +303,7 @@ namespace Norvotor.Epm.Addins.Btaw
                     btawMessageDialog.ShowDialog();
                 }
 
-                return !(messages.Any(m => m.Level == BtawActionLevel.ActionIsDenied));
+                return !(messages.Any(m => m.Level == BtawActionLevel.Blocking));
             }
             catch (Exception ex)
             {

@@ -79,24 +79,24 @@ namespace Norvotor.Epm.Business.Btaw
                 configuration = new Entities.General.ConfigurationDataTable();
             }
 
-            _bce1DoesNotExist = GetParamterValue(configuration, "BCe_1 Does not exist", BtawActionLevel.Report);
-            _bce2Archived = GetParamterValue(configuration, "BCe_2 Archived", BtawActionLevel.Report);
-            _bce3ActualsBeforeStartDate = GetParamterValue(configuration, "BCe_3 Actuals before start date", BtawActionLevel.Report);
-            _bce4ActualsAfterEndDate = GetParamterValue(configuration, "BCe_4 Actuals after end date", BtawActionLevel.Report);
-            _bce5Closed = GetParamterValue(configuration, "BCe_5 Closed", BtawActionLevel.Report);
-            _bce6NotAllowed = GetParamterValue(configuration, "BCe_6 Not allowed", BtawActionLevel.Report);
-            _bce7NotAllowedToDelete = GetParamterValue(configuration, "BCe_7 Not allowed to delete", BtawActionLevel.Report);
-            _bce8ActualsBeforeManagedPeriodLimitDate = GetParamterValue(configuration, "BCe_8 Actuals before managed period limit date", BtawActionLevel.Report);
-            _obse2Archived = GetParamterValue(configuration, "OBSe_2 Archived", BtawActionLevel.Report);
-            _obse3ActualsBeforeStartDate = GetParamterValue(configuration, "OBSe_3 Actuals before start date", BtawActionLevel.Report);
-            _obse4ActualsAfterEndDate = GetParamterValue(configuration, "OBSe_4 Actuals after end date", BtawActionLevel.Report);
-            _obse6NotAllowed = GetParamterValue(configuration, "OBSe_6 Not allowed", BtawActionLevel.Report);
-            _obse7NotAllowedToDelete = GetParamterValue(configuration, "OBSe_7 Not allowed to delete", BtawActionLevel.Report);
-            _bce2ArchivedObsContext = GetParamterValue(configuration, "BCe_2_OBS Not allowed to delete", BtawActionLevel.Report);
-            _bci1ActualsWillBeTransferred = GetParamterValue(configuration, "BCi_1 Actuals will be transferred", BtawActionLevel.Report);
-            _obsi1ActualsWillBeTransferred = GetParamterValue(configuration, "OBSi_1 Actuals will be transferred", BtawActionLevel.Report);
-            _info1ActualsBeforeCutOffDate = GetParamterValue(configuration, "Info_1 Actuals Before Cut Off Date", BtawActionLevel.Report);
-            _pube1NotAllowedToChangeField = GetParamterValue(configuration, "Pube_1 Not allowed to change field", BtawActionLevel.Report);
+            _bce1DoesNotExist = GetParamterValue(configuration, "BCe_1 Does not exist", BtawActionLevel.Warning);
+            _bce2Archived = GetParamterValue(configuration, "BCe_2 Archived", BtawActionLevel.Warning);
+            _bce3ActualsBeforeStartDate = GetParamterValue(configuration, "BCe_3 Actuals before start date", BtawActionLevel.Warning);
+            _bce4ActualsAfterEndDate = GetParamterValue(configuration, "BCe_4 Actuals after end date", BtawActionLevel.Warning);
+            _bce5Closed = GetParamterValue(configuration, "BCe_5 Closed", BtawActionLevel.Warning);
+            _bce6NotAllowed = GetParamterValue(configuration, "BCe_6 Not allowed", BtawActionLevel.Warning);
+            _bce7NotAllowedToDelete = GetParamterValue(configuration, "BCe_7 Not allowed to delete", BtawActionLevel.Warning);
+            _bce8ActualsBeforeManagedPeriodLimitDate = GetParamterValue(configuration, "BCe_8 Actuals before managed period limit date", BtawActionLevel.Warning);
+            _obse2Archived = GetParamterValue(configuration, "OBSe_2 Archived", BtawActionLevel.Warning);
+            _obse3ActualsBeforeStartDate = GetParamterValue(configuration, "OBSe_3 Actuals before start date", BtawActionLevel.Warning);
+            _obse4ActualsAfterEndDate = GetParamterValue(configuration, "OBSe_4 Actuals after end date", BtawActionLevel.Warning);
+            _obse6NotAllowed = GetParamterValue(configuration, "OBSe_6 Not allowed", BtawActionLevel.Warning);
+            _obse7NotAllowedToDelete = GetParamterValue(configuration, "OBSe_7 Not allowed to delete", BtawActionLevel.Warning);
+            _bce2ArchivedObsContext = GetParamterValue(configuration, "BCe_2_OBS Not allowed to delete", BtawActionLevel.Warning);
+            _bci1ActualsWillBeTransferred = GetParamterValue(configuration, "BCi_1 Actuals will be transferred", BtawActionLevel.Warning);
+            _obsi1ActualsWillBeTransferred = GetParamterValue(configuration, "OBSi_1 Actuals will be transferred", BtawActionLevel.Warning);
+            _info1ActualsBeforeCutOffDate = GetParamterValue(configuration, "Info_1 Actuals Before Cut Off Date", BtawActionLevel.Warning);
+            _pube1NotAllowedToChangeField = GetParamterValue(configuration, "Pube_1 Not allowed to change field", BtawActionLevel.Warning);
         }
 
         protected void AppendMessages(IEnumerable<BtawMessage> messages)
@@ -217,7 +217,7 @@ namespace Norvotor.Epm.Business.Btaw
         public void AddMessageNotConnectedToProjectServer()
         {
             var message = MessageReaders.OfflineMessageReader(LocalDirectory, OfflineMessages.R_TimeSheetLineCannotConnectToProjectServer, LcId);
-            _messages.Add(new BtawMessage { Message = message, Level = BtawActionLevel.Prevent });
+            _messages.Add(new BtawMessage { Message = message, Level = BtawActionLevel.Blocking });
         }
 
         private static BtawActionLevel GetParamterValue(IEnumerable<ConfigurationRow> configuration, string parameter, BtawActionLevel defaultValue)

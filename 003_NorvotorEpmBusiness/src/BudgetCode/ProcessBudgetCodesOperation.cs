@@ -349,7 +349,7 @@ namespace Norvotor.Epm.Business.BudgetCode
             try
             {
                 var dtCreated = oldRow.Created;
-                _context.Logger.Write(ELoggingLevel.Trace, "Budget code '{0}' reassigned to '{1}' ", 
+                _context.Logger.Write(ELoggingLevel.Verbose, "Budget code '{0}' reassigned to '{1}' ", 
                     new object[] { oldRow.BudgetCodeName, newRow.BudgetCodeName });
 
                 DeleteForReAssigning(oldRow);
@@ -390,7 +390,7 @@ namespace Norvotor.Epm.Business.BudgetCode
                     {
                         if (!_budgetCodesInuse.Where(bc => bc.Equals(existingRow.BudgetCodeName, StringComparison.Ordinal)).Any())
                         {
-                            _context.Logger.Write(ELoggingLevel.Trace, "BudgetCode '{0}' deleted",
+                            _context.Logger.Write(ELoggingLevel.Verbose, "BudgetCode '{0}' deleted",
                                 new object[] { existingRow.BudgetCodeName });
                             existingRow.Delete();
                         }
@@ -400,7 +400,7 @@ namespace Norvotor.Epm.Business.BudgetCode
                             existingRow.Archive = true;
                             existingRow.TimeRegistrationStatus = "Closed";
                             existingRow.Modified = DateTime.Now;
-                            _context.Logger.Write(ELoggingLevel.Trace,
+                            _context.Logger.Write(ELoggingLevel.Verbose,
                                 "Info: '{0}' marked as invalid. Budget code still in use in project plan",
                                     new object[] { existingRow.BudgetCodeName });
                         }

@@ -30,7 +30,7 @@ namespace Norvotor.Epm.Business.BudgetCode
             }
             catch (Exception ex)
             {
-                context.Logger.Write(ELoggingLevel.Fatal, "Save BudgetCodes failed:\r\n{0}", new object[] { ex.Message });
+                context.Logger.Write(ELoggingLevel.Critical, "Save BudgetCodes failed:\r\n{0}", new object[] { ex.Message });
                 throw ex;
             }
         }

@@ -35,7 +35,7 @@ namespace Norvotor.Epm.Business.BudgetCode
 
 					budgetCode = inputDataTable[i].BudgetCodeName;                  
 
-					if (budgetCodeKey == EBudgetCodeKey.BudgetCodeName)
+					if (budgetCodeKey == EBudgetCodeKey.Level1)
 					{
 						resultValid = ValidateBudgetCodeName(ref inputDataTable, i);
 						resultValid = ValidateMandatoryFieldsICT(ref inputDataTable, i) && resultValid;

@@ -20,7 +20,7 @@ namespace Norvotor.Epm.Business.CleanUp
 
 		public void Execute(string includedPathParameters, string excludedModuleNames, DateTime oldestDate)
 		{
-			_context.Logger.Write(ELoggingLevel.INFORMATION, "STARTING cleanup of archived files at {0}", DateTime.Now);
+			_context.Logger.Write(ELoggingLevel.Information, "STARTING cleanup of archived files at {0}", DateTime.Now);
 
 			CleanUpData.ToBeArchivedPathsDataTable toBeArchivedPaths =
 				new ToBeArchivedPathsTableAdapter(InstanceUrl, EpmConfigPath).
@@ -54,17 +54,17 @@ namespace Norvotor.Epm.Business.CleanUp
 						}
 						catch (Exception ex)
 						{
-							_context.Logger.Write(ELoggingLevel.WARNING, "File '{0}' could not be deleted due to the following error: '{1}'", fileInfo.FullName, ex.Message);
+							_context.Logger.Write(ELoggingLevel.Warning, "File '{0}' could not be deleted due to the following error: '{1}'", fileInfo.FullName, ex.Message);
 						}
 					}
 				}
 
-				_context.Logger.Write(ELoggingLevel.INFORMATION, "{0} files from the {1} archive were deleted because they are older then {2}", numberOfDeletedFiles, toBeArchivedPath.modulename, oldestDate);
+				_context.Logger.Write(ELoggingLevel.Information, "{0} files from the {1} archive were deleted because they are older then {2}", numberOfDeletedFiles, toBeArchivedPath.modulename, oldestDate);
 
 			}
 			catch (DirectoryNotFoundException)
 			{
-				_context.Logger.Write(ELoggingLevel.WARNING, "Directory '{0}' for the {1} archive does not exist. No cleanup was performed", toBeArchivedPath.path, toBeArchivedPath.modulename);
+				_context.Logger.Write(ELoggingLevel.Warning, "Directory '{0}' for the {1} archive does not exist. No cleanup was performed", toBeArchivedPath.path, toBeArchivedPath.modulename);
 			}
 		}
 	}

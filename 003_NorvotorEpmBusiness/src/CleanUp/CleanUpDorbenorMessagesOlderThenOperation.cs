@@ -18,11 +18,11 @@ namespace Norvotor.Epm.Business.CleanUp
 		{
 			using (QueriesTableAdapter adapter = new QueriesTableAdapter(InstanceUrl, EpmConfigPath))
 			{
-				_context.Logger.Write(ELoggingLevel.INFORMATION, "STARTING Cleanup of DORBENOR logging requests at {0}", DateTime.Now);
+				_context.Logger.Write(ELoggingLevel.Information, "STARTING Cleanup of DORBENOR logging requests at {0}", DateTime.Now);
 				adapter.DeleteOldRequestDetails(oldestDate);
 				adapter.DeleteOldRequestParameters(oldestDate);
 				int deletedRequests = adapter.DeleteOldRequests(oldestDate);
-				_context.Logger.Write(ELoggingLevel.INFORMATION, "{0} DORBENOR logging requests were deleted at {1}", deletedRequests, DateTime.Now);
+				_context.Logger.Write(ELoggingLevel.Information, "{0} DORBENOR logging requests were deleted at {1}", deletedRequests, DateTime.Now);
 			}
 		}
 	}

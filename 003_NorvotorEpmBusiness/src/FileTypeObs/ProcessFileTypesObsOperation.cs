@@ -72,7 +72,7 @@ namespace Norvotor.Epm.Business.FileTypeObs
                 {
                     existingDataTable.Rows.Add(row);
                 }
-                _context.Logger.Write(Common.Enumerables.Logging.ELoggingLevel.Info,
+                _context.Logger.Write(Common.Enumerables.Logging.ELoggingLevel.Information,
                     "FileType '{0}' OBS '{1}' added.", row.TacticalFileTypeId, row.OBSName);
             }
             catch (Exception ex)
@@ -93,7 +93,7 @@ namespace Norvotor.Epm.Business.FileTypeObs
                         _context.Logger.Write(Common.Enumerables.Logging.ELoggingLevel.Warning,
                         "FileType '{0}' OBS '{1}' reactivated.", oldRow.TacticalFileTypeId, oldRow.OBSName);
                     else
-                        _context.Logger.Write(Common.Enumerables.Logging.ELoggingLevel.Info,
+                        _context.Logger.Write(Common.Enumerables.Logging.ELoggingLevel.Information,
                        "FileType '{0}' OBS '{1}' updated.", oldRow.TacticalFileTypeId, oldRow.OBSName);
 
                     oldRow.Modified = DateTime.Now;

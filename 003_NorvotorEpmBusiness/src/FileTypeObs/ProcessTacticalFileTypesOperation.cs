@@ -62,7 +62,7 @@ namespace Norvotor.Epm.Business.FileTypeObs
                     existingDataTable.Rows.Add(row);
                 }
 
-                _context.Logger.Write(Common.Enumerables.Logging.ELoggingLevel.Info,
+                _context.Logger.Write(Common.Enumerables.Logging.ELoggingLevel.Information,
                     " FileType row Added [{0}]", row.TacticalFileTypeId);
             }
             catch (Exception excp)
@@ -83,7 +83,7 @@ namespace Norvotor.Epm.Business.FileTypeObs
                     oldRow.Modified = DateTime.Now;
                     oldRow.IsValid = true;
 
-                    _context.Logger.Write(Common.Enumerables.Logging.ELoggingLevel.Info,
+                    _context.Logger.Write(Common.Enumerables.Logging.ELoggingLevel.Information,
                         " FileType row Updated [{0}]", oldRow.TacticalFileTypeId);
                 }
                 catch (Exception excp)
@@ -111,7 +111,7 @@ namespace Norvotor.Epm.Business.FileTypeObs
                     {
                         row.Modified = DateTime.Now;
                         row.IsValid = false;
-                        _context.Logger.Write(Common.Enumerables.Logging.ELoggingLevel.Info,
+                        _context.Logger.Write(Common.Enumerables.Logging.ELoggingLevel.Information,
                         "FileType row [{0}] is no longer exported by MISKBC",
                         row.TacticalFileTypeId);
                     }

@@ -117,9 +117,9 @@ namespace Norvotor.Epm.Business.ID2
                     else
                     {
                         //Generate logging for invalid records
-                        if (!Compare(roleRow[APPLICATION].ToString(), _application)) _context.Logger.Write(ELoggingLevel.Informational, "ID2 ROLES: Application '{0}' for authorisations does not match the configured application for line {1} with values RoleID: '{2}', UserID'{3}'", roleRow[APPLICATION], roleRow[ROWNUMBER], roleRow[ROLEID], roleRow[USERID]);
-                        if (!Compare(roleRow[KEY].ToString(), _id2Key)) _context.Logger.Write(ELoggingLevel.Informational, "ID2 ROLES: ID2 Key '{0}' for authorisations does not match the configured ID2 Key for line {1} with values RoleID: '{2}', UserID'{3}'", roleRow[KEY], roleRow[ROWNUMBER], roleRow[ROLEID], roleRow[USERID]);
-                        if (!Compare(roleRow[PILLAR].ToString(), _pillar)) _context.Logger.Write(ELoggingLevel.Informational, "ID2 ROLES: Pillar '{0}' for authorisations does not match the configured Pillar for line {1} with values RoleID: '{2}', UserID'{3}'", roleRow[PILLAR], roleRow[ROWNUMBER], roleRow[ROLEID], roleRow[USERID]);
+                        if (!Compare(roleRow[APPLICATION].ToString(), _application)) _context.Logger.Write(ELoggingLevel.Information, "ID2 ROLES: Application '{0}' for authorisations does not match the configured application for line {1} with values RoleID: '{2}', UserID'{3}'", roleRow[APPLICATION], roleRow[ROWNUMBER], roleRow[ROLEID], roleRow[USERID]);
+                        if (!Compare(roleRow[KEY].ToString(), _id2Key)) _context.Logger.Write(ELoggingLevel.Information, "ID2 ROLES: ID2 Key '{0}' for authorisations does not match the configured ID2 Key for line {1} with values RoleID: '{2}', UserID'{3}'", roleRow[KEY], roleRow[ROWNUMBER], roleRow[ROLEID], roleRow[USERID]);
+                        if (!Compare(roleRow[PILLAR].ToString(), _pillar)) _context.Logger.Write(ELoggingLevel.Information, "ID2 ROLES: Pillar '{0}' for authorisations does not match the configured Pillar for line {1} with values RoleID: '{2}', UserID'{3}'", roleRow[PILLAR], roleRow[ROWNUMBER], roleRow[ROLEID], roleRow[USERID]);
                     }
 
                 }

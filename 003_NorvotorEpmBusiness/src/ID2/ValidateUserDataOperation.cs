@@ -59,10 +59,10 @@ namespace Norvotor.Epm.Business.ID2
 			if (String.IsNullOrEmpty(row[colName].ToString().Trim()))
 			{
 				if (colName == USERID)
-					_context.Logger.Write(ELoggingLevel.WARNING, "ID2 USERS: Userid '{0}' with autorisations for line '{1}' is not known in  EPM Custom table ID2_Users. Insert aborted.",
+					_context.Logger.Write(ELoggingLevel.Warning, "ID2 USERS: Userid '{0}' with autorisations for line '{1}' is not known in  EPM Custom table ID2_Users. Insert aborted.",
 						row[USERID], row[ROWNUMBER]);
 				else
-					_context.Logger.Write(ELoggingLevel.WARNING, "ID2 USERS: {0} is empty for UserID '{1}' for line '{2}'. Insert aborted.",
+					_context.Logger.Write(ELoggingLevel.Warning, "ID2 USERS: {0} is empty for UserID '{1}' for line '{2}'. Insert aborted.",
 						colName, row[USERID], row[ROWNUMBER]);
 				return false;
 			}

@@ -45,7 +45,7 @@ namespace Norvotor.Epm.Business.Obs
             UpdateLookupTablesMultiLang(lutMultiLangDs, false, false);
             CheckInLookupTables(lutUids, false);
 
-            _context.Logger.Write(ELoggingLevel.Info, "Saving obs in database");
+            _context.Logger.Write(ELoggingLevel.Information, "Saving obs in database");
             new SaveObsOperation(InstanceUrl, EpmConfigPath).Execute(_context, existingDataTable);
         }
 
@@ -136,7 +136,7 @@ namespace Norvotor.Epm.Business.Obs
 
                 existingDataTable.Rows.Add(obsRow);
 
-                _context.Logger.Write(ELoggingLevel.Info, "Add OBS '{0}'", obsRow.OBSName);
+                _context.Logger.Write(ELoggingLevel.Information, "Add OBS '{0}'", obsRow.OBSName);
             }
             catch (Exception ex)
             {
@@ -213,7 +213,7 @@ namespace Norvotor.Epm.Business.Obs
 
         private void ArchiveObses(ObsDataTable existingDataTable, List<ObsRow> obsToArchive)
         {
-            _context.Logger.Write(ELoggingLevel.Info, "Starting archiving of OBS Names.");
+            _context.Logger.Write(ELoggingLevel.Information, "Starting archiving of OBS Names.");
 
             var processedObses = new HashSet<string>();
             var countArchived = 0;
@@ -229,19 +229,19 @@ namespace Norvotor.Epm.Business.Obs
                     UpdateObsReorgIsValid(obs);
                     if (!processedObses.Contains(obs.OBSName))
                     {
-                        _context.Logger.Write(ELoggingLevel.Info, "OBS Name '{0}' in use is Archived.", obs.OBSName);
+                        _context.Logger.Write(ELoggingLevel.Information, "OBS Name '{0}' in use is Archived.", obs.OBSName);
                         processedObses.Add(obs.OBSName);
                     }
                     countArchived++;
                 }
             }
 
-            _context.Logger.Write(ELoggingLevel.Info, "{0} OBS Names in use were Archived.", countArchived);
+            _context.Logger.Write(ELoggingLevel.Information, "{0} OBS Names in use were Archived.", countArchived);
         }
 
         private List<string> DeleteObses(ObsDataTable existingDataTable, List<ObsRow> obsListToDelete)
         {
-            _context.Logger.Write(ELoggingLevel.Info, "Starting removal of OBS Names.");
+            _context.Logger.Write(ELoggingLevel.Information, "Starting removal of OBS Names.");
 
             var deleteldObsList = new List<string>();
             var processedObses = new HashSet<string>();
@@ -265,7 +265,7 @@ namespace Norvotor.Epm.Business.Obs
                     var obsNameToDelete = obs.OBSName;
                     if (hasChildren)
                     {
-                        _context.Logger.Write(ELoggingLevel.Info, "OBS Name '{0}' with Children in use, is Archived.", obs.OBSName);
+                        _context.Logger.Write(ELoggingLevel.Information, "OBS Name '{0}' with Children in use, is Archived.", obs.OBSName);
                     }
                     else
                     {
@@ -274,7 +274,7 @@ namespace Norvotor.Epm.Business.Obs
                         obs.Delete();
                         if (!processedObses.Contains(obsNameToDelete))
                         {
-                            _context.Logger.Write(ELoggingLevel.Info, "OBS Name '{0}' is Removed.", obsNameToDelete);
+                            _context.Logger.Write(ELoggingLevel.Information, "OBS Name '{0}' is Removed.", obsNameToDelete);
                             processedObses.Add(obsNameToDelete);
                         }
                         countRemoved++;
@@ -282,7 +282,7 @@ namespace Norvotor.Epm.Business.Obs
                 }
             }
 
-            _context.Logger.Write(ELoggingLevel.Info, "{0} OBS Names were Removed.", countRemoved);
+            _context.Logger.Write(ELoggingLevel.Information, "{0} OBS Names were Removed.", countRemoved);
             return deleteldObsList;
         }
 
@@ -395,7 +395,7 @@ namespace Norvotor.Epm.Business.Obs
             }
             catch (Exception)
             {
-                _context.Logger.Write(ELoggingLevel.Fatal, "Unexpected error getting OBS data from project server");
+                _context.Logger.Write(ELoggingLevel.Critical, "Unexpected error getting OBS data from project server");
                 throw;
             }
 
@@ -517,12 +517,12 @@ namespace Norvotor.Epm.Business.Obs
                 innerExceptionText = ex.Detail.InnerText.Substring(index);
                 var indexLastTag = innerExceptionText.IndexOf(" Instructions", StringComparison.Ordinal);
                 innerExceptionText = innerExceptionText.Substring(0, indexLastTag);
-                _context.Logger.Write(ELoggingLevel.Fatal, "Update Project Server Failed due to inconsistent data processing: Exception type: '{0}'", innerExceptionText);
+                _context.Logger.Write(ELoggingLevel.Critical, "Update Project Server Failed due to inconsistent data processing: Exception type: '{0}'", innerExceptionText);
                 throw new Exception(string.Format("Update Project Server Failed due to inconsistent data processing: Exception type: '{0}'", innerExceptionText), ex);
             }
             else
             {
-                _context.Logger.Write(ELoggingLevel.Fatal, "Update Project Server Failed due to inconsistent data processing, Unknown Exception");
+                _context.Logger.Write(ELoggingLevel.Critical, "Update Project Server Failed due to inconsistent data processing, Unknown Exception");
                 throw new Exception(string.Format("Update Project Server Failed due to inconsistent data processing: , Unknown Exception"), ex);
             }
         }
@@ -532,10 +532,10 @@ namespace Norvotor.Epm.Business.Obs
             if (ex.InnerException != null)
             {
                 var innerMessage = ex.InnerException.Message;
-                _context.Logger.Write(ELoggingLevel.Fatal, "Update Project Server Failed due to Client/Server communication error(s): '{0}'\r\nInnerException:{1}", ex.Message, innerMessage);
+                _context.Logger.Write(ELoggingLevel.Critical, "Update Project Server Failed due to Client/Server communication error(s): '{0}'\r\nInnerException:{1}", ex.Message, innerMessage);
             }
             else
-                _context.Logger.Write(ELoggingLevel.Fatal, "Update Project Server Failed due to Client/Server communication error(s): '{0}'", ex.Message);
+                _context.Logger.Write(ELoggingLevel.Critical, "Update Project Server Failed due to Client/Server communication error(s): '{0}'", ex.Message);
         }
 
         private List<string> GetObsInUseUids()

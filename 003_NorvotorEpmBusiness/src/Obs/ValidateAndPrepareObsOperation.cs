@@ -81,7 +81,7 @@ namespace Norvotor.Epm.Business.Obs
                         string parentObs = obs.Substring(0, obs.LastIndexOf(separator));
                         string findParent = inputDataTable.Where(r => r.OBSName == parentObs).Select(r => r.OBSName).DefaultIfEmpty().FirstOrDefault();
                         if(findParent == null)
-                            context.Logger.Write(ELoggingLevel.Info, "Parent OBS Name '{0}' is missing in MISKBC_OBS table. Insert/update OBS '{1}' aborted.",
+                            context.Logger.Write(ELoggingLevel.Information, "Parent OBS Name '{0}' is missing in MISKBC_OBS table. Insert/update OBS '{1}' aborted.",
                                 new object[] { parentObs, inputDataTable[i].OBSName});
                     }
                 }

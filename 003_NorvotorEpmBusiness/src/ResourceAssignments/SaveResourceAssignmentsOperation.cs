@@ -36,7 +36,7 @@ namespace Norvotor.Epm.Business.ResourceAssignments
             }
             catch (Exception ex)
             {
-                _context.Logger.Write(ELoggingLevel.Fatal, "Save ResourceAssignments failed:\r\n{0}", ex.Message);
+                _context.Logger.Write(ELoggingLevel.Critical, "Save ResourceAssignments failed:\r\n{0}", ex.Message);
                 throw ex;
             }
         }

@@ -55,15 +55,15 @@ namespace Norvotor.Epm.Business.ResourceAssignments
 
                     var resUidsToCheckOut = GetResourcesAllToCheckOut(deleteResourceUidRows, newResourceUidRows);
 
-                    _context.Logger.Write(ELoggingLevel.Trace, "Force check in resources that are already checked out");
+                    _context.Logger.Write(ELoggingLevel.Verbose, "Force check in resources that are already checked out");
                     var forceCheckInGuids = GetForceCheckInResources(resourceDataSet, resUidsToCheckOut);
 
                     ForceCheckIn(forceCheckInGuids);
-                    _context.Logger.Write(ELoggingLevel.Trace, "Force check in done");
+                    _context.Logger.Write(ELoggingLevel.Verbose, "Force check in done");
 
-                    _context.Logger.Write(ELoggingLevel.Trace, "Checking out resources");
+                    _context.Logger.Write(ELoggingLevel.Verbose, "Checking out resources");
                     CheckOutResources(resUidsToCheckOut.ToArray());
-                    _context.Logger.Write(ELoggingLevel.Trace, "Check out done");
+                    _context.Logger.Write(ELoggingLevel.Verbose, "Check out done");
 
                     ResourceDataSet resourceDataSetRead = ReadResources(string.Empty, false);
                     List<Guid> checkedInResources = GetCheckedOutResources(currentUserUid, resourceDataSetRead);
@@ -93,15 +93,15 @@ namespace Norvotor.Epm.Business.ResourceAssignments
                     }
                     try
                     {
-                        _context.Logger.Write(ELoggingLevel.Trace, "Updating resources");
+                        _context.Logger.Write(ELoggingLevel.Verbose, "Updating resources");
                         UpdateResources(resourceDataSet, false, false);
-                        _context.Logger.Write(ELoggingLevel.Trace, "Update done");
+                        _context.Logger.Write(ELoggingLevel.Verbose, "Update done");
                     }
                     finally
                     {
-                        _context.Logger.Write(ELoggingLevel.Trace, "Checking in resources");
+                        _context.Logger.Write(ELoggingLevel.Verbose, "Checking in resources");
                         CheckInResources(modifiedResources.ToArray(), false);
-                        _context.Logger.Write(ELoggingLevel.Trace, "Check in done");
+                        _context.Logger.Write(ELoggingLevel.Verbose, "Check in done");
                     }
                 }
             }

@@ -32,7 +32,7 @@ namespace Norvotor.Epm.Business.Resources
         {
             StaticHelper.AddTraceListener(context.EpmConfigPath);
 
-            context.Logger.Write(ELoggingLevel.Info, "Processing Resources");
+            context.Logger.Write(ELoggingLevel.Information, "Processing Resources");
             _context = context;
 
             Initialize(ref existingDataTable, ref inputDataTable);
@@ -66,7 +66,7 @@ namespace Norvotor.Epm.Business.Resources
                         {
                             bool wasNoLongerInterfaced = GetWasNolongerInterfaced(existingDataTable, inputRow);
                             UpdateRow(ref existingRow, inputRow, filteredInputPeriodRows, wasNoLongerInterfaced);
-                            existingRow["EpmRowState"] = EEpmRowState.Modified;
+                            existingRow["EpmRowState"] = EEpmRowState.Update;
                         }
                         else
                         {
@@ -129,7 +129,7 @@ namespace Norvotor.Epm.Business.Resources
             _resourceTSActualsCountDataTable = new GetResourceTSActualsCountOperation(InstanceUrl, EpmConfigPath).Execute();
             _resourceTypesDataTable = new GetRefResourceTypesDataTableOperation(InstanceUrl, EpmConfigPath).Execute();
 
-            _pillar = _context.Settings[EConfigurationParameter.ID2_EPMPillar.ToString()].ToString();
+            _pillar = _context.Settings[EConfigurationParameter.ID2_Pillar.ToString()].ToString();
         }
 
         private void AddRow(ref ResourcesDataTable existingDataTable, ResourcesRow inputRow, List<RegistrationPeriodsRow> inputPeriodRows)
@@ -177,7 +177,7 @@ namespace Norvotor.Epm.Business.Resources
                 newRow.Created = DateTime.Now;
                 newRow.PSISyncMISKBC = inputRow.PSISyncMISKBC;
                 newRow.ManualEpmUser = false;
-                newRow["EpmRowState"] = EEpmRowState.Added;
+                newRow["EpmRowState"] = EEpmRowState.Insert;
                 newRow["WasNoLongerInterfaced"] = false;
                 
                 if (newRow.RowState == DataRowState.Detached) existingDataTable.AddResourcesRow(newRow);
@@ -196,7 +196,7 @@ namespace Norvotor.Epm.Business.Resources
                 if (existingRow.IsUserIDNull() != inputRow.IsUserIDNull() || existingRow.UserID != inputRow.UserID)
                     _context.Logger.Write(ELoggingLevel.Warning, "MISKBC-user changed for Resource '{0}' with personnelID.", existingRow.PersonnelNumber);
                 if (existingRow.IsNoLongerInterfacedNull() || existingRow.NoLongerInterfaced)
-                    _context.Logger.Write(ELoggingLevel.Info, "Resource with personnelID '{0}' has been reactivated.", existingRow.PersonnelNumber);
+                    _context.Logger.Write(ELoggingLevel.Information, "Resource with personnelID '{0}' has been reactivated.", existingRow.PersonnelNumber);
           
                 existingRow.PersonnelNumber = inputRow.PersonnelNumber;
                 if (!inputRow.IsEPM_ResourceUIDNull())
@@ -244,7 +244,7 @@ namespace Norvotor.Epm.Business.Resources
 
                 existingRow.Modified = DateTime.Now;
                 existingRow.NoLongerInterfaced = false;
-                existingRow["EpmRowState"] = EEpmRowState.Modified;
+                existingRow["EpmRowState"] = EEpmRowState.Update;
                 existingRow["WasNoLongerInterfaced"] = wasNoLongerInterfaced;
             }
             catch (Exception e)

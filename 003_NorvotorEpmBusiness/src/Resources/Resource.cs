@@ -1096,7 +1096,7 @@ namespace Norvotor.Epm.Business.Resources
 
                 if (resourceType == null)
                 {
-                    _context.Logger.Write(ELoggingLevel.Info, "Unknown Resrouce Type {0} set to 'Default'.", resouceType);
+                    _context.Logger.Write(ELoggingLevel.Information, "Unknown Resrouce Type {0} set to 'Default'.", resouceType);
                     return "Default";
                 }
                 return resourceType; 

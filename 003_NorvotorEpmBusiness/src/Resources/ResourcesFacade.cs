@@ -85,7 +85,7 @@ namespace Norvotor.Epm.Business.Resources
         {
             using (NewTraceInputs(context, dataTable, ID2Domain))
             {
-                context.Logger.Write(ELoggingLevel.Info, "Updating Project Server");
+                context.Logger.Write(ELoggingLevel.Information, "Updating Project Server");
                 return new UpdateProjectServerOperation(context).Execute(dataTable, ID2Domain);
             }
         }

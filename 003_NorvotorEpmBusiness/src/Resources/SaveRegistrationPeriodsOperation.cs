@@ -14,7 +14,7 @@ namespace Norvotor.Epm.Business.Resources
 
         public void Execute(Norvotor.Epm.Context.Context context, RegistrationPeriodsDataTable periodsDataTable)
         {
-            context.Logger.Write(ELoggingLevel.Info, "Saving Registration Periods");
+            context.Logger.Write(ELoggingLevel.Information, "Saving Registration Periods");
 
             var registrationPeriodsTableAdapter = new RegistrationPeriodsTableAdapter(InstanceUrl, EpmConfigPath);
             registrationPeriodsTableAdapter.Update(periodsDataTable);

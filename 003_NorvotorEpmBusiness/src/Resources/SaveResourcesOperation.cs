@@ -17,7 +17,7 @@ namespace Norvotor.Epm.Business.Resources
 
         public void Execute(Norvotor.Epm.Context.Context context, ResourcesDataTable dataTable)
         {
-            context.Logger.Write(ELoggingLevel.Info, "Saving Resources");
+            context.Logger.Write(ELoggingLevel.Information, "Saving Resources");
 
             using (var resourcesTableAdapter = new ResourcesTableAdapter(InstanceUrl, EpmConfigPath))
             {

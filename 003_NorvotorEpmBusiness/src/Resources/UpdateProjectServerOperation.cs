@@ -165,7 +165,7 @@ namespace Norvotor.Epm.Business.Resources
                         }
                     }
                     else
-                        _context.Logger.Write(ELoggingLevel.Info, "EPM ERROR: {3} Action for Resource {0} Has Roles: {1} - Was NOL: {2}",
+                        _context.Logger.Write(ELoggingLevel.Information, "EPM ERROR: {3} Action for Resource {0} Has Roles: {1} - Was NOL: {2}",
                              customDevRow.PersonnelNumber, hasRoles, wasNoLongerInterfaced, ((EEpmRowState)customDevRow["EpmRowState"]).ToString());
                 }
                 catch (Exception ex)

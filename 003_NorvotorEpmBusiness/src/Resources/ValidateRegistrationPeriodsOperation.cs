@@ -27,7 +27,7 @@ namespace Norvotor.Epm.Business.Resources
         {
             _context = context;
 
-            context.Logger.Write(ELoggingLevel.Info, "Validating Registration Periods");
+            context.Logger.Write(ELoggingLevel.Information, "Validating Registration Periods");
 
             var itemsToDelete = inputPeriodsDataTable
                 .SelectMany(
@@ -71,7 +71,7 @@ namespace Norvotor.Epm.Business.Resources
 
             if (inputRow.StartDateTRP > inputRow.EndDateTRP)
             {
-                _context.Logger.Write(ELoggingLevel.Info, "Resource [{0}] insert aborted, start date '{1}' is higher than end date '{2}'.", 
+                _context.Logger.Write(ELoggingLevel.Information, "Resource [{0}] insert aborted, start date '{1}' is higher than end date '{2}'.", 
                                       inputRow.PersonnelNumber, inputRow.StartDateTRP, inputRow.EndDateTRP);
 
                 inputRow.Delete();

@@ -29,7 +29,7 @@ namespace Norvotor.Epm.Business.Resources
         {
             _context = context;
 
-            context.Logger.Write(ELoggingLevel.Info, "Validating Resources");
+            context.Logger.Write(ELoggingLevel.Information, "Validating Resources");
 
             for (int i = inputDataTable.Count - 1; i >= 0; i--)
             {
@@ -61,73 +61,73 @@ namespace Norvotor.Epm.Business.Resources
         {
             if (String.IsNullOrEmpty(inputDataTable[i].PersonnelNumber.Trim()))
             {
-                _context.Logger.Write(ELoggingLevel.Warn, "PersonnelNumber is Empty for Resource {0}, insert aborted", _personnelNumber);
+                _context.Logger.Write(ELoggingLevel.Warning, "PersonnelNumber is Empty for Resource {0}, insert aborted", _personnelNumber);
                 return false;
             }
 
             if (String.IsNullOrEmpty(inputDataTable[i].ResourceName_Calc.Trim()))
             {
-                _context.Logger.Write(ELoggingLevel.Warn, "ResourceName_Calc is Empty for Resource {0}, insert aborted", _personnelNumber);
+                _context.Logger.Write(ELoggingLevel.Warning, "ResourceName_Calc is Empty for Resource {0}, insert aborted", _personnelNumber);
                 return false;
             }
 
             if (inputDataTable[i].IsInitials_CalcNull() || String.IsNullOrEmpty(inputDataTable[i].Initials_Calc.Trim()))
             {
-                _context.Logger.Write(ELoggingLevel.Warn, "Initials_Calc is Empty for Resource {0}, insert aborted", _personnelNumber);
+                _context.Logger.Write(ELoggingLevel.Warning, "Initials_Calc is Empty for Resource {0}, insert aborted", _personnelNumber);
                 return false;
             }
 
             if (inputDataTable[i].IsLastNameNull() || String.IsNullOrEmpty(inputDataTable[i].LastName.Trim()))
             {
-                _context.Logger.Write(ELoggingLevel.Warn, "LastName is Empty for Resource {0}, insert aborted", _personnelNumber);
+                _context.Logger.Write(ELoggingLevel.Warning, "LastName is Empty for Resource {0}, insert aborted", _personnelNumber);
                 return false;
             }
 
             if (inputDataTable[i].IsFirstNameNull() || String.IsNullOrEmpty(inputDataTable[i].FirstName.Trim()))
             {
-                _context.Logger.Write(ELoggingLevel.Warn, "FirstName is Empty for Resource {0}, insert aborted", _personnelNumber);
+                _context.Logger.Write(ELoggingLevel.Warning, "FirstName is Empty for Resource {0}, insert aborted", _personnelNumber);
                 return false;
             }
 
             if (inputDataTable[i].IsEntranceDateNull())
             {
-                _context.Logger.Write(ELoggingLevel.Warn, "EntranceDate is Empty for Resource {0}, insert aborted", _personnelNumber);
+                _context.Logger.Write(ELoggingLevel.Warning, "EntranceDate is Empty for Resource {0}, insert aborted", _personnelNumber);
                 return false;
             }
 
             if (inputDataTable[i].IsExitDateNull())
             {
-                _context.Logger.Write(ELoggingLevel.Warn, "ExitDate is Empty for Resource {0}, insert aborted", _personnelNumber);
+                _context.Logger.Write(ELoggingLevel.Warning, "ExitDate is Empty for Resource {0}, insert aborted", _personnelNumber);
                 return false;
             }
 
             if (inputDataTable[i].IsType_CalcNull())
             {
-                _context.Logger.Write(ELoggingLevel.Warn, "Type_CalcNull is Empty for Resource {0}, insert aborted", _personnelNumber);
+                _context.Logger.Write(ELoggingLevel.Warning, "Type_CalcNull is Empty for Resource {0}, insert aborted", _personnelNumber);
                 return false;
             }
 
             if (inputDataTable[i].IsCalendarID_CalcNull())
             {
-                _context.Logger.Write(ELoggingLevel.Warn, "CalendarID_Calc is Empty for Resource {0}, insert aborted", _personnelNumber);
+                _context.Logger.Write(ELoggingLevel.Warning, "CalendarID_Calc is Empty for Resource {0}, insert aborted", _personnelNumber);
                 return false;
             }
 
             if (inputDataTable[i].IsOfficialAssignmentPercentageNull())
             {
-                _context.Logger.Write(ELoggingLevel.Warn, "OfficialAssignmentPercentage is Empty for Resource {0}, insert aborted", _personnelNumber);
+                _context.Logger.Write(ELoggingLevel.Warning, "OfficialAssignmentPercentage is Empty for Resource {0}, insert aborted", _personnelNumber);
                 return false;
             }
 
             if (inputDataTable[i].IsTSProfileID_CalcNull())
             {
-                _context.Logger.Write(ELoggingLevel.Warn, "TSProfileID_Calc is Empty for Resource {0}, insert aborted", _personnelNumber);
+                _context.Logger.Write(ELoggingLevel.Warning, "TSProfileID_Calc is Empty for Resource {0}, insert aborted", _personnelNumber);
                 return false;
             }
 
             if (inputDataTable[i].IsACProfileID_CalcNull())
             {
-                _context.Logger.Write(ELoggingLevel.Warn, "ACProfileID_Calc is Empty for Resource {0}, insert aborted", _personnelNumber);
+                _context.Logger.Write(ELoggingLevel.Warning, "ACProfileID_Calc is Empty for Resource {0}, insert aborted", _personnelNumber);
                 return false;
             }
 

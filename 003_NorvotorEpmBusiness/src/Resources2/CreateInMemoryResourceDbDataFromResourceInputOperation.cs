@@ -63,15 +63,15 @@ namespace Norvotor.Epm.Business.Resources2
 
             if (_recordType == RecordType.Update)
             {
-                _context.Logger.Write(ELoggingLevel.Debug, $"CreateDbResourceDataRecord    RecordType.Update personnelNumber={personnelNumber}");
+                _context.Logger.Write(ELoggingLevel.Verbose, $"CreateDbResourceDataRecord    RecordType.Update personnelNumber={personnelNumber}");
                 individualResourceData.Resource = resourceSupportData.ExistingResourcesTable.Where(x => x.RowState != DataRowState.Deleted && x.PersonnelNumber == personnelNumber).FirstOrDefault();
-                _context.Logger.Write(ELoggingLevel.Debug, $"CreateDbResourceDataRecord s2 RecordType.Update personnelNumber={personnelNumber}");
+                _context.Logger.Write(ELoggingLevel.Verbose, $"CreateDbResourceDataRecord s2 RecordType.Update personnelNumber={personnelNumber}");
                 var registrationPeriodsDataRows = resourceSupportData.ExistingResourcePeriodsTable.Where(x => x.RowState != DataRowState.Deleted && x.PersonnelNumber == personnelNumber);
                 individualResourceData.Periods = registrationPeriodsDataRows.OrderBy(x => x.SequenceNumber).ToList(); ;
             }
             else
             {
-                _context.Logger.Write(ELoggingLevel.Debug, $"CreateDbResourceDataRecord else RecordType.Update personnelNumber={personnelNumber}");
+                _context.Logger.Write(ELoggingLevel.Verbose, $"CreateDbResourceDataRecord else RecordType.Update personnelNumber={personnelNumber}");
                 ResourcesDataTable resourcesDataTable = new ResourcesDataTable();
                 individualResourceData.Resource = resourcesDataTable.NewResourcesRow();
                 individualResourceData.Resource.PersonnelNumber = "empty";

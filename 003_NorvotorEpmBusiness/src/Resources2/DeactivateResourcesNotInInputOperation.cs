@@ -62,7 +62,7 @@ namespace Norvotor.Epm.Business.Resources2
             var noLongereExistingResources = resourcesSupportData.ExistingResourcesTable
                 .Where(x => ! x.NoLongerInterfaced && ! x.ManualEpmUser && noLongerExistingResourcesPersonnelNumbers.Contains(x.PersonnelNumber)).ToList();
 
-            _context.Logger.Write(ELoggingLevel.Info, "Info: Resource to deactivate :{0}", noLongereExistingResources.Count);
+            _context.Logger.Write(ELoggingLevel.Information, "Info: Resource to deactivate :{0}", noLongereExistingResources.Count);
 
             var idsToChange = new List<Norvotor.Epm.Entities.MisNORVOTOR.RegistrationPeriodsRow>();
 
@@ -87,7 +87,7 @@ namespace Norvotor.Epm.Business.Resources2
  
                 }
 
-                _context.Logger.Write(ELoggingLevel.Info, "Info: Resource with personnelnumber '{0}' was deactivated", resourceRow.PersonnelNumber);
+                _context.Logger.Write(ELoggingLevel.Information, "Info: Resource with personnelnumber '{0}' was deactivated", resourceRow.PersonnelNumber);
                 
               
             }

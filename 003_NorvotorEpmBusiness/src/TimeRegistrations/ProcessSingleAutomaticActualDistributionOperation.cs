@@ -51,7 +51,7 @@ namespace Norvotor.Epm.Business.TimeRegistrations
             }
             else
             {
-                context.Logger.Write(ELoggingLevel.WARN, "No team bookings could be found for distributed line: {0} - {1} - {2} - {3}", new object[]{
+                context.Logger.Write(ELoggingLevel.Warning, "No team bookings could be found for distributed line: {0} - {1} - {2} - {3}", new object[]{
                     teamLeader.personnelnumber, teamLeader.obsname, teamLeader.BudgetCodeName, teamLeader.monday.ToShortDateString() });
             }
         }

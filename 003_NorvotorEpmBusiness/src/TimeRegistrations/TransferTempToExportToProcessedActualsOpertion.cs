@@ -19,7 +19,7 @@ namespace Norvotor.Epm.Business.TimeRegistrations
         {
             using (var queries = new QueriesTableAdapter(context.InstanceUrl, context.EpmConfigPath))
             {
-                context.Logger.Write(ELoggingLevel.DEBUG, "STARTING 'Transfer temp tables to processed actuals' at {0}", new Object[]{DateTime.Now});
+                context.Logger.Write(ELoggingLevel.Verbose, "STARTING 'Transfer temp tables to processed actuals' at {0}", new Object[]{DateTime.Now});
 
                 queries.TransferTempToExportToProcessedActuals();
             }

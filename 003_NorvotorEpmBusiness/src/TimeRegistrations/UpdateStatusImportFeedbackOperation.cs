@@ -16,7 +16,7 @@ namespace Norvotor.Epm.Business.TimeRegistrations
 
         internal void Execute(Context.Context context, Guid sessionUid)
         {
-            context.Logger.Write(ELoggingLevel.DEBUG, "STARTING 'Update status import feedback in processed actuals' at {0}", new Object[]{DateTime.Now});
+            context.Logger.Write(ELoggingLevel.Verbose, "STARTING 'Update status import feedback in processed actuals' at {0}", new Object[]{DateTime.Now});
 
             using (var misNorvotorAdapter = new MisNorvotorFeedbackTableAdapter(context.InstanceUrl, context.EpmConfigPath))
             {
@@ -39,7 +39,7 @@ namespace Norvotor.Epm.Business.TimeRegistrations
                 var bcName = row.IsBudgetCodeNameNull() ? String.Empty : row.BudgetCodeName;
                 var date = row.IsRegistrationDateNull() ? String.Empty : row.RegistrationDate.ToString();
                 var version = row.IsVersionNull() ? String.Empty : row.Version.ToString();
-                context.Logger.Write(ELoggingLevel.WARN, "XML record does not match processed actuals. Params: PersonnelNumber:{0}, OBS: {1}, Budget code: {2}, Version: {3}, TR-Date: {4}", new Object[]{personnelNumber, obsName, bcName, version, date});
+                context.Logger.Write(ELoggingLevel.Warning, "XML record does not match processed actuals. Params: PersonnelNumber:{0}, OBS: {1}, Budget code: {2}, Version: {3}, TR-Date: {4}", new Object[]{personnelNumber, obsName, bcName, version, date});
             }
             
             foreach (ImportMisNorvotorFeedbackData.MisNorvotorFeedbackRow row in rejected)
@@ -49,7 +49,7 @@ namespace Norvotor.Epm.Business.TimeRegistrations
                 var bcName = row.IsBudgetCodeNameNull() ? String.Empty : row.BudgetCodeName;
                 var date = row.IsRegistrationDateNull() ? String.Empty : row.RegistrationDate.ToString();
                 var version = row.IsVersionNull() ? String.Empty : row.Version.ToString();
-                context.Logger.Write(ELoggingLevel.INFO, "Processed actual was rejected. Params: PersonnelNumber:{0}, OBS: {1}, Budget code: {2}, Version: {3}, TR-Date: {4}", new Object[]{personnelNumber, obsName, bcName, version, date});
+                context.Logger.Write(ELoggingLevel.Information, "Processed actual was rejected. Params: PersonnelNumber:{0}, OBS: {1}, Budget code: {2}, Version: {3}, TR-Date: {4}", new Object[]{personnelNumber, obsName, bcName, version, date});
             }
         }
 
@@ -59,7 +59,7 @@ namespace Norvotor.Epm.Business.TimeRegistrations
 
             if (numberOfRecordsWithStatusP > 0)
             {
-                context.Logger.Write(ELoggingLevel.INFO, "{0} processed actuals still have status 'P'", new Object[]{numberOfRecordsWithStatusP });
+                context.Logger.Write(ELoggingLevel.Information, "{0} processed actuals still have status 'P'", new Object[]{numberOfRecordsWithStatusP });
             }
         }
     }

@@ -20,7 +20,7 @@ namespace Norvotor.Epm.Business.TsValidationChecks
         {
             using (var adapter = new RulesInfoTableAdapter(InstanceUrl, EpmConfigPath))
             {
-                return adapter.GetRulesByResourceUid(resourceUid, type == SourceOfAssignments.TimeSheet ? "TS" : "AC");
+                return adapter.GetRulesByResourceUid(resourceUid, type == SourceOfAssignments.Timesheet ? "TS" : "AC");
             }
         }
     }

@@ -48,7 +48,7 @@ namespace Norvotor.Epm.Business.TsValidationChecks
       {
         EpmTracing.TraceMessage("Norvotor.Epm.Business.TsValidationChecks.ValidateTimesheetOperation.Execute:For timesheets");
         var assnUidTable = GetAssignmentsToCheckForTimesheet(timesheet);
-        var result1= ValidateTimesheet(SourceOfAssignments.TimeSheet, timesheet, assnUidTable,
+        var result1= ValidateTimesheet(SourceOfAssignments.Timesheet, timesheet, assnUidTable,
                                     timesheet.Assignments.Length, lcId);
         return result1;
       }

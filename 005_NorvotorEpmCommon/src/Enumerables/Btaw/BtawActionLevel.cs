@@ -4,7 +4,7 @@ namespace Norvotor.Epm.Common.Enumerables.Btaw
     {
         Blocking = 3
        ,Warning = 2
-       ,Information = 1
+       ,Info = 1
        ,Disabled = 0
     }
 }

@@ -3,7 +3,9 @@ namespace Norvotor.Epm.Common.Enumerables.Peregrine
     public enum FilterType
     {
         New
-       , Default
-       , Custom
+       , DefaultFilter
+       , CustomFilter
+       , Technical
+       , Local
     }
 }
