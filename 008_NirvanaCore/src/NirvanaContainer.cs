@@ -3,8 +3,8 @@ namespace Nirvana.Core
     using System;
     using System.Collections.Generic;
     using System.Configuration;
-    using Microsoft.Practices.ServiceLocation;
-    using Microsoft.Practices.Unity;
+    using CommonServiceLocator;
+    using Unity;
     using Microsoft.Practices.Unity.Configuration;
     using Nirvana.Core.Common;
 
@@ -28,7 +28,7 @@ namespace Nirvana.Core
 
             if (unitySection != null && unitySection.Containers["Nirvana"] != null)
             {
-                var nirvanaContainer = new UnityContainer();
+                IUnityContainer nirvanaContainer = new UnityContainer();
                 unitySection.Containers["Nirvana"].Configure(nirvanaContainer);
 
                 _serviceLocators.Add("Nirvana", new NirvanaContainer(nirvanaContainer));

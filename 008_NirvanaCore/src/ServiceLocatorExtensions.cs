@@ -1,6 +1,6 @@
 namespace Nirvana.Core
 {
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using Nirvana.Core.Codes;
     using Nirvana.Core.Diagnostics;
     using Nirvana.Core.Globalization;

@@ -1,6 +1,6 @@
 namespace Nirvana.Core.Business
 {
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using Nirvana.Core.Transactions;
 
     public abstract class Operation

@@ -9,6 +9,8 @@ namespace Nirvana.Core.Export
         AutoCreateItems = 1,
         AutoCreateCatalog = 2,
         AutoCleanExistingStore = 4,
-        AutoRemoveExistingStore = 8
+        AutoRemoveExistingStore = 8,
+        Create = AutoCreateCatalog, Clean = AutoCleanExistingStore, Remove = AutoRemoveExistingStore, Delete = Remove,
+        Read = 16, GetDataReader = 32, DdlExtensions = 64
     }
 }

@@ -192,7 +192,11 @@ namespace Nirvana.Core.Navigation {
             /// <summary>
             /// An illegal attempt to access the application.
             /// </summary>
-            ErrorIllegalAccess
+            ErrorIllegalAccess,
+            /// <summary>
+            /// Normal stop by the user (callers' name), and a stop that forces the application to exit
+            /// </summary>
+            Normal = TerminateApplication, Forced
         }
         #endregion
     }

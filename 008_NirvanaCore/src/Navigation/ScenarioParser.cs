@@ -11,6 +11,7 @@ using Nirvana.Core.Navigation.Map;
 using Nirvana.Core.Navigation.Model;
 using Nirvana.Core.State;
 using Nirvana.Core.Properties;
+using Scenario = Nirvana.Core.Navigation.Model.Scenario;
 
 namespace Nirvana.Core.Navigation {
     /// <summary>

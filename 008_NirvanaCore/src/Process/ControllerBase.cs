@@ -16,7 +16,7 @@ using Nirvana.Core.Resources;
 using Nirvana.Core.State;
 using Nirvana.Core.Security;
 using Nirvana.Core.View;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 
 namespace Nirvana.Core.Process
@@ -547,7 +547,7 @@ namespace Nirvana.Core.Process
                 if (cAction != null)
                 {
 
-                    if (!cAction.verbSpecified || cAction.verb == verb.Goto)
+                    if (!cAction.verbSpecified || cAction.verb == verb.CallScenario)
                     {
                         var ctrlr = NavigationManager.CallScenario(scenario);
 
@@ -646,7 +646,7 @@ namespace Nirvana.Core.Process
                             }
                         }
 
-                        if (actionMap == null || !actionMap.verbSpecified || actionMap.verb != verb.Goto)
+                        if (actionMap == null || !actionMap.verbSpecified || actionMap.verb != verb.CallScenario)
                         {
                             LeaveStep();
                             _inboundStepName = CurrentStepName;

@@ -13,6 +13,11 @@ namespace Nirvana.Core.Security
         /// <summary>
         /// Indicates action(field) is read/write.
         /// </summary>
-        ReadWrite
+        ReadWrite,
+
+        /// <summary>
+        /// Names used by the callers: Update and Enabled are read/write, Disabled is read only.
+        /// </summary>
+        Update = ReadWrite, Enabled = ReadWrite, Disabled = ReadOnly
     }
 }

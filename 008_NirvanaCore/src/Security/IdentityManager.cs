@@ -1,6 +1,6 @@
 using System;
 using System.Web;
-using Microsoft.Practices.Unity;
+using Unity;
 using Nirvana.Core.Security.Principal;
 using Nirvana.Core.State;
 
