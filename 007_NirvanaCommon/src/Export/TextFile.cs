@@ -93,7 +93,7 @@ namespace Nirvana.Common.Export
         /// <returns></returns>
         public override ICatalogItemWriter<Stream> GetDataWriter(DirectoryInfo catalog)
         {
-            FileStream textFile = new FileStream(Path.Combine(catalog.FullName, ItemName), FileMode.OpenOrCreate);
+            FileStream textFile = new FileStream(Path.Combine(catalog.FullName, ItemName), FileMode.Create);
             return new TextFileStreamWriter(textFile, this);
         }
 

@@ -53,7 +53,7 @@ namespace Nirvana.Common.Security {
                             map = serializer.Deserialize(new XmlTextReader(fs) { XmlResolver = null }) as Map;
                         }
 
-                        StateManager.Application.AddDependent(featuresKey, map, path);
+                        StateManager.Application.AddDependent(featuresKey, map, new[] { path });
                         return map;
                     }
                     return null;

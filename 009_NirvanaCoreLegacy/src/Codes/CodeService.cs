@@ -1,7 +1,7 @@
 using Nirvana.Core.Codes;
 using Nirvana.Core.Transactions;
 using Nirvana.Core.Services;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System.Collections.Generic;
 
 namespace Nirvana.Core.Legacy.Codes

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Nirvana.Core.Globalization;
 using Nirvana.Core.Transactions;
 using Nirvana.Core.Services;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Nirvana.Core.Legacy.Globalization
 {

@@ -4,6 +4,7 @@ using System.Net;
 using Nirvana.Core.Common;
 using Nirvana.Core.Security;
 using Nirvana.Core.Security.Principal;
+using AuthenticationManager = Nirvana.Core.Security.AuthenticationManager;
 
 namespace Nirvana.Core.Legacy.Security
 {

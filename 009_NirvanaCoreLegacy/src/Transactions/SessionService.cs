@@ -1,5 +1,5 @@
 using Nirvana.Core.Transactions;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using CoreTransactionManager = Nirvana.Core.Transactions.SessionManager;
 
 

@@ -6,7 +6,7 @@ using Nirvana.Core;
 using Nirvana.Core.Globalization;
 using Nirvana.Core.Common;
 using Nirvana.Core.Content;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nirvana.Core.Business;
 using Nirvana.Core.Security.Principal;
 using Nirvana.Core.Services.Logging;

@@ -1,0 +1,2 @@
+// Namespaces that the project's files import without using a type of them.
+namespace Nirvana.Core.Services { }
