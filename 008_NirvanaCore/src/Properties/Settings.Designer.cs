@@ -424,5 +424,50 @@ namespace Nirvana.Core.Properties {
                 return ((string)(this["ScenarioNotFound"]));
             }
         }
+    
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Requested url: {0} {1} (session {2})")]
+        public string RequestedUrl {
+            get {
+                return ((string)(this["RequestedUrl"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("The browser does not support client callbacks.")]
+        public string NoBrowserCallbacks {
+            get {
+                return ((string)(this["NoBrowserCallbacks"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Unsupported request encoding: {0}")]
+        public string UnsupportedEncoding {
+            get {
+                return ((string)(this["UnsupportedEncoding"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("Illegal access to {0}; the current step is {1}.")]
+        public string IllegalAccess {
+            get {
+                return ((string)(this["IllegalAccess"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string ContentTypeForWebSeal {
+            get {
+                return ((string)(this["ContentTypeForWebSeal"]));
+            }
+        }
     }
 }

@@ -171,7 +171,7 @@ namespace Nirvana.Web.HttpModules
             }
 
             //Incrémente le compteur d'exceptions non gérées
-            Monitoring.IncrementCounterBy("Unhandled exceptions");
+            Monitoring.IncrementCounterBy("Unhandled exceptions", 1);
 
             //In case we hit any error due exception we log the exception
             //as handled, nilifying system handling.

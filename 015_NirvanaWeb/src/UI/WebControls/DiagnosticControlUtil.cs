@@ -2,6 +2,7 @@ using System;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
+using Nirvana.Web.UI.WebControls.Diagnostics;
 
 namespace Nirvana.Web.UI.WebControls
 {

@@ -7,7 +7,7 @@ using System.Web.UI.WebControls;
 
 namespace Nirvana.Web.UI.WebControls
 {
-    public class ErrorTextBox : TextBox 
+    public class ErrorTextBox : System.Web.UI.WebControls.TextBox 
     {
         protected override void Render(HtmlTextWriter writer)
         {

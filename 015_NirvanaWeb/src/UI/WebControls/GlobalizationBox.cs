@@ -4,7 +4,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.ComponentModel;
 using System.Collections.Generic;
-using CoreSR = Nirvana.Core.Resources.Resources;
+using CoreSR = Nirvana.Web.Resources.Resources;
 using Nirvana.Core.View;
 using Nirvana.Core.Globalization;
 using Nirvana.Core;
@@ -750,9 +750,9 @@ namespace Nirvana.Web.UI.WebControls
                     Control control = this.FindControl(GetUniqueIdFor(languages[languageId]));
 
                     string controlText = string.Empty;
-                    if (control is TextBox)
+                    if (control is System.Web.UI.WebControls.TextBox)
                     {
-                        controlText = ((TextBox)control).Text;
+                        controlText = ((System.Web.UI.WebControls.TextBox)control).Text;
                     }
                     else if (control is TypedTextBox)
                     {
@@ -798,9 +798,9 @@ namespace Nirvana.Web.UI.WebControls
                             Control control = this.FindControl(GetUniqueIdFor(languages[languageId]));
 
                             string controlText = string.Empty;
-                            if (control is TextBox)
+                            if (control is System.Web.UI.WebControls.TextBox)
                             {
-                                controlText = ((TextBox)control).Text;
+                                controlText = ((System.Web.UI.WebControls.TextBox)control).Text;
                             }
                             else if (control is TypedTextBox)
                             {
@@ -829,9 +829,9 @@ namespace Nirvana.Web.UI.WebControls
                         Control control = this.FindControl(GetUniqueIdFor(languages[languageId]));
 
                         string controlText = string.Empty;
-                        if (control is TextBox)
+                        if (control is System.Web.UI.WebControls.TextBox)
                         {
-                            controlText = ((TextBox)control).Text;
+                            controlText = ((System.Web.UI.WebControls.TextBox)control).Text;
                         }
                         else if (control is TypedTextBox)
                         {

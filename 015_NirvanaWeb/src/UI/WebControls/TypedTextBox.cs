@@ -59,7 +59,7 @@ namespace Nirvana.Web.UI.WebControls
 		}
 
 		private Label                       _headerLabel;
-		private TextBox                     _textBox;
+		private System.Web.UI.WebControls.TextBox                     _textBox;
 		private Label                       _readOnlyLabel;
 		private HtmlTableRow                _labelTextRow;
 		private HtmlTableCell               _typeSpecificControlsCell;
@@ -1070,7 +1070,7 @@ namespace Nirvana.Web.UI.WebControls
 
 					hc2.Controls.Add(this._readOnlyLabel);
 
-					this._textBox = new TextBox();
+					this._textBox = new System.Web.UI.WebControls.TextBox();
 					this._textBox.MaxLength = this.MaxLength;
 					this._textBox.Width = this.Width;
 					this._textBox.ID = this.ID + "_text";

@@ -89,7 +89,7 @@ namespace Nirvana.Web.UI.WebControls
         #region protected overrides
         protected override void UpdateReadOnlyControl(string text)
         {
-            ReadOnlyControl.Text = ValueText;
+            ReadOnlyControl.Text = text;
         }
 
         protected override void OnCreateValidators()

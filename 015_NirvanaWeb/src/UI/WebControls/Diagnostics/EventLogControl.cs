@@ -1,4 +1,5 @@
 using System;
+using Nirvana.Web.Resources;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;

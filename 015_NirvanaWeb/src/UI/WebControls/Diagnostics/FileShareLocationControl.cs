@@ -6,6 +6,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 
 using Nirvana.Core.Diagnostics;
+using Nirvana.Web.Resources;
 
 namespace Nirvana.Web.UI.WebControls.Diagnostics
 {

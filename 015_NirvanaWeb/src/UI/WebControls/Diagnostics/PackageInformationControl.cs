@@ -1,4 +1,5 @@
 using System;
+using Nirvana.Web.Resources;
 
 using System.Web;
 using System.Web.UI;

@@ -1,5 +1,6 @@
 namespace Nirvana.Web.UI.WebControls.Diagnostics {
     using System;
+    using Nirvana.Web.Resources;
     using System.Web.UI;
     using System.Web.UI.HtmlControls;
     using System.Web.UI.WebControls;

@@ -2,6 +2,7 @@ namespace Nirvana.Web.UI.WebControls.Diagnostics {
     #region Using Clauses
 
     using System;
+    using Nirvana.Web.Resources;
     using System.Web.UI;
     using System.Web.UI.HtmlControls;
     using System.Web.UI.WebControls;
