@@ -233,7 +233,8 @@ namespace Nirvana.Data.SqlServer.Codes
             var displayValueClone = codeValue.DisplayValue.Clone();
             GlobalizationManager.SaveTranslatable(displayValueClone, session);
 
-            changesToModel.Add(()=> codeValue.DisplayValue = displayValueClone);
+            var oldDisplayValue = codeValue.DisplayValue;
+            changesToModel.Add(()=> codeValue.DisplayValue = displayValueClone, () => codeValue.DisplayValue = oldDisplayValue);
 
             if (codeValue.IsNew)
                 InsertCodeValue(codeValue, displayValueClone, adapter, changesToModel);
@@ -254,7 +255,8 @@ namespace Nirvana.Data.SqlServer.Codes
             if (result == 0)
                 throw new DBConcurrencyException();
 
-            changesToModel.Add(() => codeValue.Version += 1);
+            var oldVersion = codeValue.Version;
+            changesToModel.Add(() => codeValue.Version += 1, () => codeValue.Version = oldVersion);
         }
 
         private static void InsertCodeValue(CodeValue codeValue, ITranslatable displayValueClone, CodeSetTableAdapters.CodeValueTableAdapter adapter, UnitOfWork changesToModel)
@@ -279,7 +281,8 @@ namespace Nirvana.Data.SqlServer.Codes
             codeValueTable.AddCodeValueRow(row);
             adapter.Update(codeValueTable);
 
-            changesToModel.Add(()=>codeValue.Id = codeValueTable[0].ValueId);
+            var oldId = codeValue.Id;
+            changesToModel.Add(()=>codeValue.Id = codeValueTable[0].ValueId, () => codeValue.Id = oldId);
         }
 
         /// <summary>

@@ -1,4 +1,4 @@
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nirvana.Core.Navigation;
 
 namespace Nirvana.Development.Navigation

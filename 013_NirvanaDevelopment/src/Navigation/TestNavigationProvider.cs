@@ -166,7 +166,7 @@ namespace Nirvana.Development.Navigation
 
         #region Event Handling
 
-        protected internal override ControllerBase CreateController(string controllerType)
+        protected override ControllerBase CreateController(string controllerType)
         {
             ControllerBase controller = base.CreateController(controllerType);
             
