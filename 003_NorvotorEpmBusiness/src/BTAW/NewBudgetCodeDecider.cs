@@ -1,6 +1,7 @@
 using Norvotor.Epm.BusinessEntities;
 using Norvotor.Epm.BusinessEntities.Btaw;
 using Task = Norvotor.Epm.BusinessEntities.Btaw.Task;
+using BtawFlags = Norvotor.Epm.BusinessEntities.BtawFlags;
 
 namespace Norvotor.Epm.Business.Btaw
 {

@@ -12,7 +12,7 @@ namespace Norvotor.Epm.Business.BudgetCode
 	//Intern
 	internal class ValidateBudgetCodesOperation : Operation
 	{
-		private Context _context;
+		private Context.Context _context;
 		private DateTime minDate = new DateTime(1984, 1, 1);
 		private DateTime maxDate = new DateTime(2049, 12, 26);
 		private char separator = '.';
@@ -23,7 +23,7 @@ namespace Norvotor.Epm.Business.BudgetCode
 			: base(instanceUrl, epmConfigPath)
 		{
 		}
-		public BudgetCodeDataTable Execute(Context context, BudgetCodeDataTable inputDataTable, EBudgetCodeKey budgetCodeKey)
+		public BudgetCodeDataTable Execute(Context.Context context, BudgetCodeDataTable inputDataTable, EBudgetCodeKey budgetCodeKey)
 		{
 			_context = context;
 			bool resultValid;    

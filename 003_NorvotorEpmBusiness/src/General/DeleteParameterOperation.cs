@@ -4,7 +4,7 @@ namespace Norvotor.Epm.Business.General
     using Norvotor.Epm.Data.General.GeneralTableAdapters;
     using Norvotor.Epm.Entities.General;
 
-    internal class DeleteParameterOperation : Operation
+    internal class DeleteParameterOperation : Epm.Business.Operation
     {
         public DeleteParameterOperation(string instanceUrl, string epmConfigPath) : base(instanceUrl, epmConfigPath)
         {

@@ -4,7 +4,7 @@ namespace Norvotor.Epm.Business.Logging
     using Norvotor.Epm.Data.Logging.LogDataTableAdapters;
     using Norvotor.Epm.Entities.LogData;
 
-    internal class GetLogRequestById : Operation
+    internal class GetLogRequestById : Norvotor.Epm.Business.Operation
     {
         public GetLogRequestById(string instanceUrl, string epmConfigPath) : base(instanceUrl, epmConfigPath)
         {

@@ -4,7 +4,7 @@ using System.Linq;
 using Microsoft.ProjectServer.Client;
 using Norvotor.Epm.Context;
 using Norvotor.Epm.Entities.MisNORVOTOR;
-using Norvotor.Epm.Common.Resources;
+// using Norvotor.Epm.Common.Resources; (namespace not in this build; nothing of it used here)
 using Norvotor.Epm.Data.MisNORVOTOR.MisNORVOTORTableAdapters;
 
 namespace Norvotor.Epm.Business.TacticalBudget 
@@ -57,7 +57,7 @@ namespace Norvotor.Epm.Business.TacticalBudget
                         try { dataTable[i].Delete(); }
                         catch { context.Logger.Write(Epm.Common.Enumerables.Logging.ELoggingLevel.Error, "Can not delete invalid BudgetCode '{0}' OBS '{1}'", dataTable[i].BudgetCodeName, dataTable[i].OBSName); }
                     }
-                    if (string.IsNullOrEmpty(dataTable[i].BudgetCodeName))
+                    if (string.IsNullOrEmpty(dataTable[i].OBSName))
                     {
                         context.Logger.Write(Norvotor.Epm.Common.Enumerables.Logging.ELoggingLevel.Warning, "OBS can not be empty for BudgetCode {0}, insert aborted", dataTable[i].BudgetCodeName);
                         try { dataTable[i].Delete(); }
