@@ -1,7 +1,7 @@
 using System;
 using System.ServiceProcess;
 using System.Threading;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nirvana.Core;
 using Nirvana.Core.Common;
 using ThreadState=System.Threading.ThreadState;

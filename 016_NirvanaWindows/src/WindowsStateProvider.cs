@@ -197,6 +197,7 @@ namespace Nirvana.Windows {
         /// </summary>
         public void Update(string key, object value) {
             using(Tracing.NewTraceInputs(key, value)) {
+                HttpRuntime.Cache.Remove(_applicationKeyPrefix + key); // Mono's cache cannot replace an item put there by Add
                 HttpRuntime.Cache[_applicationKeyPrefix + key] = value;
             }
         }

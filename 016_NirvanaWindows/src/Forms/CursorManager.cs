@@ -47,7 +47,12 @@ namespace Nirvana.Windows.Forms
 			{
 				_previousCursor = System.Windows.Forms.Cursor.Current;
 
-				_mainThreadId = GetCurrentThreadId();
+				try { _mainThreadId = GetCurrentThreadId(); }
+				catch ( System.Exception ex ) when ( ex is System.EntryPointNotFoundException || ex is System.DllNotFoundException )
+				{
+					System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor; // no kernel32/user32 (Mono): at once, on this thread
+					return;
+				}
 
 				_cursorThread = new Thread(
 					new ThreadStart( SetWaitCursorThreadMain ) );

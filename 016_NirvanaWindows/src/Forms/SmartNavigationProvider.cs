@@ -1,7 +1,7 @@
 using System;
 using System.Threading;
 using System.Windows.Forms;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Nirvana.Core;
 using Nirvana.Core.Common;
 using Nirvana.Core.Navigation;

@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using Nirvana.Core.Common;
 using Nirvana.Core.View;
 
 namespace Nirvana.Windows.Forms
