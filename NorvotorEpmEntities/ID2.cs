@@ -12,6 +12,9 @@ namespace Norvotor.Epm.Entities.ID2 {
         private DataColumn columnUserID;
         private DataColumn columnName;
         private DataColumn columnPersonnelNumber;
+        private DataColumn columnDomain;
+        private DataColumn columnLanguageCode;
+        private DataColumn columnCreated;
 
         public UsersDataTable() {
             this.TableName = "Users";
@@ -28,6 +31,9 @@ namespace Norvotor.Epm.Entities.ID2 {
         public DataColumn UserIDColumn { get { return this.columnUserID; } }
         public DataColumn NameColumn { get { return this.columnName; } }
         public DataColumn PersonnelNumberColumn { get { return this.columnPersonnelNumber; } }
+        public DataColumn DomainColumn { get { return this.columnDomain; } }
+        public DataColumn LanguageCodeColumn { get { return this.columnLanguageCode; } }
+        public DataColumn CreatedColumn { get { return this.columnCreated; } }
 
         public int Count { get { return this.Rows.Count; } }
 
@@ -49,6 +55,9 @@ namespace Norvotor.Epm.Entities.ID2 {
             this.columnUserID = base.Columns["UserID"];
             this.columnName = base.Columns["Name"];
             this.columnPersonnelNumber = base.Columns["PersonnelNumber"];
+            this.columnDomain = base.Columns["Domain"];
+            this.columnLanguageCode = base.Columns["LanguageCode"];
+            this.columnCreated = base.Columns["Created"];
         }
 
         private void InitClass() {
@@ -58,6 +67,12 @@ namespace Norvotor.Epm.Entities.ID2 {
             base.Columns.Add(this.columnName);
             this.columnPersonnelNumber = new DataColumn("PersonnelNumber", typeof(string), null, MappingType.Element);
             base.Columns.Add(this.columnPersonnelNumber);
+            this.columnDomain = new DataColumn("Domain", typeof(string), null, MappingType.Element);
+            base.Columns.Add(this.columnDomain);
+            this.columnLanguageCode = new DataColumn("LanguageCode", typeof(string), null, MappingType.Element);
+            base.Columns.Add(this.columnLanguageCode);
+            this.columnCreated = new DataColumn("Created", typeof(DateTime), null, MappingType.Element);
+            base.Columns.Add(this.columnCreated);
         }
 
         protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new UsersRow(builder); }
@@ -81,6 +96,21 @@ namespace Norvotor.Epm.Entities.ID2 {
             get { try { return ((string)(this[this.tableUsers.PersonnelNumberColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'PersonnelNumber' in table 'Users' is DBNull.", e); } }
             set { this[this.tableUsers.PersonnelNumberColumn] = value; }
         }
+        public string Domain {
+            get { try { return ((string)(this[this.tableUsers.DomainColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'Domain' in table 'Users' is DBNull.", e); } }
+            set { this[this.tableUsers.DomainColumn] = value; }
+        }
+        public bool IsDomainNull() { return this.IsNull(this.tableUsers.DomainColumn); }
+        public string LanguageCode {
+            get { try { return ((string)(this[this.tableUsers.LanguageCodeColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'LanguageCode' in table 'Users' is DBNull.", e); } }
+            set { this[this.tableUsers.LanguageCodeColumn] = value; }
+        }
+        public bool IsLanguageCodeNull() { return this.IsNull(this.tableUsers.LanguageCodeColumn); }
+        public DateTime Created {
+            get { try { return ((DateTime)(this[this.tableUsers.CreatedColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'Created' in table 'Users' is DBNull.", e); } }
+            set { this[this.tableUsers.CreatedColumn] = value; }
+        }
+        public bool IsCreatedNull() { return this.IsNull(this.tableUsers.CreatedColumn); }
     }
 
 }

@@ -6,9 +6,9 @@ namespace Norvotor.Epm.Business.ID2 {
 
 		public CreateEPMProfilesOperation(string instanceUrl, string epmConfigPath) : base(instanceUrl, epmConfigPath) { }
 
-		public Entities.ID2 Execute() {
+		public Entities.ID2.ID2DataSet Execute() {
 
-			var outputData = new Entities.ID2();
+			var outputData = new Entities.ID2.ID2DataSet();
 			var map = new ID2ToEPMProfileMapTableAdapter(InstanceUrl, EpmConfigPath);
 			var profiles = new REF_EPMProfilesTableAdapter (InstanceUrl, EpmConfigPath);
 

@@ -19,7 +19,7 @@ namespace Norvotor.Epm.Business.ID2 {
 
 		public void Execute(string userFileName, string roleFileName, string domainReorg, string application, string pillar) {
 			//Stap 1: Haal de mapping van ID2 users naar EPM profiles op
-			Entities.ID2 epmprofiles = new CreateEPMProfilesOperation(_context.InstanceUrl, _context.EpmConfigPath).Execute();
+			Entities.ID2.ID2DataSet epmprofiles = new CreateEPMProfilesOperation(_context.InstanceUrl, _context.EpmConfigPath).Execute();
 
 			//Stap 2: Lees de inputbestanden (user en Role) in naar een Datatable
 			UsersDataTable users = new ReadUsersFlatFileOperation(_context.InstanceUrl, _context.EpmConfigPath).Execute(_context, EID2FlatFile.USER, userFileName, domainReorg);

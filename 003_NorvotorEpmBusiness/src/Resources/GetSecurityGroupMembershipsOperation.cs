@@ -8,7 +8,7 @@ namespace Norvotor.Epm.Business.Resources
     {
         public GetSecurityGroupMembershipsOperation(string instanceUrl, string epmConfigPath) : base(instanceUrl, epmConfigPath) { }
 
-        public ID2.SecurityGroupMembershipsDataTable Execute()
+        public Entities.ID2.SecurityGroupMembershipsDataTable Execute()
         {
             Data.ID2.ID2TableAdapters.SecurityGroupMembershipsTableAdapter tblSecurityGroupMemberships = new Data.ID2.ID2TableAdapters.SecurityGroupMembershipsTableAdapter(InstanceUrl, EpmConfigPath);
             return tblSecurityGroupMemberships.GetSecurityGroupMemberships();

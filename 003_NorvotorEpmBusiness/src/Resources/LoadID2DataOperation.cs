@@ -7,9 +7,9 @@ namespace Norvotor.Epm.Business.Resources
     {
         public LoadID2DataOperation(string instanceUrl, string epmConfigPath) : base(instanceUrl, epmConfigPath) { }
 
-        public ID2 Execute()
+        public Entities.ID2.ID2DataSet Execute()
         {
-            ID2 lobjID2 = new ID2();
+            Entities.ID2.ID2DataSet lobjID2 = new Entities.ID2.ID2DataSet();
             Data.ID2.ID2TableAdapters.UsersTableAdapter tblUsers = new Data.ID2.ID2TableAdapters.UsersTableAdapter(InstanceUrl, EpmConfigPath);
             Data.ID2.ID2TableAdapters.RolesTableAdapter tblRoles = new Data.ID2.ID2TableAdapters.RolesTableAdapter(InstanceUrl, EpmConfigPath);
             tblUsers.FillUsers(lobjID2.Users);

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using Norvotor.Epm.Common.Enumerables.Logging;
 using Norvotor.Epm.Entities;
+using MisNORVOTOR = Norvotor.Epm.Entities.MisNORVOTOR;
 using Norvotor.Epm.Data.ID2;
 using Norvotor.Epm.Context;
 using Norvotor.Epm.Common;

@@ -6,7 +6,7 @@ using System.Linq;
 using Norvotor.Epm.Common.Constants;
 using Norvotor.Epm.Common.Enumerables;
 using Norvotor.Epm.Context;
-using Norvotor.Epm.Data.Helpers;
+// using Norvotor.Epm.Data.Helpers; (namespace not in this build; nothing of it used here)
 using Norvotor.Epm.Entities;
 using Norvotor.Epm.Entities.MisNORVOTOR;
 using ELoggingLevel = Norvotor.Epm.Common.Enumerables.Logging.ELoggingLevel;
@@ -18,7 +18,7 @@ namespace Norvotor.Epm.Business.Resources
     internal class ProcessResourceOperation : Operation
     {
         private Norvotor.Epm.Context.Context _context;
-        private ID2 _id2DataSet;
+        private Entities.ID2.ID2DataSet _id2DataSet;
         private RegistrationPeriodsDataTable _registrationPeriodsDataTable;
         private ResourceTSActualsCountDataTable _resourceTSActualsCountDataTable;
         private REF_ResourceTypesDataTable _resourceTypesDataTable;

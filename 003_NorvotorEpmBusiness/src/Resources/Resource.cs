@@ -27,9 +27,9 @@ namespace Norvotor.Epm.Business.Resources
         #region Business Logic Cache
         private MisNORVOTOR.REF_AvailabilitySchemasDataTable _availabilitySchemasDataTable;
         private MisNORVOTOR.REF_ResourceTypesDataTable _resourceTypesDataTable;
-        private ID2.MAPID2ProfilesToEPMProfilesDataTable _mapID2ProfilesToEPMProfilesDataTable;
-        internal ID2 _id2DataSet;
-        internal ID2.REF_EPMProfilesDataTable _refEpmProfilesDataTable;
+        private Entities.ID2.MAPID2ProfilesToEPMProfilesDataTable _mapID2ProfilesToEPMProfilesDataTable;
+        internal Entities.ID2.ID2DataSet _id2DataSet;
+        internal Entities.ID2.REF_EPMProfilesDataTable _refEpmProfilesDataTable;
         private SecurityGroupsDataSet _securityGroupsDataSet;
         #endregion
 
@@ -922,7 +922,7 @@ namespace Norvotor.Epm.Business.Resources
         private void UpdateEpmUserData(ref ResourceAuthorizationDataSet resourceAuthorizationDataSet, MisNORVOTOR.ResourcesRow customDevRow)
         {
             resourceAuthorizationDataSet = ReadResourceAuthorization(customDevRow.EPM_ResourceUID);
-            ID2.UsersRow id2User = _id2DataSet.Users.Single(u => u.PersonnelNumber == customDevRow.PersonnelNumber);
+            Entities.ID2.UsersRow id2User = _id2DataSet.Users.Single(u => u.PersonnelNumber == customDevRow.PersonnelNumber);
             if (resourceAuthorizationDataSet == null ||
                 resourceAuthorizationDataSet.Resources.Count == 0)
             {
@@ -976,7 +976,7 @@ namespace Norvotor.Epm.Business.Resources
             List<KeyValuePair<Guid, string>> epmGroups = new List<KeyValuePair<Guid, string>>();
             
             // get id2 user by PerNo
-            ID2.UsersRow id2User = _id2DataSet.Users.Single(u => u.PersonnelNumber == customDevRow.PersonnelNumber);
+            Entities.ID2.UsersRow id2User = _id2DataSet.Users.Single(u => u.PersonnelNumber == customDevRow.PersonnelNumber);
             
             var epmSecurityGroupRows = from role in _id2DataSet.Roles
                                        join epmProfile in _refEpmProfilesDataTable on role.RoleID equals epmProfile.EPMProfileID

@@ -91,7 +91,7 @@ namespace Norvotor.Epm.Business.Resources
         }
 
         /// <summary />
-        public static Entities.ID2 LoadID2Data(string instanceUrl, string epmConfigUrl)
+        public static Entities.ID2.ID2DataSet LoadID2Data(string instanceUrl, string epmConfigUrl)
         {
             using (NewTraceInputs())
             using (new TransactionScope(TransactionScopeOption.Suppress, new Instance(instanceUrl, epmConfigUrl).InstanceTransactionTimeout))

@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using Norvotor.Epm.Business.BusinessEntities;
+// using Norvotor.Epm.Business.BusinessEntities; (namespace not in this build; nothing of it used here)
 using Norvotor.Epm.Business.Project;
-using Norvotor.Epm.Business.Project.Logging;
+// using Norvotor.Epm.Business.Project.Logging; (namespace not in this build; nothing of it used here)
 using Norvotor.Epm.Common.Enumerables.Logging;
 using Norvotor.Epm.Context;
 using Norvotor.Epm.Data;
-using Norvotor.Epm.Data.ImportResources.NewDataSet;
+using static Norvotor.Epm.Data.ImportResources.NewDataSet;
 using Norvotor.Epm.Entities.ID2;
 using Norvotor.Epm.Entities.MisNORVOTOR;
 using Norvotor.Epm.Services.WebServiceResource;

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using Norvotor.Epm.Business.Resources2;
-using Norvotor.Epm.Business.Exceptions;
+using Norvotor.Epm.Business.TsValidationChecks;
 using Norvotor.Epm.Common.Utility;
 
 namespace Norvotor.Epm.Business.Resources2

@@ -7,6 +7,7 @@ using Nirvana.Core.Transactions;
 
 namespace Norvotor.Epm.Business.TimeRegistrations
 {
+    using Operation = Nirvana.Core.Business.Operation;
 	internal class CalculateAutoDistPovDateOperation : Operation
 	{
 		public CalculateAutoDistPovDateOperation(ISession session) : base(session)

@@ -7,6 +7,7 @@ using Nirvana.Core.Transactions;
 
 namespace Norvotor.Epm.Business.TimeRegistrations
 {
+    using Operation = Nirvana.Core.Business.Operation;
 	internal class CleanupProcessedActualsOperation : Operation
 	{
 		public CleanupProcessedActualsOperation(ISession session) : base(session)

@@ -10,6 +10,7 @@ using Nirvana.Core.Transactions;
 
 namespace Norvotor.Epm.Business.TimeRegistrations
 {
+    using Operation = Nirvana.Core.Business.Operation;
 	internal class CreateExportTimeRegistrationXmlDataOperation : Operation
 	{
 		public CreateExportTimeRegistrationXmlDataOperation(ISession session) : base(session)

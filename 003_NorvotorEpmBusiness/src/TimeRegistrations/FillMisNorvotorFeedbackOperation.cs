@@ -8,6 +8,7 @@ using Nirvana.Core.Transactions;
 
 namespace Norvotor.Epm.Business.TimeRegistrations
 {
+    using Operation = Nirvana.Core.Business.Operation;
 	internal class FillMisNorvotorFeedbackOperation : Operation
 	{
 		private Context.Context _context;

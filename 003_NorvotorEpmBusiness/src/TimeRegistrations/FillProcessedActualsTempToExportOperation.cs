@@ -8,6 +8,7 @@ using Nirvana.Core.Transactions;
 
 namespace Norvotor.Epm.Business.TimeRegistrations
 {
+    using Operation = Nirvana.Core.Business.Operation;
 	internal class FillProcessedActualsTempToExportOperation : Operation
 	{
 		public FillProcessedActualsTempToExportOperation(ISession session) : base(session)

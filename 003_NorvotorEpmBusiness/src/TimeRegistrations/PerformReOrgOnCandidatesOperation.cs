@@ -7,6 +7,7 @@ using Nirvana.Core.Transactions;
 
 namespace Norvotor.Epm.Business.TimeRegistrations
 {
+    using Operation = Nirvana.Core.Business.Operation;
 	internal class PerformReOrgOnCandidatesOperation : Operation
 	{
 		public PerformReOrgOnCandidatesOperation(ISession session) : base(session)

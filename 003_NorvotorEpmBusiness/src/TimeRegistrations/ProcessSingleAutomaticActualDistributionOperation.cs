@@ -9,6 +9,7 @@ using System.Linq;
 
 namespace Norvotor.Epm.Business.TimeRegistrations
 {
+    using Operation = Nirvana.Core.Business.Operation;
     public class ProcessSingleAutomaticActualDistributionOperation : Operation
     {
         private Guid _sessionUid;

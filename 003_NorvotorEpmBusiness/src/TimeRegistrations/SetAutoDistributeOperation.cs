@@ -5,6 +5,7 @@ using Nirvana.Core.Transactions;
 
 namespace Norvotor.Epm.Business.TimeRegistrations
 {
+    using Operation = Nirvana.Core.Business.Operation;
     internal class SetAutoDistributeOperation : Operation
     {
         public SetAutoDistributeOperation(ISession session)

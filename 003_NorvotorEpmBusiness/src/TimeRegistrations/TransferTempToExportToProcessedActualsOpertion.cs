@@ -7,6 +7,7 @@ using System;
 
 namespace Norvotor.Epm.Business.TimeRegistrations
 {
+    using Operation = Nirvana.Core.Business.Operation;
     internal class TransferTempToExportToProcessedActualsOpertion : Operation
     {
         public TransferTempToExportToProcessedActualsOpertion(ISession session)

@@ -8,6 +8,7 @@ using Norvotor.Epm.Data.TimeRegistrations.ImportMiskbcFeedback;
 
 namespace Norvotor.Epm.Business.TimeRegistrations
 {
+    using Operation = Nirvana.Core.Business.Operation;
     internal class UpdateStatusImportFeedbackOperation : Operation
     {
         public UpdateStatusImportFeedbackOperation(ISession session)

@@ -1,6 +1,7 @@
 namespace Norvotor.Epm.Business.TsValidationChecks
 {
     using System.Collections.Generic;
+    using Norvotor.Epm.Business.Resources2;
     using System.Linq;
     using System.Data;
     using Norvotor.Epm.Data.TsValidation;

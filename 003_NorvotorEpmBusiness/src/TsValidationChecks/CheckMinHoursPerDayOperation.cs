@@ -1,4 +1,5 @@
 using System;
+using Norvotor.Epm.Business.Resources2;
 using System.Collections.Generic;
 using System.Linq;
 using Norvotor.Epm.Business.General;

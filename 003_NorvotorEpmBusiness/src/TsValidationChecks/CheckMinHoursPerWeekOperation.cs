@@ -2,6 +2,7 @@ namespace Norvotor.Epm.Business.TsValidationChecks
 {
     using System;
     using System.Collections.Generic;
+    using Norvotor.Epm.Business.Resources2;
     using System.Linq;
     using Norvotor.Epm.Data.TsValidation;
     using Norvotor.Epm.BusinessEntities.TsValidationChecks;

@@ -2,7 +2,7 @@ namespace Norvotor.Epm.Business.TsValidationChecks
 {
     internal enum UserDetailsTimesheetValidationType
     {
-        NoValidation,
+        None,
         Full,
         Warning,
         Blocking
