@@ -37,6 +37,9 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
         private DataColumn columnPSISyncID2;
         private DataColumn columnCreated;
         private DataColumn columnModified;
+        private DataColumn columnEpmRowState;
+        private DataColumn columnHasID2Roles;
+        private DataColumn columnWasNoLongerInterfaced;
 
         public ResourcesDataTable() {
             this.TableName = "Resources";
@@ -78,6 +81,9 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
         public DataColumn PSISyncID2Column { get { return this.columnPSISyncID2; } }
         public DataColumn CreatedColumn { get { return this.columnCreated; } }
         public DataColumn ModifiedColumn { get { return this.columnModified; } }
+        public DataColumn EpmRowStateColumn { get { return this.columnEpmRowState; } }
+        public DataColumn HasID2RolesColumn { get { return this.columnHasID2Roles; } }
+        public DataColumn WasNoLongerInterfacedColumn { get { return this.columnWasNoLongerInterfaced; } }
 
         public int Count { get { return this.Rows.Count; } }
 
@@ -128,6 +134,9 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
             this.columnPSISyncID2 = base.Columns["PSISyncID2"];
             this.columnCreated = base.Columns["Created"];
             this.columnModified = base.Columns["Modified"];
+            this.columnEpmRowState = base.Columns["EpmRowState"];
+            this.columnHasID2Roles = base.Columns["HasID2Roles"];
+            this.columnWasNoLongerInterfaced = base.Columns["WasNoLongerInterfaced"];
         }
 
         private void InitClass() {
@@ -187,6 +196,12 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
             base.Columns.Add(this.columnCreated);
             this.columnModified = new DataColumn("Modified", typeof(DateTime), null, MappingType.Element);
             base.Columns.Add(this.columnModified);
+            this.columnEpmRowState = new DataColumn("EpmRowState", typeof(int), null, MappingType.Element);
+            base.Columns.Add(this.columnEpmRowState);
+            this.columnHasID2Roles = new DataColumn("HasID2Roles", typeof(bool), null, MappingType.Element);
+            base.Columns.Add(this.columnHasID2Roles);
+            this.columnWasNoLongerInterfaced = new DataColumn("WasNoLongerInterfaced", typeof(bool), null, MappingType.Element);
+            base.Columns.Add(this.columnWasNoLongerInterfaced);
             this.Constraints.Add(new UniqueConstraint("Constraint1", new DataColumn[] { this.columnPersonnelNumber }, true));
         }
 
@@ -311,6 +326,18 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
             get { try { return ((DateTime)(this[this.tableResources.ModifiedColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'Modified' in table 'Resources' is DBNull.", e); } }
             set { this[this.tableResources.ModifiedColumn] = value; }
         }
+        public int EpmRowState {
+            get { try { return ((int)(this[this.tableResources.EpmRowStateColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'EpmRowState' in table 'Resources' is DBNull.", e); } }
+            set { this[this.tableResources.EpmRowStateColumn] = value; }
+        }
+        public bool HasID2Roles {
+            get { try { return ((bool)(this[this.tableResources.HasID2RolesColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'HasID2Roles' in table 'Resources' is DBNull.", e); } }
+            set { this[this.tableResources.HasID2RolesColumn] = value; }
+        }
+        public bool WasNoLongerInterfaced {
+            get { try { return ((bool)(this[this.tableResources.WasNoLongerInterfacedColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'WasNoLongerInterfaced' in table 'Resources' is DBNull.", e); } }
+            set { this[this.tableResources.WasNoLongerInterfacedColumn] = value; }
+        }
         public bool IsEPM_ResourceUIDNull() { return this.IsNull(this.tableResources.EPM_ResourceUIDColumn); }
         public void SetEPM_ResourceUIDNull() { this[this.tableResources.EPM_ResourceUIDColumn] = Convert.DBNull; }
         public bool IsUserIDNull() { return this.IsNull(this.tableResources.UserIDColumn); }
@@ -363,6 +390,12 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
         public void SetCreatedNull() { this[this.tableResources.CreatedColumn] = Convert.DBNull; }
         public bool IsModifiedNull() { return this.IsNull(this.tableResources.ModifiedColumn); }
         public void SetModifiedNull() { this[this.tableResources.ModifiedColumn] = Convert.DBNull; }
+        public bool IsEpmRowStateNull() { return this.IsNull(this.tableResources.EpmRowStateColumn); }
+        public void SetEpmRowStateNull() { this[this.tableResources.EpmRowStateColumn] = Convert.DBNull; }
+        public bool IsHasID2RolesNull() { return this.IsNull(this.tableResources.HasID2RolesColumn); }
+        public void SetHasID2RolesNull() { this[this.tableResources.HasID2RolesColumn] = Convert.DBNull; }
+        public bool IsWasNoLongerInterfacedNull() { return this.IsNull(this.tableResources.WasNoLongerInterfacedColumn); }
+        public void SetWasNoLongerInterfacedNull() { this[this.tableResources.WasNoLongerInterfacedColumn] = Convert.DBNull; }
     }
 
     [Serializable()]

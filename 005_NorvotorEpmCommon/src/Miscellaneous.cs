@@ -29,6 +29,12 @@ namespace Norvotor.Epm.Common
             }
         }
 
+        /// <summary>Writes a message (a setting that could not be applied, ...) to the error log in the local directory.</summary>
+        public static void WriteToEventLog(string localDirectory, string message)
+        {
+            System.IO.File.AppendAllText(localDirectory + ErrorLogFileName, string.Format("{0:yyyy-MM-dd HH:mm:ss} {1}{2}", DateTime.Now, message, Environment.NewLine));
+        }
+
         public static void ShowMsg(string message)
         {
             MessageBox.Show(message, Caption);

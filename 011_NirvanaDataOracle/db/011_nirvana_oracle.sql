@@ -34,4 +34,4 @@ INSERT INTO translation VALUES
   (9, 0, 5, 1, 'Save');
 INSERT INTO code VALUES (1, 'Country', 1, 0, 0);
 INSERT INTO code_value VALUES (1, 1, 'BE', 2, 1, 1, NULL, NULL, 0), (2, 1, 'NL', 3, 2, 0, DATE '2000-01-01', DATE '2009-12-31', 0);
-INSERT INTO resource VALUES (1, '~/Default.aspx', NULL, 'Title', 4), (2, '~/Default.aspx', NULL, 'SaveButton.Text', 5);
+INSERT INTO resource VALUES (1, 'Default.aspx', NULL, 'Title', 4), (2, 'Default.aspx', NULL, 'SaveButton.Text', 5);

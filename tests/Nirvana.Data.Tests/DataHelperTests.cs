@@ -153,11 +153,11 @@ namespace Nirvana.Data.Tests
         public void Page_resources_come_in_the_language_with_the_default_language_as_fallback()
         {
             var helper = new DataResourceHelper();
-            var dutch = helper.GetResources("~/Default.aspx", null, 2, false);
+            var dutch = helper.GetResources("Default.aspx", null, 2, false);
             Assert.Equal("Welkom", dutch["TITLE"]);
             Assert.False(dutch.Contains("SAVEBUTTON.TEXT"));
 
-            var withFallback = helper.GetResources("~/Default.aspx", null, 2, true);
+            var withFallback = helper.GetResources("Default.aspx", null, 2, true);
             Assert.Equal("Welkom", withFallback["TITLE"]);
             Assert.Equal("Save", withFallback["SAVEBUTTON.TEXT"]);
             Assert.Equal(0, helper.GetResources("~/Other.aspx", null, 1, true).Count);

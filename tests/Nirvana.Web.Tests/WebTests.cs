@@ -178,7 +178,7 @@ namespace Nirvana.Web.Tests
         [Fact]
         public void ReadsPageTranslationsFromTheDatabase()
         {
-            var provider = new DataResourceProvider("~/Default.aspx", null, new DataResourceHelper());
+            var provider = new DataResourceProvider("Default.aspx", null, new DataResourceHelper());
             Assert.Equal("Welcome", provider.GetObject("Title", null));
             Assert.Equal(string.Empty, provider.GetObject("NoSuchKey", null));
             Assert.Throws<ArgumentNullException>(() => provider.GetObject(null, null));

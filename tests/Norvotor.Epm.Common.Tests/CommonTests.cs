@@ -45,7 +45,7 @@ namespace Norvotor.Epm.Common.Tests
         {
             string dir = TempDirectory();
             Assert.Equal(string.Empty, MessageReaders.OfflineMessageReader(dir, OfflineMessages.Message0100, 1033));
-            Assert.Contains("FileNotFoundException", File.ReadAllText(dir + Miscellaneous.ErrorLogFileName));
+            Assert.Contains(Constants.Configuration.OfflineMessageFileName, File.ReadAllText(dir + Miscellaneous.ErrorLogFileName));
         }
 
         [Fact]

@@ -93,11 +93,11 @@ namespace Norvotor.Epm.Addins.AddinsService
                                         System.DateTime lastUsage);
 
         [OperationContract(Action = "http://tempuri.org/IAddinsService/Peregrine_InsertFilter", ReplyAction = "http://tempuri.org/IAddinsService/Peregrine_InsertFilterResponse")]
-        int Peregrine_InsertFilter(string instanceUrl, System.Guid projId, Common.Enumerables.Peregrine.FilterType filterType, string filterName,
+        int Peregrine_InsertFilter(string instanceUrl, System.Guid projId, global::Norvotor.Epm.Common.Enumerables.Peregrine.FilterType filterType, string filterName,
                                     string sqlString, string gridString, string userId, System.DateTime lastUsage);
 
         [OperationContract(Action = "http://tempuri.org/IAddinsService/Peregrine_InsertFilter", ReplyAction = "http://tempuri.org/IAddinsService/Peregrine_InsertFilterResponse")]
-        System.Threading.Tasks.Task<int> Peregrine_InsertFilterAsync(string instanceUrl, System.Guid projId, Common.Enumerables.Peregrine.FilterType filterType, string filterName,
+        System.Threading.Tasks.Task<int> Peregrine_InsertFilterAsync(string instanceUrl, System.Guid projId, global::Norvotor.Epm.Common.Enumerables.Peregrine.FilterType filterType, string filterName,
                                     string sqlString, string gridString, string userId, System.DateTime lastUsage);
 
         [OperationContract(Action = "http://tempuri.org/IAddinsService/Peregrine_DeleteFilter", ReplyAction = "http://tempuri.org/IAddinsService/Peregrine_DeleteFilterResponse")]

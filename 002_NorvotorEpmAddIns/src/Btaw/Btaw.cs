@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Norvotor.Epm.Addins.Common;
-using Norvotor.Epm.Addins.Entities;
+using Norvotor.Epm.Entities;
 using Norvotor.Epm.Addins.WSFacade;
 using Norvotor.Epm.BusinessEntities.Btaw;
 using Norvotor.Epm.BusinessEntities.BtawFlags;
@@ -10,6 +10,7 @@ using Norvotor.Epm.Entities.General;
 using Norvotor.Epm.Common;
 using Norvotor.Epm.Common.Enumerables.Btaw;
 using Microsoft.Office.Interop.MSProject;
+using Task = Microsoft.Office.Interop.MSProject.Task;
 
 namespace Norvotor.Epm.Addins.Btaw
 {

@@ -215,7 +215,7 @@ namespace Norvotor.Epm.AddIns.Peregrine
         {
             if (RBUT_upalways.Checked) return 0;
             if (RBUT_upconfirmation.Checked) return 1;
-            if (RBUT_missnever.Checked) return 2;
+            if (RBUT_upnever.Checked) return 2;
             return 2;
         }
 

@@ -8,7 +8,7 @@ using System.Security;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using Norvotor.Epm.AddIns.BusinessEntities;
+using Norvotor.Epm.BusinessEntities;
 using Norvotor.Epm.Addins.Common;
 using Norvotor.Epm.Common.Configuration;
 using Norvotor.Epm.Common.Enumerables;

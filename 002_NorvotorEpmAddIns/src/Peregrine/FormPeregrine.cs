@@ -680,7 +680,7 @@ namespace Norvotor.Epm.AddIns.Peregrine
 
             string team = DGVCellContainsNull(dgvr,"ExecutionTeam")?string.Empty: (string)dgvr.Cells["ExecutionTeam"].Value;
             string sta = CreateSta(dgvr);
-            BtawFlags.Results checkResults = Norvotor.Epm.Addins.Common.EpmApplication.Btaw.CheckBcAndObs(tsk, sta, team);
+            BusinessEntities.BtawFlags.Results checkResults = Norvotor.Epm.Addins.Common.EpmApplication.Btaw.CheckBcAndObs(tsk, sta, team);
 
             tsk.SetField(Norvotor.Epm.Addins.Common.CustomFields.ScStaCombination, sta);
             // BC            

@@ -13,6 +13,7 @@ using Norvotor.Epm.Common;
 using Norvotor.Epm.Common.Enumerables;
 using Enum=System.Enum;
 using Exception = System.Exception;
+using Configuration = Norvotor.Epm.Common.Configuration;
 
 namespace Norvotor.Epm.AddIns.Peregrine
 {

@@ -11,6 +11,7 @@ using Microsoft.Office.Core;
 using Norvotor.Epm.Common;
 using Norvotor.Epm.Common.Enumerables;
 using Norvotor.Epm.Entities.MSPro;
+using Configuration = Norvotor.Epm.Common.Configuration;
 
 namespace Norvotor.Epm.Addins.Ribbon
 {

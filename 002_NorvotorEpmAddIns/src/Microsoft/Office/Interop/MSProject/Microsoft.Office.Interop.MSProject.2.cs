@@ -379,7 +379,7 @@ namespace Microsoft.Office.Interop.MSProject
             }
 
             [DispId(0x0B400018)]
-            object Milestone
+            dynamic Milestone
             {
                 [MethodImpl(MethodImplOptions.InternalCall)]
                 [DispId(0x0B400018)]
@@ -441,7 +441,7 @@ namespace Microsoft.Office.Interop.MSProject
             }
 
             [DispId(0x0B40005C)]
-            object Summary
+            dynamic Summary
             {
                 [MethodImpl(MethodImplOptions.InternalCall)]
                 [DispId(0x0B40005C)]
@@ -533,7 +533,7 @@ namespace Microsoft.Office.Interop.MSProject
             }
 
             [DispId(0x0B40053A)]
-            object ScheduledStart
+            dynamic ScheduledStart
             {
                 [MethodImpl(MethodImplOptions.InternalCall)]
                 [DispId(0x0B40053A)]
@@ -542,7 +542,7 @@ namespace Microsoft.Office.Interop.MSProject
             }
 
             [DispId(0x0B40053B)]
-            object ScheduledFinish
+            dynamic ScheduledFinish
             {
                 [MethodImpl(MethodImplOptions.InternalCall)]
                 [DispId(0x0B40053B)]
