@@ -9,7 +9,7 @@ namespace Norvotor.Epm.Data.ID2.ID2TableAdapters
 
         public virtual UsersDataTable GetUsers()
         {
-            return Fill(new UsersDataTable(), "select userid, name, personnelnumber from id2_users order by userid");
+            return Fill(new UsersDataTable(), "select userid, name, personnelnumber, domain, languagecode, created from id2_users order by userid");
         }
     }
 }

@@ -1,5 +1,6 @@
 // The DataSet of the resource import file (Resources2): <resource> elements with their <timeregistrationperiods>/<period>,
 // read with ReadXml; the nested elements are tied by the generated *_Id columns (nested relations), as the DataSet designer does.
+// A missing element reads as null (the schema's nullValue="_null").
 #pragma warning disable 1591
 namespace Norvotor.Epm.Data.ImportResources {
     using System;
@@ -103,8 +104,6 @@ namespace Norvotor.Epm.Data.ImportResources {
             public resourceRow this[int index] { get { return ((resourceRow)(this.Rows[index])); } }
             public resourceRow NewresourceRow() { return ((resourceRow)(this.NewRow())); }
             public void AddresourceRow(resourceRow row) { this.Rows.Add(row); }
-            public void RemoveresourceRow(resourceRow row) { this.Rows.Remove(row); }
-            public resourceRow FindByresource_Id(int resource_Id) { return ((resourceRow)(this.Rows.Find(new object[] { resource_Id }))); }
             public override DataTable Clone() { resourceDataTable cln = ((resourceDataTable)(base.Clone())); cln.InitVars(); return cln; }
             internal void InitVars() {
                 this.columnresource_Id = base.Columns["resource_Id"];
@@ -134,86 +133,71 @@ namespace Norvotor.Epm.Data.ImportResources {
                 get { try { return ((int)(this[this.tableresource.resource_IdColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'resource_Id' in table 'resource' is DBNull.", e); } }
                 set { this[this.tableresource.resource_IdColumn] = value; }
             }
-            public bool Isresource_IdNull() { return this.IsNull(this.tableresource.resource_IdColumn); }
-            public void Setresource_IdNull() { this[this.tableresource.resource_IdColumn] = Convert.DBNull; }
             public string employeeid {
-                get { try { return ((string)(this[this.tableresource.employeeidColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'employeeid' in table 'resource' is DBNull.", e); } }
+                get { return this.IsNull(this.tableresource.employeeidColumn) ? null : ((string)(this[this.tableresource.employeeidColumn])); }
                 set { this[this.tableresource.employeeidColumn] = value; }
             }
             public bool IsemployeeidNull() { return this.IsNull(this.tableresource.employeeidColumn); }
-            public void SetemployeeidNull() { this[this.tableresource.employeeidColumn] = Convert.DBNull; }
             public string firstname {
-                get { try { return ((string)(this[this.tableresource.firstnameColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'firstname' in table 'resource' is DBNull.", e); } }
+                get { return this.IsNull(this.tableresource.firstnameColumn) ? null : ((string)(this[this.tableresource.firstnameColumn])); }
                 set { this[this.tableresource.firstnameColumn] = value; }
             }
             public bool IsfirstnameNull() { return this.IsNull(this.tableresource.firstnameColumn); }
-            public void SetfirstnameNull() { this[this.tableresource.firstnameColumn] = Convert.DBNull; }
             public string lastname {
-                get { try { return ((string)(this[this.tableresource.lastnameColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'lastname' in table 'resource' is DBNull.", e); } }
+                get { return this.IsNull(this.tableresource.lastnameColumn) ? null : ((string)(this[this.tableresource.lastnameColumn])); }
                 set { this[this.tableresource.lastnameColumn] = value; }
             }
             public bool IslastnameNull() { return this.IsNull(this.tableresource.lastnameColumn); }
-            public void SetlastnameNull() { this[this.tableresource.lastnameColumn] = Convert.DBNull; }
             public string email {
-                get { try { return ((string)(this[this.tableresource.emailColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'email' in table 'resource' is DBNull.", e); } }
+                get { return this.IsNull(this.tableresource.emailColumn) ? null : ((string)(this[this.tableresource.emailColumn])); }
                 set { this[this.tableresource.emailColumn] = value; }
             }
             public bool IsemailNull() { return this.IsNull(this.tableresource.emailColumn); }
-            public void SetemailNull() { this[this.tableresource.emailColumn] = Convert.DBNull; }
             public string userid {
-                get { try { return ((string)(this[this.tableresource.useridColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'userid' in table 'resource' is DBNull.", e); } }
+                get { return this.IsNull(this.tableresource.useridColumn) ? null : ((string)(this[this.tableresource.useridColumn])); }
                 set { this[this.tableresource.useridColumn] = value; }
             }
             public bool IsuseridNull() { return this.IsNull(this.tableresource.useridColumn); }
-            public void SetuseridNull() { this[this.tableresource.useridColumn] = Convert.DBNull; }
             public string type {
-                get { try { return ((string)(this[this.tableresource.typeColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'type' in table 'resource' is DBNull.", e); } }
+                get { return this.IsNull(this.tableresource.typeColumn) ? null : ((string)(this[this.tableresource.typeColumn])); }
                 set { this[this.tableresource.typeColumn] = value; }
             }
             public bool IstypeNull() { return this.IsNull(this.tableresource.typeColumn); }
-            public void SettypeNull() { this[this.tableresource.typeColumn] = Convert.DBNull; }
             public string administrativeunit {
-                get { try { return ((string)(this[this.tableresource.administrativeunitColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'administrativeunit' in table 'resource' is DBNull.", e); } }
+                get { return this.IsNull(this.tableresource.administrativeunitColumn) ? null : ((string)(this[this.tableresource.administrativeunitColumn])); }
                 set { this[this.tableresource.administrativeunitColumn] = value; }
             }
             public bool IsadministrativeunitNull() { return this.IsNull(this.tableresource.administrativeunitColumn); }
-            public void SetadministrativeunitNull() { this[this.tableresource.administrativeunitColumn] = Convert.DBNull; }
             public string currentrole {
-                get { try { return ((string)(this[this.tableresource.currentroleColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'currentrole' in table 'resource' is DBNull.", e); } }
+                get { return this.IsNull(this.tableresource.currentroleColumn) ? null : ((string)(this[this.tableresource.currentroleColumn])); }
                 set { this[this.tableresource.currentroleColumn] = value; }
             }
             public bool IscurrentroleNull() { return this.IsNull(this.tableresource.currentroleColumn); }
-            public void SetcurrentroleNull() { this[this.tableresource.currentroleColumn] = Convert.DBNull; }
             public string entrancedate {
-                get { try { return ((string)(this[this.tableresource.entrancedateColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'entrancedate' in table 'resource' is DBNull.", e); } }
+                get { return this.IsNull(this.tableresource.entrancedateColumn) ? null : ((string)(this[this.tableresource.entrancedateColumn])); }
                 set { this[this.tableresource.entrancedateColumn] = value; }
             }
             public bool IsentrancedateNull() { return this.IsNull(this.tableresource.entrancedateColumn); }
-            public void SetentrancedateNull() { this[this.tableresource.entrancedateColumn] = Convert.DBNull; }
             public string exitdate {
-                get { try { return ((string)(this[this.tableresource.exitdateColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'exitdate' in table 'resource' is DBNull.", e); } }
+                get { return this.IsNull(this.tableresource.exitdateColumn) ? null : ((string)(this[this.tableresource.exitdateColumn])); }
                 set { this[this.tableresource.exitdateColumn] = value; }
             }
             public bool IsexitdateNull() { return this.IsNull(this.tableresource.exitdateColumn); }
-            public void SetexitdateNull() { this[this.tableresource.exitdateColumn] = Convert.DBNull; }
             public string officialemploymentpercentage {
-                get { try { return ((string)(this[this.tableresource.officialemploymentpercentageColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'officialemploymentpercentage' in table 'resource' is DBNull.", e); } }
+                get { return this.IsNull(this.tableresource.officialemploymentpercentageColumn) ? null : ((string)(this[this.tableresource.officialemploymentpercentageColumn])); }
                 set { this[this.tableresource.officialemploymentpercentageColumn] = value; }
             }
             public bool IsofficialemploymentpercentageNull() { return this.IsNull(this.tableresource.officialemploymentpercentageColumn); }
-            public void SetofficialemploymentpercentageNull() { this[this.tableresource.officialemploymentpercentageColumn] = Convert.DBNull; }
             public string officialworkingtimeperweek {
-                get { try { return ((string)(this[this.tableresource.officialworkingtimeperweekColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'officialworkingtimeperweek' in table 'resource' is DBNull.", e); } }
+                get { return this.IsNull(this.tableresource.officialworkingtimeperweekColumn) ? null : ((string)(this[this.tableresource.officialworkingtimeperweekColumn])); }
                 set { this[this.tableresource.officialworkingtimeperweekColumn] = value; }
             }
             public bool IsofficialworkingtimeperweekNull() { return this.IsNull(this.tableresource.officialworkingtimeperweekColumn); }
-            public void SetofficialworkingtimeperweekNull() { this[this.tableresource.officialworkingtimeperweekColumn] = Convert.DBNull; }
             public string keybasecalenderepm {
-                get { try { return ((string)(this[this.tableresource.keybasecalenderepmColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'keybasecalenderepm' in table 'resource' is DBNull.", e); } }
+                get { return this.IsNull(this.tableresource.keybasecalenderepmColumn) ? null : ((string)(this[this.tableresource.keybasecalenderepmColumn])); }
                 set { this[this.tableresource.keybasecalenderepmColumn] = value; }
             }
             public bool IskeybasecalenderepmNull() { return this.IsNull(this.tableresource.keybasecalenderepmColumn); }
-            public void SetkeybasecalenderepmNull() { this[this.tableresource.keybasecalenderepmColumn] = Convert.DBNull; }
         }
 
         public partial class timeregistrationperiodsDataTable : TypedTableBase<timeregistrationperiodsRow> {
@@ -236,8 +220,6 @@ namespace Norvotor.Epm.Data.ImportResources {
             public timeregistrationperiodsRow this[int index] { get { return ((timeregistrationperiodsRow)(this.Rows[index])); } }
             public timeregistrationperiodsRow NewtimeregistrationperiodsRow() { return ((timeregistrationperiodsRow)(this.NewRow())); }
             public void AddtimeregistrationperiodsRow(timeregistrationperiodsRow row) { this.Rows.Add(row); }
-            public void RemovetimeregistrationperiodsRow(timeregistrationperiodsRow row) { this.Rows.Remove(row); }
-            public timeregistrationperiodsRow FindBytimeregistrationperiods_Id(int timeregistrationperiods_Id) { return ((timeregistrationperiodsRow)(this.Rows.Find(new object[] { timeregistrationperiods_Id }))); }
             public override DataTable Clone() { timeregistrationperiodsDataTable cln = ((timeregistrationperiodsDataTable)(base.Clone())); cln.InitVars(); return cln; }
             internal void InitVars() {
                 this.columntimeregistrationperiods_Id = base.Columns["timeregistrationperiods_Id"];
@@ -255,14 +237,10 @@ namespace Norvotor.Epm.Data.ImportResources {
                 get { try { return ((int)(this[this.tabletimeregistrationperiods.timeregistrationperiods_IdColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'timeregistrationperiods_Id' in table 'timeregistrationperiods' is DBNull.", e); } }
                 set { this[this.tabletimeregistrationperiods.timeregistrationperiods_IdColumn] = value; }
             }
-            public bool Istimeregistrationperiods_IdNull() { return this.IsNull(this.tabletimeregistrationperiods.timeregistrationperiods_IdColumn); }
-            public void Settimeregistrationperiods_IdNull() { this[this.tabletimeregistrationperiods.timeregistrationperiods_IdColumn] = Convert.DBNull; }
             public int resource_Id {
                 get { try { return ((int)(this[this.tabletimeregistrationperiods.resource_IdColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'resource_Id' in table 'timeregistrationperiods' is DBNull.", e); } }
                 set { this[this.tabletimeregistrationperiods.resource_IdColumn] = value; }
             }
-            public bool Isresource_IdNull() { return this.IsNull(this.tabletimeregistrationperiods.resource_IdColumn); }
-            public void Setresource_IdNull() { this[this.tabletimeregistrationperiods.resource_IdColumn] = Convert.DBNull; }
         }
 
         public partial class periodDataTable : TypedTableBase<periodRow> {
@@ -288,7 +266,6 @@ namespace Norvotor.Epm.Data.ImportResources {
             public periodRow this[int index] { get { return ((periodRow)(this.Rows[index])); } }
             public periodRow NewperiodRow() { return ((periodRow)(this.NewRow())); }
             public void AddperiodRow(periodRow row) { this.Rows.Add(row); }
-            public void RemoveperiodRow(periodRow row) { this.Rows.Remove(row); }
             public override DataTable Clone() { periodDataTable cln = ((periodDataTable)(base.Clone())); cln.InitVars(); return cln; }
             internal void InitVars() {
                 this.columntimeregistrationperiods_Id = base.Columns["timeregistrationperiods_Id"];
@@ -307,20 +284,16 @@ namespace Norvotor.Epm.Data.ImportResources {
                 get { try { return ((int)(this[this.tableperiod.timeregistrationperiods_IdColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'timeregistrationperiods_Id' in table 'period' is DBNull.", e); } }
                 set { this[this.tableperiod.timeregistrationperiods_IdColumn] = value; }
             }
-            public bool Istimeregistrationperiods_IdNull() { return this.IsNull(this.tableperiod.timeregistrationperiods_IdColumn); }
-            public void Settimeregistrationperiods_IdNull() { this[this.tableperiod.timeregistrationperiods_IdColumn] = Convert.DBNull; }
             public string startdate {
-                get { try { return ((string)(this[this.tableperiod.startdateColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'startdate' in table 'period' is DBNull.", e); } }
+                get { return this.IsNull(this.tableperiod.startdateColumn) ? null : ((string)(this[this.tableperiod.startdateColumn])); }
                 set { this[this.tableperiod.startdateColumn] = value; }
             }
             public bool IsstartdateNull() { return this.IsNull(this.tableperiod.startdateColumn); }
-            public void SetstartdateNull() { this[this.tableperiod.startdateColumn] = Convert.DBNull; }
             public string enddate {
-                get { try { return ((string)(this[this.tableperiod.enddateColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'enddate' in table 'period' is DBNull.", e); } }
+                get { return this.IsNull(this.tableperiod.enddateColumn) ? null : ((string)(this[this.tableperiod.enddateColumn])); }
                 set { this[this.tableperiod.enddateColumn] = value; }
             }
             public bool IsenddateNull() { return this.IsNull(this.tableperiod.enddateColumn); }
-            public void SetenddateNull() { this[this.tableperiod.enddateColumn] = Convert.DBNull; }
         }
 
     }

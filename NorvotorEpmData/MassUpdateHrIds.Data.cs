@@ -57,7 +57,6 @@ namespace Norvotor.Epm.Data.MassUpdateHrIds {
             public CustomDevResourcesRow this[int index] { get { return ((CustomDevResourcesRow)(this.Rows[index])); } }
             public CustomDevResourcesRow NewCustomDevResourcesRow() { return ((CustomDevResourcesRow)(this.NewRow())); }
             public void AddCustomDevResourcesRow(CustomDevResourcesRow row) { this.Rows.Add(row); }
-            public void RemoveCustomDevResourcesRow(CustomDevResourcesRow row) { this.Rows.Remove(row); }
             public override DataTable Clone() { CustomDevResourcesDataTable cln = ((CustomDevResourcesDataTable)(base.Clone())); cln.InitVars(); return cln; }
             internal void InitVars() {
                 this.columnPersonnelNumber = base.Columns["PersonnelNumber"];
@@ -78,25 +77,21 @@ namespace Norvotor.Epm.Data.MassUpdateHrIds {
                 set { this[this.tableCustomDevResources.PersonnelNumberColumn] = value; }
             }
             public bool IsPersonnelNumberNull() { return this.IsNull(this.tableCustomDevResources.PersonnelNumberColumn); }
-            public void SetPersonnelNumberNull() { this[this.tableCustomDevResources.PersonnelNumberColumn] = Convert.DBNull; }
             public System.Guid EPM_ResourceUID {
                 get { try { return ((System.Guid)(this[this.tableCustomDevResources.EPM_ResourceUIDColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'EPM_ResourceUID' in table 'CustomDevResources' is DBNull.", e); } }
                 set { this[this.tableCustomDevResources.EPM_ResourceUIDColumn] = value; }
             }
             public bool IsEPM_ResourceUIDNull() { return this.IsNull(this.tableCustomDevResources.EPM_ResourceUIDColumn); }
-            public void SetEPM_ResourceUIDNull() { this[this.tableCustomDevResources.EPM_ResourceUIDColumn] = Convert.DBNull; }
             public string FirstName {
                 get { try { return ((string)(this[this.tableCustomDevResources.FirstNameColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'FirstName' in table 'CustomDevResources' is DBNull.", e); } }
                 set { this[this.tableCustomDevResources.FirstNameColumn] = value; }
             }
             public bool IsFirstNameNull() { return this.IsNull(this.tableCustomDevResources.FirstNameColumn); }
-            public void SetFirstNameNull() { this[this.tableCustomDevResources.FirstNameColumn] = Convert.DBNull; }
             public string LastName {
                 get { try { return ((string)(this[this.tableCustomDevResources.LastNameColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'LastName' in table 'CustomDevResources' is DBNull.", e); } }
                 set { this[this.tableCustomDevResources.LastNameColumn] = value; }
             }
             public bool IsLastNameNull() { return this.IsNull(this.tableCustomDevResources.LastNameColumn); }
-            public void SetLastNameNull() { this[this.tableCustomDevResources.LastNameColumn] = Convert.DBNull; }
         }
 
         public partial class ProjectResourcesDataTable : TypedTableBase<ProjectResourcesRow> {
@@ -122,7 +117,6 @@ namespace Norvotor.Epm.Data.MassUpdateHrIds {
             public ProjectResourcesRow this[int index] { get { return ((ProjectResourcesRow)(this.Rows[index])); } }
             public ProjectResourcesRow NewProjectResourcesRow() { return ((ProjectResourcesRow)(this.NewRow())); }
             public void AddProjectResourcesRow(ProjectResourcesRow row) { this.Rows.Add(row); }
-            public void RemoveProjectResourcesRow(ProjectResourcesRow row) { this.Rows.Remove(row); }
             public override DataTable Clone() { ProjectResourcesDataTable cln = ((ProjectResourcesDataTable)(base.Clone())); cln.InitVars(); return cln; }
             internal void InitVars() {
                 this.columnResourceGuid = base.Columns["ResourceGuid"];
@@ -141,20 +135,14 @@ namespace Norvotor.Epm.Data.MassUpdateHrIds {
                 get { try { return ((System.Guid)(this[this.tableProjectResources.ResourceGuidColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'ResourceGuid' in table 'ProjectResources' is DBNull.", e); } }
                 set { this[this.tableProjectResources.ResourceGuidColumn] = value; }
             }
-            public bool IsResourceGuidNull() { return this.IsNull(this.tableProjectResources.ResourceGuidColumn); }
-            public void SetResourceGuidNull() { this[this.tableProjectResources.ResourceGuidColumn] = Convert.DBNull; }
             public string personnelNumber {
                 get { try { return ((string)(this[this.tableProjectResources.personnelNumberColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'personnelNumber' in table 'ProjectResources' is DBNull.", e); } }
                 set { this[this.tableProjectResources.personnelNumberColumn] = value; }
             }
-            public bool IspersonnelNumberNull() { return this.IsNull(this.tableProjectResources.personnelNumberColumn); }
-            public void SetpersonnelNumberNull() { this[this.tableProjectResources.personnelNumberColumn] = Convert.DBNull; }
             public string ResourceName {
                 get { try { return ((string)(this[this.tableProjectResources.ResourceNameColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'ResourceName' in table 'ProjectResources' is DBNull.", e); } }
                 set { this[this.tableProjectResources.ResourceNameColumn] = value; }
             }
-            public bool IsResourceNameNull() { return this.IsNull(this.tableProjectResources.ResourceNameColumn); }
-            public void SetResourceNameNull() { this[this.tableProjectResources.ResourceNameColumn] = Convert.DBNull; }
         }
 
         public partial class Published_ProjectsDataTable : TypedTableBase<Published_ProjectsRow> {
@@ -176,7 +164,6 @@ namespace Norvotor.Epm.Data.MassUpdateHrIds {
             public Published_ProjectsRow this[int index] { get { return ((Published_ProjectsRow)(this.Rows[index])); } }
             public Published_ProjectsRow NewPublished_ProjectsRow() { return ((Published_ProjectsRow)(this.NewRow())); }
             public void AddPublished_ProjectsRow(Published_ProjectsRow row) { this.Rows.Add(row); }
-            public void RemovePublished_ProjectsRow(Published_ProjectsRow row) { this.Rows.Remove(row); }
             public override DataTable Clone() { Published_ProjectsDataTable cln = ((Published_ProjectsDataTable)(base.Clone())); cln.InitVars(); return cln; }
             internal void InitVars() {
                 this.columnproj_uid = base.Columns["proj_uid"];
@@ -194,14 +181,11 @@ namespace Norvotor.Epm.Data.MassUpdateHrIds {
                 get { try { return ((System.Guid)(this[this.tablePublished_Projects.proj_uidColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'proj_uid' in table 'Published_Projects' is DBNull.", e); } }
                 set { this[this.tablePublished_Projects.proj_uidColumn] = value; }
             }
-            public bool Isproj_uidNull() { return this.IsNull(this.tablePublished_Projects.proj_uidColumn); }
-            public void Setproj_uidNull() { this[this.tablePublished_Projects.proj_uidColumn] = Convert.DBNull; }
             public string proj_name {
                 get { try { return ((string)(this[this.tablePublished_Projects.proj_nameColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'proj_name' in table 'Published_Projects' is DBNull.", e); } }
                 set { this[this.tablePublished_Projects.proj_nameColumn] = value; }
             }
             public bool Isproj_nameNull() { return this.IsNull(this.tablePublished_Projects.proj_nameColumn); }
-            public void Setproj_nameNull() { this[this.tablePublished_Projects.proj_nameColumn] = Convert.DBNull; }
         }
 
     }

@@ -104,7 +104,7 @@ namespace Norvotor.Epm.Data.MisNORVOTOR.MisNORVOTORTableAdapters
     /// <summary>The file type-OBS relations the BTAW checks read (file_type_obs); the import's file types are numeric ids.</summary>
     public partial class TacticalFileTypeObsTableAdapter : RowTableAdapterBase
     {
-        private const string Columns = "tacticalfiletypeid,obsname,isvalid,created,modified";
+        private const string Columns = "tacticalfiletypeid:text,obsname,isvalid,created,modified";
 
         public TacticalFileTypeObsTableAdapter(string instanceUrl, string epmConfigPath) : base(instanceUrl, epmConfigPath, "file_type_obs", "tacticalfiletypeid,obsname", Columns) { }
 

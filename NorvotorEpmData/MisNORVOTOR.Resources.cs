@@ -140,11 +140,11 @@ namespace Norvotor.Epm.Data.MisNORVOTOR.MisNORVOTORTableAdapters
     {
         public ProjectResourcesTableAdapter(string instanceUrl, string epmConfigPath) : base(instanceUrl, epmConfigPath) { }
 
-        /// <summary>Project Server's resources with their employee id and the MIS NORVOTOR resource of that personnel number.</summary>
+        /// <summary>Project Server's resources that carry an employee id, with the MIS NORVOTOR resource of that personnel number.</summary>
         public virtual ProjectResourcesDataTable GetResources()
         {
             return Fill(new ProjectResourcesDataTable(), "select m.res_uid as resourceguid, m.res_name as resourcename, v.text_value as personnelnumber, " +
-                "r.personnelnumber as customdevpersonnelnumber, r.manualepmuser from msp_resources m left join msp_resource_custom_field_values v " +
+                "r.personnelnumber as customdevpersonnelnumber, r.manualepmuser from msp_resources m join msp_resource_custom_field_values v " +
                 "on v.res_uid = m.res_uid and v.md_prop_uid = (select md_prop_uid from msp_custom_fields where md_prop_name = 'Employee ID') " +
                 "left join resources r on r.personnelnumber = v.text_value order by m.res_name");
         }

@@ -37,8 +37,6 @@ namespace Norvotor.Epm.Entities.ID2 {
 
         public void AddRolesRow(RolesRow row) { this.Rows.Add(row); }
 
-        public void RemoveRolesRow(RolesRow row) { this.Rows.Remove(row); }
-
         public RolesRow NewRolesRow() { return ((RolesRow)(this.NewRow())); }
 
         public override DataTable Clone() {
@@ -94,8 +92,6 @@ namespace Norvotor.Epm.Entities.ID2 {
         }
         public bool IsEndDateNull() { return this.IsNull(this.tableRoles.EndDateColumn); }
         public void SetEndDateNull() { this[this.tableRoles.EndDateColumn] = Convert.DBNull; }
-        public bool IsCreatedNull() { return this.IsNull(this.tableRoles.CreatedColumn); }
-        public void SetCreatedNull() { this[this.tableRoles.CreatedColumn] = Convert.DBNull; }
     }
 
     [Serializable()]
@@ -128,8 +124,6 @@ namespace Norvotor.Epm.Entities.ID2 {
         public FlatFileLayoutRow this[int index] { get { return ((FlatFileLayoutRow)(this.Rows[index])); } }
 
         public void AddFlatFileLayoutRow(FlatFileLayoutRow row) { this.Rows.Add(row); }
-
-        public void RemoveFlatFileLayoutRow(FlatFileLayoutRow row) { this.Rows.Remove(row); }
 
         public FlatFileLayoutRow NewFlatFileLayoutRow() { return ((FlatFileLayoutRow)(this.NewRow())); }
 
@@ -213,8 +207,6 @@ namespace Norvotor.Epm.Entities.ID2 {
 
         public void AddREF_ADdomainReorgRow(REF_ADdomainReorgRow row) { this.Rows.Add(row); }
 
-        public void RemoveREF_ADdomainReorgRow(REF_ADdomainReorgRow row) { this.Rows.Remove(row); }
-
         public REF_ADdomainReorgRow NewREF_ADdomainReorgRow() { return ((REF_ADdomainReorgRow)(this.NewRow())); }
 
         public override DataTable Clone() {
@@ -282,8 +274,6 @@ namespace Norvotor.Epm.Entities.ID2 {
         public MAPID2ProfilesToEPMProfilesRow this[int index] { get { return ((MAPID2ProfilesToEPMProfilesRow)(this.Rows[index])); } }
 
         public void AddMAPID2ProfilesToEPMProfilesRow(MAPID2ProfilesToEPMProfilesRow row) { this.Rows.Add(row); }
-
-        public void RemoveMAPID2ProfilesToEPMProfilesRow(MAPID2ProfilesToEPMProfilesRow row) { this.Rows.Remove(row); }
 
         public MAPID2ProfilesToEPMProfilesRow NewMAPID2ProfilesToEPMProfilesRow() { return ((MAPID2ProfilesToEPMProfilesRow)(this.NewRow())); }
 
@@ -353,8 +343,6 @@ namespace Norvotor.Epm.Entities.ID2 {
 
         public void AddID2ToEPMProfileMapRow(ID2ToEPMProfileMapRow row) { this.Rows.Add(row); }
 
-        public void RemoveID2ToEPMProfileMapRow(ID2ToEPMProfileMapRow row) { this.Rows.Remove(row); }
-
         public ID2ToEPMProfileMapRow NewID2ToEPMProfileMapRow() { return ((ID2ToEPMProfileMapRow)(this.NewRow())); }
 
         public override DataTable Clone() {
@@ -422,8 +410,6 @@ namespace Norvotor.Epm.Entities.ID2 {
         public MapID2KeytoEPMInstanceRow this[int index] { get { return ((MapID2KeytoEPMInstanceRow)(this.Rows[index])); } }
 
         public void AddMapID2KeytoEPMInstanceRow(MapID2KeytoEPMInstanceRow row) { this.Rows.Add(row); }
-
-        public void RemoveMapID2KeytoEPMInstanceRow(MapID2KeytoEPMInstanceRow row) { this.Rows.Remove(row); }
 
         public MapID2KeytoEPMInstanceRow NewMapID2KeytoEPMInstanceRow() { return ((MapID2KeytoEPMInstanceRow)(this.NewRow())); }
 
@@ -495,11 +481,7 @@ namespace Norvotor.Epm.Entities.ID2 {
 
         public void AddREF_EPMProfilesRow(REF_EPMProfilesRow row) { this.Rows.Add(row); }
 
-        public void RemoveREF_EPMProfilesRow(REF_EPMProfilesRow row) { this.Rows.Remove(row); }
-
         public REF_EPMProfilesRow NewREF_EPMProfilesRow() { return ((REF_EPMProfilesRow)(this.NewRow())); }
-
-        public REF_EPMProfilesRow FindByEPMProfileID(decimal ePMProfileID) { return ((REF_EPMProfilesRow)(this.Rows.Find(new object[] { ePMProfileID }))); }
 
         public override DataTable Clone() {
             REF_EPMProfilesDataTable cln = ((REF_EPMProfilesDataTable)(base.Clone()));
@@ -546,8 +528,6 @@ namespace Norvotor.Epm.Entities.ID2 {
             get { try { return ((string)(this[this.tableREF_EPMProfiles.SecurityGroupNameColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'SecurityGroupName' in table 'REF_EPMProfiles' is DBNull.", e); } }
             set { this[this.tableREF_EPMProfiles.SecurityGroupNameColumn] = value; }
         }
-        public bool IsSecurityGroupNameNull() { return this.IsNull(this.tableREF_EPMProfiles.SecurityGroupNameColumn); }
-        public void SetSecurityGroupNameNull() { this[this.tableREF_EPMProfiles.SecurityGroupNameColumn] = Convert.DBNull; }
     }
 
 }

@@ -35,8 +35,6 @@ namespace Norvotor.Epm.Entities.ID2 {
 
         public void AddSecurityGroupMembershipsRow(SecurityGroupMembershipsRow row) { this.Rows.Add(row); }
 
-        public void RemoveSecurityGroupMembershipsRow(SecurityGroupMembershipsRow row) { this.Rows.Remove(row); }
-
         public SecurityGroupMembershipsRow NewSecurityGroupMembershipsRow() { return ((SecurityGroupMembershipsRow)(this.NewRow())); }
 
         public override DataTable Clone() {

@@ -51,11 +51,7 @@ namespace Norvotor.Epm.Entities.LogData {
 
         public void AddLogRequestRow(LogRequestRow row) { this.Rows.Add(row); }
 
-        public void RemoveLogRequestRow(LogRequestRow row) { this.Rows.Remove(row); }
-
         public LogRequestRow NewLogRequestRow() { return ((LogRequestRow)(this.NewRow())); }
-
-        public LogRequestRow FindByRequestId(decimal requestId) { return ((LogRequestRow)(this.Rows.Find(new object[] { requestId }))); }
 
         public override DataTable Clone() {
             LogRequestDataTable cln = ((LogRequestDataTable)(base.Clone()));
@@ -158,14 +154,8 @@ namespace Norvotor.Epm.Entities.LogData {
             get { try { return ((int)(this[this.tableLogRequest.CriticalsColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'Criticals' in table 'LogRequest' is DBNull.", e); } }
             set { this[this.tableLogRequest.CriticalsColumn] = value; }
         }
-        public bool IsInstanceNull() { return this.IsNull(this.tableLogRequest.InstanceColumn); }
-        public void SetInstanceNull() { this[this.tableLogRequest.InstanceColumn] = Convert.DBNull; }
         public bool IsEndDateNull() { return this.IsNull(this.tableLogRequest.EndDateColumn); }
         public void SetEndDateNull() { this[this.tableLogRequest.EndDateColumn] = Convert.DBNull; }
-        public bool IsStatusCodeNull() { return this.IsNull(this.tableLogRequest.StatusCodeColumn); }
-        public void SetStatusCodeNull() { this[this.tableLogRequest.StatusCodeColumn] = Convert.DBNull; }
-        public bool IsStatusMessageNull() { return this.IsNull(this.tableLogRequest.StatusMessageColumn); }
-        public void SetStatusMessageNull() { this[this.tableLogRequest.StatusMessageColumn] = Convert.DBNull; }
     }
 
     [Serializable()]
@@ -215,11 +205,7 @@ namespace Norvotor.Epm.Entities.LogData {
 
         public void AddLogRequestListRow(LogRequestListRow row) { this.Rows.Add(row); }
 
-        public void RemoveLogRequestListRow(LogRequestListRow row) { this.Rows.Remove(row); }
-
         public LogRequestListRow NewLogRequestListRow() { return ((LogRequestListRow)(this.NewRow())); }
-
-        public LogRequestListRow FindByRequestId(decimal requestId) { return ((LogRequestListRow)(this.Rows.Find(new object[] { requestId }))); }
 
         public override DataTable Clone() {
             LogRequestListDataTable cln = ((LogRequestListDataTable)(base.Clone()));
@@ -329,16 +315,8 @@ namespace Norvotor.Epm.Entities.LogData {
             get { try { return ((int)(this[this.tableLogRequestList.CriticalsColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'Criticals' in table 'LogRequestList' is DBNull.", e); } }
             set { this[this.tableLogRequestList.CriticalsColumn] = value; }
         }
-        public bool IsModuleNameNull() { return this.IsNull(this.tableLogRequestList.ModuleNameColumn); }
-        public void SetModuleNameNull() { this[this.tableLogRequestList.ModuleNameColumn] = Convert.DBNull; }
-        public bool IsInstanceNull() { return this.IsNull(this.tableLogRequestList.InstanceColumn); }
-        public void SetInstanceNull() { this[this.tableLogRequestList.InstanceColumn] = Convert.DBNull; }
         public bool IsEndDateNull() { return this.IsNull(this.tableLogRequestList.EndDateColumn); }
         public void SetEndDateNull() { this[this.tableLogRequestList.EndDateColumn] = Convert.DBNull; }
-        public bool IsStatusCodeNull() { return this.IsNull(this.tableLogRequestList.StatusCodeColumn); }
-        public void SetStatusCodeNull() { this[this.tableLogRequestList.StatusCodeColumn] = Convert.DBNull; }
-        public bool IsStatusMessageNull() { return this.IsNull(this.tableLogRequestList.StatusMessageColumn); }
-        public void SetStatusMessageNull() { this[this.tableLogRequestList.StatusMessageColumn] = Convert.DBNull; }
     }
 
     [Serializable()]
@@ -373,8 +351,6 @@ namespace Norvotor.Epm.Entities.LogData {
         public LogDetailRow this[int index] { get { return ((LogDetailRow)(this.Rows[index])); } }
 
         public void AddLogDetailRow(LogDetailRow row) { this.Rows.Add(row); }
-
-        public void RemoveLogDetailRow(LogDetailRow row) { this.Rows.Remove(row); }
 
         public LogDetailRow NewLogDetailRow() { return ((LogDetailRow)(this.NewRow())); }
 
@@ -437,7 +413,6 @@ namespace Norvotor.Epm.Entities.LogData {
             set { this[this.tableLogDetail.MessageColumn] = value; }
         }
         public bool IsMessageNull() { return this.IsNull(this.tableLogDetail.MessageColumn); }
-        public void SetMessageNull() { this[this.tableLogDetail.MessageColumn] = Convert.DBNull; }
     }
 
     [Serializable()]
@@ -468,8 +443,6 @@ namespace Norvotor.Epm.Entities.LogData {
         public LogParameterRow this[int index] { get { return ((LogParameterRow)(this.Rows[index])); } }
 
         public void AddLogParameterRow(LogParameterRow row) { this.Rows.Add(row); }
-
-        public void RemoveLogParameterRow(LogParameterRow row) { this.Rows.Remove(row); }
 
         public LogParameterRow NewLogParameterRow() { return ((LogParameterRow)(this.NewRow())); }
 
@@ -518,7 +491,6 @@ namespace Norvotor.Epm.Entities.LogData {
             set { this[this.tableLogParameter.ValueColumn] = value; }
         }
         public bool IsValueNull() { return this.IsNull(this.tableLogParameter.ValueColumn); }
-        public void SetValueNull() { this[this.tableLogParameter.ValueColumn] = Convert.DBNull; }
     }
 
 }

@@ -63,8 +63,6 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
 
         public void AddBudgetCodeRow(BudgetCodeRow row) { this.Rows.Add(row); }
 
-        public void RemoveBudgetCodeRow(BudgetCodeRow row) { this.Rows.Remove(row); }
-
         public BudgetCodeRow NewBudgetCodeRow() { return ((BudgetCodeRow)(this.NewRow())); }
 
         public override DataTable Clone() {
@@ -231,8 +229,6 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
         public void SetEndTimeRegistrationPeriodNull() { this[this.tableBudgetCode.EndTimeRegistrationPeriodColumn] = Convert.DBNull; }
         public bool IsResponsiblePlannerNull() { return this.IsNull(this.tableBudgetCode.ResponsiblePlannerColumn); }
         public void SetResponsiblePlannerNull() { this[this.tableBudgetCode.ResponsiblePlannerColumn] = Convert.DBNull; }
-        public bool IsCreatedNull() { return this.IsNull(this.tableBudgetCode.CreatedColumn); }
-        public void SetCreatedNull() { this[this.tableBudgetCode.CreatedColumn] = Convert.DBNull; }
         public bool IsModifiedNull() { return this.IsNull(this.tableBudgetCode.ModifiedColumn); }
         public void SetModifiedNull() { this[this.tableBudgetCode.ModifiedColumn] = Convert.DBNull; }
     }
@@ -261,8 +257,6 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
         public ProjectServerBudgetCodeRow this[int index] { get { return ((ProjectServerBudgetCodeRow)(this.Rows[index])); } }
 
         public void AddProjectServerBudgetCodeRow(ProjectServerBudgetCodeRow row) { this.Rows.Add(row); }
-
-        public void RemoveProjectServerBudgetCodeRow(ProjectServerBudgetCodeRow row) { this.Rows.Remove(row); }
 
         public ProjectServerBudgetCodeRow NewProjectServerBudgetCodeRow() { return ((ProjectServerBudgetCodeRow)(this.NewRow())); }
 
@@ -322,8 +316,6 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
         public ProjectServerObsRow this[int index] { get { return ((ProjectServerObsRow)(this.Rows[index])); } }
 
         public void AddProjectServerObsRow(ProjectServerObsRow row) { this.Rows.Add(row); }
-
-        public void RemoveProjectServerObsRow(ProjectServerObsRow row) { this.Rows.Remove(row); }
 
         public ProjectServerObsRow NewProjectServerObsRow() { return ((ProjectServerObsRow)(this.NewRow())); }
 
@@ -389,8 +381,6 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
         public OBSReorganisationsRow this[int index] { get { return ((OBSReorganisationsRow)(this.Rows[index])); } }
 
         public void AddOBSReorganisationsRow(OBSReorganisationsRow row) { this.Rows.Add(row); }
-
-        public void RemoveOBSReorganisationsRow(OBSReorganisationsRow row) { this.Rows.Remove(row); }
 
         public OBSReorganisationsRow NewOBSReorganisationsRow() { return ((OBSReorganisationsRow)(this.NewRow())); }
 
@@ -480,8 +470,6 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
 
         public void AddTacticalBudgetsRow(TacticalBudgetsRow row) { this.Rows.Add(row); }
 
-        public void RemoveTacticalBudgetsRow(TacticalBudgetsRow row) { this.Rows.Remove(row); }
-
         public TacticalBudgetsRow NewTacticalBudgetsRow() { return ((TacticalBudgetsRow)(this.NewRow())); }
 
         public override DataTable Clone() {
@@ -542,12 +530,6 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
             get { try { return ((DateTime)(this[this.tableTacticalBudgets.CreatedColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'Created' in table 'TacticalBudgets' is DBNull.", e); } }
             set { this[this.tableTacticalBudgets.CreatedColumn] = value; }
         }
-        public bool IsYearNull() { return this.IsNull(this.tableTacticalBudgets.YearColumn); }
-        public void SetYearNull() { this[this.tableTacticalBudgets.YearColumn] = Convert.DBNull; }
-        public bool IsBudgetNull() { return this.IsNull(this.tableTacticalBudgets.BudgetColumn); }
-        public void SetBudgetNull() { this[this.tableTacticalBudgets.BudgetColumn] = Convert.DBNull; }
-        public bool IsCreatedNull() { return this.IsNull(this.tableTacticalBudgets.CreatedColumn); }
-        public void SetCreatedNull() { this[this.tableTacticalBudgets.CreatedColumn] = Convert.DBNull; }
     }
 
     [Serializable()]
@@ -582,8 +564,6 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
         public TacticalFileTypeRow this[int index] { get { return ((TacticalFileTypeRow)(this.Rows[index])); } }
 
         public void AddTacticalFileTypeRow(TacticalFileTypeRow row) { this.Rows.Add(row); }
-
-        public void RemoveTacticalFileTypeRow(TacticalFileTypeRow row) { this.Rows.Remove(row); }
 
         public TacticalFileTypeRow NewTacticalFileTypeRow() { return ((TacticalFileTypeRow)(this.NewRow())); }
 
@@ -647,8 +627,6 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
         }
         public bool IsDescriptionNull() { return this.IsNull(this.tableTacticalFileType.DescriptionColumn); }
         public void SetDescriptionNull() { this[this.tableTacticalFileType.DescriptionColumn] = Convert.DBNull; }
-        public bool IsCreatedNull() { return this.IsNull(this.tableTacticalFileType.CreatedColumn); }
-        public void SetCreatedNull() { this[this.tableTacticalFileType.CreatedColumn] = Convert.DBNull; }
         public bool IsModifiedNull() { return this.IsNull(this.tableTacticalFileType.ModifiedColumn); }
         public void SetModifiedNull() { this[this.tableTacticalFileType.ModifiedColumn] = Convert.DBNull; }
     }
@@ -685,8 +663,6 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
         public TacticalFileTypeObsRow this[int index] { get { return ((TacticalFileTypeObsRow)(this.Rows[index])); } }
 
         public void AddTacticalFileTypeObsRow(TacticalFileTypeObsRow row) { this.Rows.Add(row); }
-
-        public void RemoveTacticalFileTypeObsRow(TacticalFileTypeObsRow row) { this.Rows.Remove(row); }
 
         public TacticalFileTypeObsRow NewTacticalFileTypeObsRow() { return ((TacticalFileTypeObsRow)(this.NewRow())); }
 
@@ -748,8 +724,6 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
             get { try { return ((DateTime)(this[this.tableTacticalFileTypeObs.ModifiedColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'Modified' in table 'TacticalFileTypeObs' is DBNull.", e); } }
             set { this[this.tableTacticalFileTypeObs.ModifiedColumn] = value; }
         }
-        public bool IsCreatedNull() { return this.IsNull(this.tableTacticalFileTypeObs.CreatedColumn); }
-        public void SetCreatedNull() { this[this.tableTacticalFileTypeObs.CreatedColumn] = Convert.DBNull; }
         public bool IsModifiedNull() { return this.IsNull(this.tableTacticalFileTypeObs.ModifiedColumn); }
         public void SetModifiedNull() { this[this.tableTacticalFileTypeObs.ModifiedColumn] = Convert.DBNull; }
     }

@@ -91,11 +91,7 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
 
         public void AddResourcesRow(ResourcesRow row) { this.Rows.Add(row); }
 
-        public void RemoveResourcesRow(ResourcesRow row) { this.Rows.Remove(row); }
-
         public ResourcesRow NewResourcesRow() { return ((ResourcesRow)(this.NewRow())); }
-
-        public ResourcesRow FindByPersonnelNumber(string personnelNumber) { return ((ResourcesRow)(this.Rows.Find(new object[] { personnelNumber }))); }
 
         public override DataTable Clone() {
             ResourcesDataTable cln = ((ResourcesDataTable)(base.Clone()));
@@ -339,15 +335,11 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
             set { this[this.tableResources.WasNoLongerInterfacedColumn] = value; }
         }
         public bool IsEPM_ResourceUIDNull() { return this.IsNull(this.tableResources.EPM_ResourceUIDColumn); }
-        public void SetEPM_ResourceUIDNull() { this[this.tableResources.EPM_ResourceUIDColumn] = Convert.DBNull; }
         public bool IsUserIDNull() { return this.IsNull(this.tableResources.UserIDColumn); }
         public void SetUserIDNull() { this[this.tableResources.UserIDColumn] = Convert.DBNull; }
         public bool IsInitials_CalcNull() { return this.IsNull(this.tableResources.Initials_CalcColumn); }
-        public void SetInitials_CalcNull() { this[this.tableResources.Initials_CalcColumn] = Convert.DBNull; }
         public bool IsLastNameNull() { return this.IsNull(this.tableResources.LastNameColumn); }
-        public void SetLastNameNull() { this[this.tableResources.LastNameColumn] = Convert.DBNull; }
         public bool IsFirstNameNull() { return this.IsNull(this.tableResources.FirstNameColumn); }
-        public void SetFirstNameNull() { this[this.tableResources.FirstNameColumn] = Convert.DBNull; }
         public bool IsEmailNull() { return this.IsNull(this.tableResources.EmailColumn); }
         public void SetEmailNull() { this[this.tableResources.EmailColumn] = Convert.DBNull; }
         public bool IsAdministrativeUnitNull() { return this.IsNull(this.tableResources.AdministrativeUnitColumn); }
@@ -355,47 +347,22 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
         public bool IsCurrentRoleNull() { return this.IsNull(this.tableResources.CurrentRoleColumn); }
         public void SetCurrentRoleNull() { this[this.tableResources.CurrentRoleColumn] = Convert.DBNull; }
         public bool IsEntranceDateNull() { return this.IsNull(this.tableResources.EntranceDateColumn); }
-        public void SetEntranceDateNull() { this[this.tableResources.EntranceDateColumn] = Convert.DBNull; }
         public bool IsExitDateNull() { return this.IsNull(this.tableResources.ExitDateColumn); }
-        public void SetExitDateNull() { this[this.tableResources.ExitDateColumn] = Convert.DBNull; }
-        public bool IsTypeNull() { return this.IsNull(this.tableResources.TypeColumn); }
-        public void SetTypeNull() { this[this.tableResources.TypeColumn] = Convert.DBNull; }
         public bool IsType_CalcNull() { return this.IsNull(this.tableResources.Type_CalcColumn); }
-        public void SetType_CalcNull() { this[this.tableResources.Type_CalcColumn] = Convert.DBNull; }
         public bool IsWorkingTimePerWeekNull() { return this.IsNull(this.tableResources.WorkingTimePerWeekColumn); }
-        public void SetWorkingTimePerWeekNull() { this[this.tableResources.WorkingTimePerWeekColumn] = Convert.DBNull; }
         public bool IsCalendarID_CalcNull() { return this.IsNull(this.tableResources.CalendarID_CalcColumn); }
-        public void SetCalendarID_CalcNull() { this[this.tableResources.CalendarID_CalcColumn] = Convert.DBNull; }
         public bool IsOfficialAssignmentPercentageNull() { return this.IsNull(this.tableResources.OfficialAssignmentPercentageColumn); }
-        public void SetOfficialAssignmentPercentageNull() { this[this.tableResources.OfficialAssignmentPercentageColumn] = Convert.DBNull; }
         public bool IsTSProfileID_CalcNull() { return this.IsNull(this.tableResources.TSProfileID_CalcColumn); }
-        public void SetTSProfileID_CalcNull() { this[this.tableResources.TSProfileID_CalcColumn] = Convert.DBNull; }
         public bool IsACProfileID_CalcNull() { return this.IsNull(this.tableResources.ACProfileID_CalcColumn); }
-        public void SetACProfileID_CalcNull() { this[this.tableResources.ACProfileID_CalcColumn] = Convert.DBNull; }
         public bool IsStartDateLastTRPNull() { return this.IsNull(this.tableResources.StartDateLastTRPColumn); }
         public void SetStartDateLastTRPNull() { this[this.tableResources.StartDateLastTRPColumn] = Convert.DBNull; }
         public bool IsEndDateLastTRPNull() { return this.IsNull(this.tableResources.EndDateLastTRPColumn); }
         public void SetEndDateLastTRPNull() { this[this.tableResources.EndDateLastTRPColumn] = Convert.DBNull; }
         public bool IsSubject2TSRules_CalcNull() { return this.IsNull(this.tableResources.Subject2TSRules_CalcColumn); }
-        public void SetSubject2TSRules_CalcNull() { this[this.tableResources.Subject2TSRules_CalcColumn] = Convert.DBNull; }
         public bool IsNoLongerInterfacedNull() { return this.IsNull(this.tableResources.NoLongerInterfacedColumn); }
-        public void SetNoLongerInterfacedNull() { this[this.tableResources.NoLongerInterfacedColumn] = Convert.DBNull; }
         public bool IsManualEpmUserNull() { return this.IsNull(this.tableResources.ManualEpmUserColumn); }
-        public void SetManualEpmUserNull() { this[this.tableResources.ManualEpmUserColumn] = Convert.DBNull; }
-        public bool IsPSISyncMISKBCNull() { return this.IsNull(this.tableResources.PSISyncMISKBCColumn); }
-        public void SetPSISyncMISKBCNull() { this[this.tableResources.PSISyncMISKBCColumn] = Convert.DBNull; }
-        public bool IsPSISyncID2Null() { return this.IsNull(this.tableResources.PSISyncID2Column); }
-        public void SetPSISyncID2Null() { this[this.tableResources.PSISyncID2Column] = Convert.DBNull; }
-        public bool IsCreatedNull() { return this.IsNull(this.tableResources.CreatedColumn); }
-        public void SetCreatedNull() { this[this.tableResources.CreatedColumn] = Convert.DBNull; }
         public bool IsModifiedNull() { return this.IsNull(this.tableResources.ModifiedColumn); }
         public void SetModifiedNull() { this[this.tableResources.ModifiedColumn] = Convert.DBNull; }
-        public bool IsEpmRowStateNull() { return this.IsNull(this.tableResources.EpmRowStateColumn); }
-        public void SetEpmRowStateNull() { this[this.tableResources.EpmRowStateColumn] = Convert.DBNull; }
-        public bool IsHasID2RolesNull() { return this.IsNull(this.tableResources.HasID2RolesColumn); }
-        public void SetHasID2RolesNull() { this[this.tableResources.HasID2RolesColumn] = Convert.DBNull; }
-        public bool IsWasNoLongerInterfacedNull() { return this.IsNull(this.tableResources.WasNoLongerInterfacedColumn); }
-        public void SetWasNoLongerInterfacedNull() { this[this.tableResources.WasNoLongerInterfacedColumn] = Convert.DBNull; }
     }
 
     [Serializable()]
@@ -433,11 +400,7 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
 
         public void AddRegistrationPeriodsRow(RegistrationPeriodsRow row) { this.Rows.Add(row); }
 
-        public void RemoveRegistrationPeriodsRow(RegistrationPeriodsRow row) { this.Rows.Remove(row); }
-
         public RegistrationPeriodsRow NewRegistrationPeriodsRow() { return ((RegistrationPeriodsRow)(this.NewRow())); }
-
-        public RegistrationPeriodsRow FindByPersonnelNumberSequenceNumber(string personnelNumber, int sequenceNumber) { return ((RegistrationPeriodsRow)(this.Rows.Find(new object[] { personnelNumber, sequenceNumber }))); }
 
         public override DataTable Clone() {
             RegistrationPeriodsDataTable cln = ((RegistrationPeriodsDataTable)(base.Clone()));
@@ -505,8 +468,6 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
             get { try { return ((DateTime)(this[this.tableRegistrationPeriods.ModifiedColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'Modified' in table 'RegistrationPeriods' is DBNull.", e); } }
             set { this[this.tableRegistrationPeriods.ModifiedColumn] = value; }
         }
-        public bool IsCreatedNull() { return this.IsNull(this.tableRegistrationPeriods.CreatedColumn); }
-        public void SetCreatedNull() { this[this.tableRegistrationPeriods.CreatedColumn] = Convert.DBNull; }
         public bool IsModifiedNull() { return this.IsNull(this.tableRegistrationPeriods.ModifiedColumn); }
         public void SetModifiedNull() { this[this.tableRegistrationPeriods.ModifiedColumn] = Convert.DBNull; }
     }
@@ -548,11 +509,7 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
 
         public void AddREF_ResourceTypesRow(REF_ResourceTypesRow row) { this.Rows.Add(row); }
 
-        public void RemoveREF_ResourceTypesRow(REF_ResourceTypesRow row) { this.Rows.Remove(row); }
-
         public REF_ResourceTypesRow NewREF_ResourceTypesRow() { return ((REF_ResourceTypesRow)(this.NewRow())); }
-
-        public REF_ResourceTypesRow FindByResourceType_ID(decimal resourceType_ID) { return ((REF_ResourceTypesRow)(this.Rows.Find(new object[] { resourceType_ID }))); }
 
         public override DataTable Clone() {
             REF_ResourceTypesDataTable cln = ((REF_ResourceTypesDataTable)(base.Clone()));
@@ -628,13 +585,9 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
             set { this[this.tableREF_ResourceTypes.DefaultWorkingTimePerWeekColumn] = value; }
         }
         public bool IsDefaultTSProfileIDNull() { return this.IsNull(this.tableREF_ResourceTypes.DefaultTSProfileIDColumn); }
-        public void SetDefaultTSProfileIDNull() { this[this.tableREF_ResourceTypes.DefaultTSProfileIDColumn] = Convert.DBNull; }
         public bool IsDefaultACProfileIDNull() { return this.IsNull(this.tableREF_ResourceTypes.DefaultACProfileIDColumn); }
-        public void SetDefaultACProfileIDNull() { this[this.tableREF_ResourceTypes.DefaultACProfileIDColumn] = Convert.DBNull; }
         public bool IsEPM_DefaultBaseCalendarNull() { return this.IsNull(this.tableREF_ResourceTypes.EPM_DefaultBaseCalendarColumn); }
-        public void SetEPM_DefaultBaseCalendarNull() { this[this.tableREF_ResourceTypes.EPM_DefaultBaseCalendarColumn] = Convert.DBNull; }
         public bool IsDefaultWorkingTimePerWeekNull() { return this.IsNull(this.tableREF_ResourceTypes.DefaultWorkingTimePerWeekColumn); }
-        public void SetDefaultWorkingTimePerWeekNull() { this[this.tableREF_ResourceTypes.DefaultWorkingTimePerWeekColumn] = Convert.DBNull; }
     }
 
     [Serializable()]
@@ -668,11 +621,7 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
 
         public void AddREF_AvailabilitySchemasRow(REF_AvailabilitySchemasRow row) { this.Rows.Add(row); }
 
-        public void RemoveREF_AvailabilitySchemasRow(REF_AvailabilitySchemasRow row) { this.Rows.Remove(row); }
-
         public REF_AvailabilitySchemasRow NewREF_AvailabilitySchemasRow() { return ((REF_AvailabilitySchemasRow)(this.NewRow())); }
-
-        public REF_AvailabilitySchemasRow FindByCalendarID(decimal calendarID) { return ((REF_AvailabilitySchemasRow)(this.Rows.Find(new object[] { calendarID }))); }
 
         public override DataTable Clone() {
             REF_AvailabilitySchemasDataTable cln = ((REF_AvailabilitySchemasDataTable)(base.Clone()));
@@ -726,12 +675,6 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
             get { try { return ((Guid)(this[this.tableREF_AvailabilitySchemas.EPMCalendarGUIDColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'EPMCalendarGUID' in table 'REF_AvailabilitySchemas' is DBNull.", e); } }
             set { this[this.tableREF_AvailabilitySchemas.EPMCalendarGUIDColumn] = value; }
         }
-        public bool IsMISKBCBaseCalendarIDNull() { return this.IsNull(this.tableREF_AvailabilitySchemas.MISKBCBaseCalendarIDColumn); }
-        public void SetMISKBCBaseCalendarIDNull() { this[this.tableREF_AvailabilitySchemas.MISKBCBaseCalendarIDColumn] = Convert.DBNull; }
-        public bool IsEPMCalendarNameNull() { return this.IsNull(this.tableREF_AvailabilitySchemas.EPMCalendarNameColumn); }
-        public void SetEPMCalendarNameNull() { this[this.tableREF_AvailabilitySchemas.EPMCalendarNameColumn] = Convert.DBNull; }
-        public bool IsEPMCalendarGUIDNull() { return this.IsNull(this.tableREF_AvailabilitySchemas.EPMCalendarGUIDColumn); }
-        public void SetEPMCalendarGUIDNull() { this[this.tableREF_AvailabilitySchemas.EPMCalendarGUIDColumn] = Convert.DBNull; }
     }
 
     [Serializable()]
@@ -760,8 +703,6 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
         public ResourceTSActualsCountRow this[int index] { get { return ((ResourceTSActualsCountRow)(this.Rows[index])); } }
 
         public void AddResourceTSActualsCountRow(ResourceTSActualsCountRow row) { this.Rows.Add(row); }
-
-        public void RemoveResourceTSActualsCountRow(ResourceTSActualsCountRow row) { this.Rows.Remove(row); }
 
         public ResourceTSActualsCountRow NewResourceTSActualsCountRow() { return ((ResourceTSActualsCountRow)(this.NewRow())); }
 
@@ -834,8 +775,6 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
         public ProjectServerSecurityRow this[int index] { get { return ((ProjectServerSecurityRow)(this.Rows[index])); } }
 
         public void AddProjectServerSecurityRow(ProjectServerSecurityRow row) { this.Rows.Add(row); }
-
-        public void RemoveProjectServerSecurityRow(ProjectServerSecurityRow row) { this.Rows.Remove(row); }
 
         public ProjectServerSecurityRow NewProjectServerSecurityRow() { return ((ProjectServerSecurityRow)(this.NewRow())); }
 
@@ -921,8 +860,6 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
 
         public void AddId2ToSecurityGroupDataRow(Id2ToSecurityGroupDataRow row) { this.Rows.Add(row); }
 
-        public void RemoveId2ToSecurityGroupDataRow(Id2ToSecurityGroupDataRow row) { this.Rows.Remove(row); }
-
         public Id2ToSecurityGroupDataRow NewId2ToSecurityGroupDataRow() { return ((Id2ToSecurityGroupDataRow)(this.NewRow())); }
 
         public override DataTable Clone() {
@@ -969,8 +906,6 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
             get { try { return ((string)(this[this.tableId2ToSecurityGroupData.GroupNameColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'GroupName' in table 'Id2ToSecurityGroupData' is DBNull.", e); } }
             set { this[this.tableId2ToSecurityGroupData.GroupNameColumn] = value; }
         }
-        public bool IsGroupNameNull() { return this.IsNull(this.tableId2ToSecurityGroupData.GroupNameColumn); }
-        public void SetGroupNameNull() { this[this.tableId2ToSecurityGroupData.GroupNameColumn] = Convert.DBNull; }
     }
 
     [Serializable()]
@@ -999,8 +934,6 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
         public ExistingProjectAuthorizationDataRow this[int index] { get { return ((ExistingProjectAuthorizationDataRow)(this.Rows[index])); } }
 
         public void AddExistingProjectAuthorizationDataRow(ExistingProjectAuthorizationDataRow row) { this.Rows.Add(row); }
-
-        public void RemoveExistingProjectAuthorizationDataRow(ExistingProjectAuthorizationDataRow row) { this.Rows.Remove(row); }
 
         public ExistingProjectAuthorizationDataRow NewExistingProjectAuthorizationDataRow() { return ((ExistingProjectAuthorizationDataRow)(this.NewRow())); }
 
@@ -1076,8 +1009,6 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
 
         public void AddProjectResourcesRow(ProjectResourcesRow row) { this.Rows.Add(row); }
 
-        public void RemoveProjectResourcesRow(ProjectResourcesRow row) { this.Rows.Remove(row); }
-
         public ProjectResourcesRow NewProjectResourcesRow() { return ((ProjectResourcesRow)(this.NewRow())); }
 
         public override DataTable Clone() {
@@ -1138,14 +1069,8 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
             get { try { return ((bool)(this[this.tableProjectResources.ManualEpmUserColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'ManualEpmUser' in table 'ProjectResources' is DBNull.", e); } }
             set { this[this.tableProjectResources.ManualEpmUserColumn] = value; }
         }
-        public bool IsResourceNameNull() { return this.IsNull(this.tableProjectResources.ResourceNameColumn); }
-        public void SetResourceNameNull() { this[this.tableProjectResources.ResourceNameColumn] = Convert.DBNull; }
-        public bool IspersonnelNumberNull() { return this.IsNull(this.tableProjectResources.personnelNumberColumn); }
-        public void SetpersonnelNumberNull() { this[this.tableProjectResources.personnelNumberColumn] = Convert.DBNull; }
         public bool IscustomDevPersonnelNumberNull() { return this.IsNull(this.tableProjectResources.customDevPersonnelNumberColumn); }
-        public void SetcustomDevPersonnelNumberNull() { this[this.tableProjectResources.customDevPersonnelNumberColumn] = Convert.DBNull; }
         public bool IsManualEpmUserNull() { return this.IsNull(this.tableProjectResources.ManualEpmUserColumn); }
-        public void SetManualEpmUserNull() { this[this.tableProjectResources.ManualEpmUserColumn] = Convert.DBNull; }
     }
 
     [Serializable()]
@@ -1182,8 +1107,6 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
         public ResourceAssignmentsRow this[int index] { get { return ((ResourceAssignmentsRow)(this.Rows[index])); } }
 
         public void AddResourceAssignmentsRow(ResourceAssignmentsRow row) { this.Rows.Add(row); }
-
-        public void RemoveResourceAssignmentsRow(ResourceAssignmentsRow row) { this.Rows.Remove(row); }
 
         public ResourceAssignmentsRow NewResourceAssignmentsRow() { return ((ResourceAssignmentsRow)(this.NewRow())); }
 
@@ -1253,9 +1176,6 @@ namespace Norvotor.Epm.Entities.MisNORVOTOR {
             set { this[this.tableResourceAssignments.CreatedColumn] = value; }
         }
         public bool IsRESOURCEUIDNull() { return this.IsNull(this.tableResourceAssignments.RESOURCEUIDColumn); }
-        public void SetRESOURCEUIDNull() { this[this.tableResourceAssignments.RESOURCEUIDColumn] = Convert.DBNull; }
-        public bool IsCreatedNull() { return this.IsNull(this.tableResourceAssignments.CreatedColumn); }
-        public void SetCreatedNull() { this[this.tableResourceAssignments.CreatedColumn] = Convert.DBNull; }
     }
 
 }

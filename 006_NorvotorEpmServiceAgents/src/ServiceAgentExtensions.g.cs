@@ -9,7 +9,7 @@ namespace Norvotor.Epm.ServiceAgents
     public static class BtawServiceAgentExtensions
     {
         [GeneratedCode("Nirvana.Guidance.ServiceAgentGenerator", "3.2.0.0")]
-        public static Norvotor.Epm.ServiceAgents.Btaw.IBtawServiceAgent BtawServiceAgent(this Microsoft.Practices.ServiceLocation.IServiceLocator serviceLocator)
+        public static Norvotor.Epm.ServiceAgents.Btaw.IBtawServiceAgent BtawServiceAgent(this CommonServiceLocator.IServiceLocator serviceLocator)
         {
             return serviceLocator.GetInstance<Norvotor.Epm.ServiceAgents.Btaw.IBtawServiceAgent>();
         }
@@ -19,7 +19,7 @@ namespace Norvotor.Epm.ServiceAgents
     public static class ID2ServiceAgentExtensions
     {
         [GeneratedCode("Nirvana.Guidance.ServiceAgentGenerator", "3.2.0.0")]
-        public static Norvotor.Epm.ServiceAgents.ID2.IID2ServiceAgent ID2ServiceAgent(this Microsoft.Practices.ServiceLocation.IServiceLocator serviceLocator)
+        public static Norvotor.Epm.ServiceAgents.ID2.IID2ServiceAgent ID2ServiceAgent(this CommonServiceLocator.IServiceLocator serviceLocator)
         {
             return serviceLocator.GetInstance<Norvotor.Epm.ServiceAgents.ID2.IID2ServiceAgent>();
         }
@@ -29,7 +29,7 @@ namespace Norvotor.Epm.ServiceAgents
     public static class MSProServiceAgentExtensions
     {
         [GeneratedCode("Nirvana.Guidance.ServiceAgentGenerator", "3.2.0.0")]
-        public static Norvotor.Epm.ServiceAgents.MSPro.VELLENOProServiceAgent MSProServiceAgent(this Microsoft.Practices.ServiceLocation.IServiceLocator serviceLocator)
+        public static Norvotor.Epm.ServiceAgents.MSPro.VELLENOProServiceAgent MSProServiceAgent(this CommonServiceLocator.IServiceLocator serviceLocator)
         {
             return serviceLocator.GetInstance<Norvotor.Epm.ServiceAgents.MSPro.VELLENOProServiceAgent>();
         }
@@ -39,7 +39,7 @@ namespace Norvotor.Epm.ServiceAgents
     public static class ResourceAssignmentsServiceAgentExtensions
     {
         [GeneratedCode("Nirvana.Guidance.ServiceAgentGenerator", "3.2.0.0")]
-        public static Norvotor.Epm.ServiceAgents.ResourceAssignments.IResourceAssignmentsServiceAgent ResourceAssignmentsServiceAgent(this Microsoft.Practices.ServiceLocation.IServiceLocator serviceLocator)
+        public static Norvotor.Epm.ServiceAgents.ResourceAssignments.IResourceAssignmentsServiceAgent ResourceAssignmentsServiceAgent(this CommonServiceLocator.IServiceLocator serviceLocator)
         {
             return serviceLocator.GetInstance<Norvotor.Epm.ServiceAgents.ResourceAssignments.IResourceAssignmentsServiceAgent>();
         }
@@ -49,7 +49,7 @@ namespace Norvotor.Epm.ServiceAgents
     public static class TacticalBudgetServiceAgentExtensions
     {
         [GeneratedCode("Nirvana.Guidance.ServiceAgentGenerator", "3.2.0.0")]
-        public static Norvotor.Epm.ServiceAgents.TacticalBudget.ITacticalBudgetServiceAgent TacticalBudgetServiceAgent(this Microsoft.Practices.ServiceLocation.IServiceLocator serviceLocator)
+        public static Norvotor.Epm.ServiceAgents.TacticalBudget.ITacticalBudgetServiceAgent TacticalBudgetServiceAgent(this CommonServiceLocator.IServiceLocator serviceLocator)
         {
             return serviceLocator.GetInstance<Norvotor.Epm.ServiceAgents.TacticalBudget.ITacticalBudgetServiceAgent>();
         }
@@ -59,7 +59,7 @@ namespace Norvotor.Epm.ServiceAgents
     public static class UpdateMassHrIdsServiceAgentExtensions
     {
         [GeneratedCode("Nirvana.Guidance.ServiceAgentGenerator", "3.2.0.0")]
-        public static Norvotor.Epm.ServiceAgents.UpdateMassHrIds.IUpdateMassHrIdsServiceAgent UpdateMassHrIdsServiceAgent(this Microsoft.Practices.ServiceLocation.IServiceLocator serviceLocator)
+        public static Norvotor.Epm.ServiceAgents.UpdateMassHrIds.IUpdateMassHrIdsServiceAgent UpdateMassHrIdsServiceAgent(this CommonServiceLocator.IServiceLocator serviceLocator)
         {
             return serviceLocator.GetInstance<Norvotor.Epm.ServiceAgents.UpdateMassHrIds.IUpdateMassHrIdsServiceAgent>();
         }

@@ -1,0 +1,105 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Security.Principal;
+using System.Threading;
+using Norvotor.Epm.Common.Enumerables.Logging;
+using Norvotor.Epm.LoggingBase;
+using Npgsql;
+using Xunit;
+
+// The jobs share one database and one in-memory Project Server: run the tests one after the other.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Norvotor.Epm.Business.Part2.Tests
+{
+    /// <summary>The EPM instance of the tests: EPM2010_Config.xml (005) next to the tests, PostgreSQL loaded by .ci/db.</summary>
+    internal static class Epm
+    {
+        public const string Url = "https://localhost:8443/pwa";
+        public static readonly string ConfigPath = Path.GetDirectoryName(typeof(Epm).Assembly.Location);
+
+        /// <summary>What a job host sets up: the caller, and a Context whose logger keeps the messages.</summary>
+        public static Context.Context Job(string name, out List<string> log)
+        {
+            Thread.CurrentPrincipal = new GenericPrincipal(new GenericIdentity("NORVOTOR\\epmadmin"), new[] { "" });
+            var logger = new ListLogger();
+            log = logger.Messages;
+            return new Context.Context { JobName = name, InstanceUrl = Url, InstancePwaUrl = Url, EpmConfigPath = ConfigPath,
+                Logger = logger, POVDate = new DateTime(2024, 6, 12), Settings = new Dictionary<string, object>() };
+        }
+
+        public static int Sql(string sql, params object[] args)
+        {
+            using (var connection = new NpgsqlConnection(new Common.Configuration.Instance(Url, ConfigPath).ConnectionString))
+            using (var command = new NpgsqlCommand(sql, connection))
+            {
+                for (int i = 0; i < args.Length; i++) command.Parameters.AddWithValue("p" + i, args[i] ?? DBNull.Value);
+                connection.Open();
+                return command.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>Creates an enterprise resource in the in-memory Project Server (as PWA's resource center does).</summary>
+        public static Guid CreatePsiResource(string name)
+        {
+            var ds = new Services.WebServiceResource.ResourceDataSet();
+            var row = ds.Resources.NewResourcesRow();
+            row.RES_UID = Guid.NewGuid(); row.RES_NAME = name; row.RES_TYPE = 2;
+            ds.Resources.AddResourcesRow(row);
+            new Services.WebServiceResource.WebServiceResourceServiceAgent(Url, ConfigPath).CreateResources(ds, false, true);
+            return row.RES_UID;
+        }
+
+        public static object Scalar(string sql)
+        {
+            using (var connection = new NpgsqlConnection(new Common.Configuration.Instance(Url, ConfigPath).ConnectionString))
+            using (var command = new NpgsqlCommand(sql, connection))
+            {
+                connection.Open();
+                return command.ExecuteScalar();
+            }
+        }
+    }
+
+    internal class ListLogger : ILogger
+    {
+        public readonly List<string> Messages = new List<string>();
+
+        public void Write(ELoggingLevel level, string message, params object[] args)
+        {
+            Messages.Add(level + ": " + (args != null && args.Length > 0 ? string.Format(message, args) : message));
+        }
+    }
+}
+
+namespace Norvotor.Epm.Business.Part2.Tests
+{
+    using System.Collections;
+    using Nirvana.Core.Process;
+    using Nirvana.Core.State;
+
+    /// <summary>Nirvana state kept in memory (registered in app.config), for the facades' sessions.</summary>
+    public class MemoryStateProvider : IStateProvider
+    {
+        private readonly Hashtable _application = new Hashtable(), _session = new Hashtable(), _request = new Hashtable();
+        private readonly Stack<ControllerBase> _stack = new Stack<ControllerBase>();
+
+        public void AddDependent(string key, object value, string[] fileNames) { _application[key] = value; }
+        public void Add(string key, object value, DateTime absoluteExpiration, TimeSpan slidingExpiration) { _application[key] = value; }
+        public object GetValue(string key) { return _application[key]; }
+        public Hashtable ApplicationState { get { return _application; } }
+        public void ClearApplicationState() { _application.Clear(); }
+        public void ClearRequestState() { _request.Clear(); }
+        public void ClearSessionState() { _session.Clear(); }
+        public void ClearStackState() { _stack.Clear(); }
+        public object GetDependent(string key) { return _application[key]; }
+        public void RemoveDependent(string key) { _application.Remove(key); }
+        public Hashtable RequestState { get { return _request; } }
+        public string SessionId { get; set; }
+        public Hashtable SessionState { get { return _session; } }
+        public Stack<ControllerBase> StackState { get { return _stack; } }
+        public void Update(string key, object value) { _application[key] = value; }
+        public void Remove(string key) { _application.Remove(key); }
+    }
+}
