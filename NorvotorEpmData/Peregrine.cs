@@ -195,11 +195,12 @@ namespace Norvotor.Epm.Data.Peregrine.PeregrineTableAdapters
     {
         public ProjectSettingsTableAdapter(string instanceUrl, string epmConfigPath) : base(instanceUrl, epmConfigPath) { }
 
-        /// <summary>The settings of a project; <paramref name="userId"/> receives the caller's resource (null when not one).</summary>
+        /// <summary>The settings of a project, the defaults where it has none yet; <paramref name="userId"/> receives the caller's resource (null when not one).</summary>
         public virtual ProjectSettingsDataTable SelectOne(Guid projectId, ref Guid? userId)
         {
             userId = Value<Guid>(Scalar("select res_uid from msp_resources where lower(wres_account) = lower(@p0)", CurrentUser));
-            return Fill(new ProjectSettingsDataTable(), "select projectid, projectname, deffilterid, milestonesonly, insertposition, importusers, createdependencies, updateusers, missing from pg_project_settings where projectid = @p0", projectId);
+            return Fill(new ProjectSettingsDataTable(), "select @p0::uuid projectid, coalesce(s.projectname, p.proj_name) projectname, coalesce(s.deffilterid, 0) deffilterid, coalesce(s.milestonesonly, false) milestonesonly, coalesce(s.insertposition, 0) insertposition, coalesce(s.importusers, 0) importusers, coalesce(s.createdependencies, false) createdependencies, coalesce(s.updateusers, 0) updateusers, coalesce(s.missing, false) missing " +
+                "from (select 1) one left join pg_project_settings s on s.projectid = @p0 left join msp_projects p on p.proj_uid = @p0", projectId);
         }
 
         /// <summary>SP ProjectSettings insert: stores the settings of a project (insert or update).</summary>

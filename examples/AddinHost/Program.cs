@@ -29,6 +29,7 @@ namespace AddinHost
         [STAThread]
         private static void Main(string[] args)
         {
+            System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false; // Mono's HttpWebRequest posts its continuations to the UI context that the add-in's sync WCF calls block
             string pwa = args.Where((a, i) => !a.StartsWith("--") && (i == 0 || !args[i - 1].StartsWith("--"))).FirstOrDefault() ?? "https://localhost/pwa";
             int shot = Array.IndexOf(args, "--screenshot");
             int click = Array.IndexOf(args, "--click");

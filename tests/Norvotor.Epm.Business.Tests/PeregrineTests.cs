@@ -60,7 +60,8 @@ namespace Norvotor.Epm.Business.Tests
         [Fact]
         public void KeepsTheSettingsOfAProject()
         {
-            Assert.Empty(PeregrineFacade.GetSettingsByProjectId(Epm.Url, Epm.ConfigPath, _project));
+            // a project without settings gets the defaults: the add-in reads the first row on project open
+            Assert.Equal(0m, Assert.Single(PeregrineFacade.GetSettingsByProjectId(Epm.Url, Epm.ConfigPath, _project)).DefFilterId);
             PeregrineFacade.UpdateProjectSettings(Epm.Url, Epm.ConfigPath, _project, "Plan", 0, true, 1, 2, false, 1, false);
             PeregrineFacade.UpdateProjectSettings(Epm.Url, Epm.ConfigPath, _project, "Plan", 7, false, 1, 2, true, 1, false);
 

@@ -58,6 +58,7 @@ namespace Norvotor.Epm.Addins.WSFacade
                 ReceiveTimeout = new TimeSpan(0, 1, 0)
             };
             fb.Client = new AddinsService.AddinsServiceClient(binding, endpoint);
+            fb.Client.ClientCredentials.UserName.UserName = Environment.UserName; // Mono's WCF client sends Windows/NTLM credentials only with a user name
 
             try
             {
@@ -76,6 +77,7 @@ namespace Norvotor.Epm.Addins.WSFacade
             binding.ReceiveTimeout = new TimeSpan(0, 1, 0);
 
             fb.Client = new AddinsService.AddinsServiceClient(binding, endpoint);
+            fb.Client.ClientCredentials.UserName.UserName = Environment.UserName; // Mono's WCF client sends Windows/NTLM credentials only with a user name
 
             return fb;
         }
