@@ -31,6 +31,8 @@ namespace Norvotor.Epm.Business
             switch (area)
             {
                 case ErrorMessageArea.PWA: 
+                case ErrorMessageArea.Timesheet: case ErrorMessageArea.System: case ErrorMessageArea.TSApproval:
+                case ErrorMessageArea.Budget: case ErrorMessageArea.TsCheckedInAssignments: case ErrorMessageArea.TS_VALIDATION:
                     {
                         using (var adapter = new PwaValidationMessageTableAdapter(InstanceUrl, EpmConfigPath))
                         {

@@ -54,6 +54,7 @@ create function per_processed_actuals_temp_vmax_fill() returns void language sql
   delete from processed_actuals_temp_vmax;
   insert into processed_actuals_temp_vmax select distinct on (personnelnumber, obsname, budgetcodename, registrationdate)
     personnelnumber, obsname, budgetcodename, registrationdate, version, hours from processed_actuals where status <> 'R'
+    and autodistribute is distinct from 'R' -- distributed lines are the distribution's, not the person's own bookings
     order by personnelnumber, obsname, budgetcodename, registrationdate, version desc $$;
 
 -- The delta to send: new registrations (version 1), changed ones (last version + 1) and withdrawn ones (0 hours); the
@@ -125,7 +126,7 @@ create function per_sc_processed_actuals_vmax_fill(p_session uuid) returns void 
 
 -- What was not exported yet per object (approved hours minus the hours already accepted).
 create function per_sc_temp_toexport_fill(p_session uuid, p_instance text) returns void language sql as $$
-  delete from sc_temp_toexport where sessionuid = p_session;
+  delete from sc_temp_toexport; -- the export file reads the whole table: only this session's delta may be there
   insert into sc_temp_toexport select p_session, p_instance, c.peregrineid, c.objecttype, c.hours - coalesce(v.hours, 0)
   from sc_approved_temp_candidates c left join sc_processed_actuals_temp_vmax v on v.sessionuid = p_session and v.peregrineid = c.peregrineid
     and v.objecttype = c.objecttype

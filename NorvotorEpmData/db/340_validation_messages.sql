@@ -1,5 +1,6 @@
 -- EPM custom database: the messages of the timesheet (TS) and approval (AC) validation checks, English (1033, the fallback
--- language), by the check's message name; the same text serves both sources unless a source has its own (010_general.sql).
+-- language), by the check's message name, the same text for both sources (it replaces the first seed of E_BUDGET_CODE_MISSING,
+-- whose task is its second parameter).
 insert into pwa_validation_message select m.name, 1033, s.source, m.message from (values
   ('E_BUDGET_CODE_MISSING', 'Task {1} has no budget code.'),
   ('E_BUDGET_CODE_BEFORE_START_DATE', 'Task {0}: hours booked before the start date {1} of its budget code.'),
@@ -26,4 +27,7 @@ insert into pwa_validation_message select m.name, 1033, s.source, m.message from
   ('TsValidationNotPartOfTeam', '{0} is not part of team {1}.'),
   ('TsPersonalTasksOutsideRegistrationPeriod', 'Task {0}: hours on {1} fall outside your registration period (until {2}).'),
   ('TsHasToBeReorganized', 'Rejected line {0} of {1} ({2} - {3}) has to be reworked.')
-) m(name, message), (values ('TS'), ('AC')) s(source) on conflict do nothing;
+) m(name, message), (values ('TS'), ('AC')) s(source)
+  on conflict (messagename, lcid, assignment) do update set message = excluded.message;
+-- A timesheet shown with an active filter is not validated (the timesheet screen says whether it has one).
+update ts_rules set ts_level = 3 where name = 'Check Timesheet Has an Active Filter';

@@ -96,6 +96,23 @@ namespace Norvotor.Epm.Business.Part3.Tests
         }
 
         [Fact]
+        public void TheTeamLeadsHoursOnTheDistributionCodeAreSpreadOverTheTeamsBudgetCodesUpToThePovDate()
+        {
+            // Jan Novak books 6 and 2 hours in week 2 in NORV.IT.DEV; Petra Dvorak, his team lead there, 8 on the distribution code
+            // in week 2 and in week 4, after the POV date (2021-01-17).
+            ServiceCenterTests.Approve("01", new DateTime(2021, 1, 12), 6m);
+            ServiceCenterTests.Approve("07", new DateTime(2021, 1, 13), 2m);
+            ServiceCenterTests.Approve("0a", new DateTime(2021, 1, 11), 8m);
+            ServiceCenterTests.Approve("0a", new DateTime(2021, 1, 25), 8m);
+            var job = new Job(33);
+
+            var file = TimeRegistrationsFacade.PrepareExportData(job.Context, Guid.NewGuid(), 5, true);
+
+            var petra = file.registration.Where(r => r.employeeid == "1003" && r.timeregistrationcode != "T900" && r.day > new DateTime(2021, 1, 10));
+            Assert.Equal(new[] { "S100.T200=6 on 11", "S200.T100=2 on 11" }, petra.Select(r => r.tacticalfilename + "." + r.timeregistrationcode + "=" + r.hours + " on " + r.day.Day).OrderBy(x => x));
+        }
+
+        [Fact]
         public void AnExportLineWithACorruptBudgetCodeStopsTheExport()
         {
             var job = new Job(33);
