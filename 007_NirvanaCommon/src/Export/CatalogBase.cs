@@ -366,7 +366,7 @@ namespace Nirvana.Common.Export
                 // if destination does not exist and destination supports creation, create the destination
                 if (!destination.Exists())
                 {
-                    if (destination.Has(CatalogCapabilities.Create))
+                    if (destination.Has(CatalogCapabilities.AutoCreateCatalog))
                     {
                         try
                         {
@@ -393,7 +393,7 @@ namespace Nirvana.Common.Export
                 // if destination exists and destination supports cleanup, clean
                 if (destination.Exists())
                 {
-                    if (destination.Has(CatalogCapabilities.Clean))
+                    if (destination.Has(CatalogCapabilities.AutoCleanExistingStore))
                     {
                         try
                         {
@@ -404,7 +404,7 @@ namespace Nirvana.Common.Export
                             throw new CatalogExportException(RTResources.DestinationExistedCleanFailed, ex);
                         }
                     }
-                    else if (destination.Has(CatalogCapabilities.Remove))
+                    else if (destination.Has(CatalogCapabilities.AutoRemoveExistingStore))
                     {
                         try
                         {

@@ -18,7 +18,7 @@ namespace Nirvana.Common.Export
         public FileSystemCatalog(DirectoryInfo directoryInfo)
             : base(directoryInfo)
         {
-            Capabilities = CatalogCapabilities.Read | CatalogCapabilities.Create | CatalogCapabilities.Remove | CatalogCapabilities.Clean;
+            Capabilities = CatalogCapabilities.Read | CatalogCapabilities.AutoCreateCatalog | CatalogCapabilities.AutoRemoveExistingStore | CatalogCapabilities.AutoCleanExistingStore;
         }
 
         /// <summary>

@@ -115,7 +115,7 @@ namespace Nirvana.Common.Security {
                         resourceSecurityProperties.Action = ActionType.ReadOnly;
                         break;
                     case "W":
-                        resourceSecurityProperties.Action = ActionType.Update;
+                        resourceSecurityProperties.Action = ActionType.ReadWrite;
                         break;
                     default:
                         resourceSecurityProperties.Action = ActionType.ReadOnly;
@@ -140,7 +140,7 @@ namespace Nirvana.Common.Security {
                         resourceSecurityProperties.Action = ActionType.ReadOnly;
                         break;
                     case "W":
-                        resourceSecurityProperties.Action = ActionType.Update;
+                        resourceSecurityProperties.Action = ActionType.ReadWrite;
                         break;
                     default:
                         resourceSecurityProperties.Action = ActionType.ReadOnly;
@@ -162,7 +162,7 @@ namespace Nirvana.Common.Security {
                         resourceSecurityProperties.Action = ActionType.ReadOnly;
                         break;
                     case "W":
-                        resourceSecurityProperties.Action = ActionType.Update;
+                        resourceSecurityProperties.Action = ActionType.ReadWrite;
                         break;
                     default:
                         resourceSecurityProperties.Action = ActionType.ReadOnly;

@@ -10,7 +10,6 @@ namespace Nirvana.Core.Export
         AutoCreateCatalog = 2,
         AutoCleanExistingStore = 4,
         AutoRemoveExistingStore = 8,
-        Create = AutoCreateCatalog, Clean = AutoCleanExistingStore, Remove = AutoRemoveExistingStore, Delete = Remove,
         Read = 16, GetDataReader = 32, DdlExtensions = 64
     }
 }

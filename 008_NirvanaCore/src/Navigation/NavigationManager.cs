@@ -194,9 +194,9 @@ namespace Nirvana.Core.Navigation {
             /// </summary>
             ErrorIllegalAccess,
             /// <summary>
-            /// Normal stop by the user (callers' name), and a stop that forces the application to exit
+            /// A stop that forces the application to exit
             /// </summary>
-            Normal = TerminateApplication, Forced
+            Forced
         }
         #endregion
     }

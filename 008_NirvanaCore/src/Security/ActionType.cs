@@ -13,11 +13,6 @@ namespace Nirvana.Core.Security
         /// <summary>
         /// Indicates action(field) is read/write.
         /// </summary>
-        ReadWrite,
-
-        /// <summary>
-        /// Names used by the callers: Update and Enabled are read/write, Disabled is read only.
-        /// </summary>
-        Update = ReadWrite, Enabled = ReadWrite, Disabled = ReadOnly
+        ReadWrite
     }
 }

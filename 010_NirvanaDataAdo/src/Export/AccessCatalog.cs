@@ -32,7 +32,7 @@ namespace Nirvana.Data.Ado.Export
 				)
 			)
 		{
-			Capabilities = CatalogCapabilities.Create | CatalogCapabilities.Delete | CatalogCapabilities.DdlExtensions;
+			Capabilities = CatalogCapabilities.AutoCreateCatalog | CatalogCapabilities.AutoRemoveExistingStore | CatalogCapabilities.DdlExtensions;
 			_catalogName = catalogName;
 		}
 		#endregion

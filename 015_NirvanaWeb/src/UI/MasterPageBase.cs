@@ -270,7 +270,7 @@ namespace Nirvana.Web.UI
 
                 control.Visible = properties.Visible;
                 if (control.Visible)
-                    control.Disabled = properties.Action == ActionType.Disabled;
+                    control.Disabled = properties.Action == ActionType.ReadOnly;
             }
 		}
 
@@ -282,7 +282,7 @@ namespace Nirvana.Web.UI
                 control.Visible = rsp.Visible;
                 if (control.Visible && control.Enabled)
                 {
-                    control.Enabled = (rsp.Action == ActionType.Enabled);
+                    control.Enabled = (rsp.Action == ActionType.ReadWrite);
                     if (control.Enabled && rsp.Mandatory)
                     {
                         ISecurableControl securableControl = control as ISecurableControl;

@@ -67,7 +67,7 @@ namespace Nirvana.Windows.Forms
             Restart = ShowRestart ? _checkBoxRestart.Checked : false;
             if (Restart)
             {
-                Nirvana.Core.Navigation.NavigationManager.Stop(Core.Navigation.NavigationManager.StopReason.Normal, Restart);
+                Nirvana.Core.Navigation.NavigationManager.Stop(Core.Navigation.NavigationManager.StopReason.TerminateApplication, Restart);
             }
             base.OnFormClosed(e);
         }

@@ -149,7 +149,7 @@ namespace Nirvana.Windows.Forms
 
         protected override void OnFormClosed(System.Windows.Forms.FormClosedEventArgs e)
         {
-            NavigationManager.Stop(NavigationManager.StopReason.Normal, Restart);
+            NavigationManager.Stop(NavigationManager.StopReason.TerminateApplication, Restart);
             base.OnFormClosed(e);
         }
 
