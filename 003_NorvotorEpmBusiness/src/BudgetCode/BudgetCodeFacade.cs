@@ -3,7 +3,7 @@ using Nirvana.Core.Common;
 using Nirvana.Core.Transactions;
 using System.Transactions;
 using Norvotor.Epm.Entities;
-// using Norvotor.Epm.Common.Helpers; (namespace not in this build; nothing of it used here)
+using Norvotor.Epm.Common.Helpers;
 using Norvotor.Epm.Common.Configuration;
 
 namespace Norvotor.Epm.Business.BudgetCode

@@ -3,7 +3,7 @@ using System.Transactions;
 using Norvotor.Epm.Common.Configuration;
 using Norvotor.Epm.Context;
 using Nirvana.Core.Common;
-// using Nirvana.Core.Interception; (namespace of the original interception library; nothing of it used here)
+using Nirvana.Core.Interception;
 using Nirvana.Core.Transactions;
 
 namespace Norvotor.Epm.Business.CleanUp

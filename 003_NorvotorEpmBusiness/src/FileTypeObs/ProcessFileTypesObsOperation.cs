@@ -3,7 +3,7 @@ using Norvotor.Epm.Entities.MisNORVOTOR;
 using System;
 using System.Data;
 using System.Linq;
-// using Norvotor.Epm.Business.OBS; (namespace not in this build; nothing of it used here)
+using Norvotor.Epm.Business.OBS;
 
 namespace Norvotor.Epm.Business.FileTypeObs
 {

@@ -9,7 +9,7 @@ using System.IO;
 using Norvotor.Epm.Common.Enumerables;
 using Norvotor.Epm.Common.Enumerables.Logging;
 using Norvotor.Epm.Entities;
-// using Norvotor.Epm.Business.Etl; (namespace not in this build; nothing of it used here)
+using Norvotor.Epm.Business.Etl;
 
 namespace Norvotor.Epm.Business.ID2
 {

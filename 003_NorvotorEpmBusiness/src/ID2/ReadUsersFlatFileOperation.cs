@@ -6,7 +6,7 @@ using Norvotor.Epm.Context;
 using Norvotor.Epm.Common.Enumerables;
 using Norvotor.Epm.Entities.ID2;
 using Norvotor.Epm.Entities;
-// using Norvotor.Epm.Business.Etl; (namespace not in this build; nothing of it used here)
+using Norvotor.Epm.Business.Etl;
 
 
 

@@ -7,10 +7,10 @@ using Norvotor.Epm.Context;
 using Norvotor.Epm.Common.Enumerables;
 using Norvotor.Epm.Common.Enumerables.Logging;
 using Norvotor.Epm.Entities.ID2;
-// using Norvotor.Epm.Common.Exceptions; (namespace not in this build; nothing of it used here)
+using Norvotor.Epm.Common.Exceptions;
 using System.Data.SqlClient;
 using Norvotor.Epm.Entities;
-// using Norvotor.Epm.Business.Etl; (namespace not in this build; nothing of it used here)
+using Norvotor.Epm.Business.Etl;
 
 
 

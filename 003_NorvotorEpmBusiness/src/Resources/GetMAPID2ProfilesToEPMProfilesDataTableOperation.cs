@@ -1,10 +1,10 @@
 using Microsoft.ProjectServer.Client;
 using Norvotor.Epm.Entities.MisNORVOTOR;
-// using Norvotor.Epm.Common.Resources; (namespace not in this build; nothing of it used here)
+using Norvotor.Epm.Common.Resources;
 using Norvotor.Epm.Data.MisNORVOTOR.MisNORVOTORTableAdapters;
 using Norvotor.Epm.Data.ID2.ID2TableAdapters;
 using Norvotor.Epm.Entities.ID2;
-// using Norvotor.Epm.Business.AuthenticationAndAuthorization; (namespace not in this build; nothing of it used here)
+using Norvotor.Epm.Business.AuthenticationAndAuthorization;
 
 namespace Norvotor.Epm.Business.Resources
 {

@@ -1,9 +1,9 @@
 using Microsoft.ProjectServer.Client;
 using Norvotor.Epm.Context;
 using Norvotor.Epm.Entities.MisNORVOTOR;
-// using Norvotor.Epm.Common.Resources; (namespace not in this build; nothing of it used here)
+using Norvotor.Epm.Common.Resources;
 using Norvotor.Epm.Data.MisNORVOTOR.MisNORVOTORTableAdapters;
-// using Norvotor.Epm.Business.AuthenticationAndAuthorization; (namespace not in this build; nothing of it used here)
+using Norvotor.Epm.Business.AuthenticationAndAuthorization;
 
 namespace Norvotor.Epm.Business.Resources
 {

@@ -6,7 +6,7 @@ using System.Linq;
 using Norvotor.Epm.Common.Constants;
 using Norvotor.Epm.Common.Enumerables;
 using Norvotor.Epm.Context;
-// using Norvotor.Epm.Data.Helpers; (namespace not in this build; nothing of it used here)
+using Norvotor.Epm.Data.Helpers;
 using Norvotor.Epm.Entities;
 using Norvotor.Epm.Entities.MisNORVOTOR;
 using ELoggingLevel = Norvotor.Epm.Common.Enumerables.Logging.ELoggingLevel;

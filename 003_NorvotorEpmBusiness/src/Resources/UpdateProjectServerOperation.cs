@@ -13,7 +13,7 @@ using Norvotor.Epm.Entities.MisNORVOTOR;
 using Norvotor.Epm.Services.WebServiceCustomFields;
 using Norvotor.Epm.Services.WebServiceLookupTable;
 using Norvotor.Epm.Services.WebServiceResource;
-// using Norvotor.Epm.Services.WebServiceResource.Utility; (namespace not in this build; nothing of it used here)
+using Norvotor.Epm.Services.WebServiceResource.Utility;
 using Microsoft.Office.Project.Server.Library;
 
 namespace Norvotor.Epm.Business.Resources

@@ -4,7 +4,7 @@ using System.Data;
 using System.Linq;
 // using Norvotor.Epm.Business.BusinessEntities; (namespace not in this build; nothing of it used here)
 using Norvotor.Epm.Business.Project;
-// using Norvotor.Epm.Business.Project.Logging; (namespace not in this build; nothing of it used here)
+using Norvotor.Epm.Business.Project.Logging;
 using Norvotor.Epm.Common.Enumerables.Logging;
 using Norvotor.Epm.Context;
 using Norvotor.Epm.Data;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Norvotor.Epm.Entities.ID2;
 using Norvotor.Epm.Entities.MisNORVOTOR;
-// using Norvotor.Epm.Data.ImportResources.NewData; (namespace not in this build; nothing of it used here)
+using Norvotor.Epm.Data.ImportResources.NewData;
 using Norvotor.Epm.Context;
 using Norvotor.Epm.Common.Enumerables.Logging;
 

@@ -1,8 +1,8 @@
 using Norvotor.Epm.Business.Project;
 using Norvotor.Epm.Common.Enumerables.Logging;
 using Norvotor.Epm.Context;
-// using Norvotor.Epm.Data.MicrosoftProjectServer; (namespace not in this build; nothing of it used here)
-// using Norvotor.Epm.Data.Resources; (namespace not in this build; nothing of it used here)
+using Norvotor.Epm.Data.MicrosoftProjectServer;
+using Norvotor.Epm.Data.Resources;
 using Norvotor.Epm.Entities;
 using Norvotor.Epm.Entities.MisNORVOTOR;
 using Norvotor.Epm.Entities.ProjectData;

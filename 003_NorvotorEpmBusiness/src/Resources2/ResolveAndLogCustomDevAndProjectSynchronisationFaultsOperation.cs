@@ -1,8 +1,8 @@
 using Norvotor.Epm.Common.Enumerables.Logging;
 using Norvotor.Epm.Context;
-// using Norvotor.Epm.Data.Factories; (namespace not in this build; nothing of it used here)
+using Norvotor.Epm.Data.Factories;
 using Norvotor.Epm.Data.ImportResources;
-// using Norvotor.Epm.Data.MicrosoftProjectServer; (namespace not in this build; nothing of it used here)
+using Norvotor.Epm.Data.MicrosoftProjectServer;
 using Norvotor.Epm.Data.MisNORVOTOR;
 using Norvotor.Epm.Data.MisNORVOTOR.MisNORVOTORTableAdapters;
 using Norvotor.Epm.Entities;

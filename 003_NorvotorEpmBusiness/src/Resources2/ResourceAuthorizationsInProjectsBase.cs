@@ -6,7 +6,7 @@ using Norvotor.Epm.Context;
 using Norvotor.Epm.Entities.MisNORVOTOR;
 using Norvotor.Epm.Entities.ID2;
 using Norvotor.Epm.Services.WebServiceResource;
-// using Norvotor.Epm.Services.WebServiceResource.ResourceAuthorizationDataSetTableAdapters; (namespace not in this build; nothing of it used here)
+using Norvotor.Epm.Services.WebServiceResource.ResourceAuthorizationDataSetTableAdapters;
 
 namespace Norvotor.Epm.Business.Resources2
 {

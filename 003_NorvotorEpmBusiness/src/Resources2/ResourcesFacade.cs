@@ -5,7 +5,7 @@ using Norvotor.Epm.Data.ImportResources;
 using Norvotor.Epm.Entities.MisNORVOTOR;
 using Nirvana.Core.Transactions;
 using Norvotor.Epm.Entities.ID2;
-// using Norvotor.Epm.Data.ImportResources.NewData; (namespace not in this build; nothing of it used here)
+using Norvotor.Epm.Data.ImportResources.NewData;
 using Norvotor.Epm.Common.Configuration;
 
 namespace Norvotor.Epm.Business.Resources2

@@ -5,7 +5,7 @@ using Norvotor.Epm.Entities.MisNORVOTOR;
 using Norvotor.Epm.Entities.ID2;
 using Norvotor.Epm.Services.WebServiceResource;
 using System.Web.Services.Protocols;
-// using Norvotor.Epm.Services.WebServiceResource.ResourceAuthorizationDataSetTableAdapters; (namespace not in this build; nothing of it used here)
+using Norvotor.Epm.Services.WebServiceResource.ResourceAuthorizationDataSetTableAdapters;
 using Norvotor.Epm.Common.Enumerables.Logging;
 
 namespace Norvotor.Epm.Business.Resources2

@@ -4,7 +4,7 @@ using Microsoft.Office.Project.Server.Library;
 using Microsoft.ProjectServer.Client;
 using Norvotor.Epm.Context;
 using Norvotor.Epm.Entities.MisNORVOTOR;
-// using Norvotor.Epm.Common.Resources; (namespace not in this build; nothing of it used here)
+using Norvotor.Epm.Common.Resources;
 using Norvotor.Epm.Data.MisNORVOTOR.MisNORVOTORTableAdapters;
 
 namespace Norvotor.Epm.Business.TacticalBudget 

@@ -2,7 +2,7 @@ using System;
 using Norvotor.Epm.Business.Project;
 using Norvotor.Epm.Common.Configuration;
 using Norvotor.Epm.Services.WebServiceResource;
-// using Norvotor.Epm.Services.WebServiceResource.ResourceTableAdapters; (namespace not in this build; nothing of it used here)
+using Norvotor.Epm.Services.WebServiceResource.ResourceTableAdapters;
 
 namespace Norvotor.Epm.Business.UpdateMassHrIds
 {
