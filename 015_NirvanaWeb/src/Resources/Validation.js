@@ -45,3 +45,16 @@ function CanSubmit() {
     window.nirvanaSubmitted = true;
     return true;
 }
+// GlobalizationBox: shows or hides the rows of the other languages (all but the first) and swaps the toggle image.
+function ToggleGlobBox(tableId, imageId, expandUrl, collapseUrl) {
+    var rows = document.getElementById(tableId).rows, image = document.getElementById(imageId);
+    var hide = rows.length > 1 && rows[1].style.display != "none";
+    for (var i = 1; i < rows.length; i++) rows[i].style.display = hide ? "none" : "";
+    if (image) image.src = hide ? expandUrl : collapseUrl;
+}
+// GlobalizationBox: copies a translation into the languages that are still empty or hold the default translation.
+function CopyTranslations(tableId, sourceId, defaultTranslation) {
+    var text = document.getElementById(sourceId).value, inputs = document.getElementById(tableId).getElementsByTagName("input");
+    for (var i = 0; i < inputs.length; i++)
+        if (inputs[i].type == "text" && inputs[i].id != sourceId && (inputs[i].value == "" || inputs[i].value == defaultTranslation)) inputs[i].value = text;
+}
