@@ -17,8 +17,7 @@ namespace Norvotor.Epm.Common
         /// </summary>
         public static void WriteToEventLog(string localDirectory, Exception ex)
         {
-            string entry = string.Format("{0:yyyy-MM-dd HH:mm:ss} {1}{2}", DateTime.Now, ex, Environment.NewLine);
-            System.IO.File.AppendAllText(localDirectory + ErrorLogFileName, entry);
+            string entry = AppendToErrorLog(localDirectory, ex.ToString());
             try
             {
                 EventLog.WriteEntry(EventSource, entry, EventLogEntryType.Error);
@@ -32,7 +31,14 @@ namespace Norvotor.Epm.Common
         /// <summary>Writes a message (a setting that could not be applied, ...) to the error log in the local directory.</summary>
         public static void WriteToEventLog(string localDirectory, string message)
         {
-            System.IO.File.AppendAllText(localDirectory + ErrorLogFileName, string.Format("{0:yyyy-MM-dd HH:mm:ss} {1}{2}", DateTime.Now, message, Environment.NewLine));
+            AppendToErrorLog(localDirectory, message);
+        }
+
+        private static string AppendToErrorLog(string localDirectory, string text)
+        {
+            string entry = string.Format("{0:yyyy-MM-dd HH:mm:ss} {1}{2}", DateTime.Now, text, Environment.NewLine);
+            System.IO.File.AppendAllText(localDirectory + ErrorLogFileName, entry);
+            return entry;
         }
 
         public static void ShowMsg(string message)
