@@ -1,4 +1,4 @@
-// TableAdapters of the timesheet deletion: the EPM copy of a timesheet's actuals, and the members of the security group allowed to delete.
+// TableAdapters of the timesheet deletion: the EPM copy of a timesheet's actuals, and the members of Project Server's security group allowed to delete.
 namespace Norvotor.Epm.Data.DeleteTimesheet.DeleteTimesheetTableAdapters
 {
     using System;
@@ -15,12 +15,15 @@ namespace Norvotor.Epm.Data.DeleteTimesheet.DeleteTimesheetTableAdapters
 
     public partial class UserInGroupDeleteTimesheetTableAdapter : TableAdapterBase
     {
+        /// <summary>Project Server's security group whose members may delete timesheets.</summary>
+        public const string DeleteTimesheetGroup = "Delete Timesheets";
+
         public UserInGroupDeleteTimesheetTableAdapter(string instanceUrl, string epmConfigPath) : base(instanceUrl, epmConfigPath) { }
 
         public virtual DeleteTimesheet.UserInGroupDeleteTimesheetDataTable GetUserInformationByAccount(string account)
         {
-            return Fill(new DeleteTimesheet.UserInGroupDeleteTimesheetDataTable(),
-                "select wres_account, wsec_grp_name from ts_delete_timesheet_group where lower(wres_account) = lower(@p0)", account);
+            return Fill(new DeleteTimesheet.UserInGroupDeleteTimesheetDataTable(), "select r.wres_account, g.wsec_grp_name from msp_security_group_members g " +
+                "join msp_resources r on r.res_uid = g.res_uid where g.wsec_grp_name = @p1 and lower(r.wres_account) = lower(@p0)", account, DeleteTimesheetGroup);
         }
     }
 }

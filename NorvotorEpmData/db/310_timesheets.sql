@@ -18,7 +18,6 @@ create table ts_user_settings (id uuid primary key, resourceuid uuid not null un
   approvalcentershowonlywarningsanderrors boolean not null);
 create table ts_submitted_actuals (ts_uid uuid, assn_uid uuid, day timestamp, actual_work_total numeric not null,
   approved boolean not null default false, primary key (ts_uid, assn_uid, day));
-create table ts_delete_timesheet_group (wres_account text primary key, wsec_grp_name text not null);
 create table ts_engagement (proj_uid uuid, res_uid uuid, engagementname text not null, projectmanagername text not null,
   hours numeric not null, chargeaccount boolean not null default false, primary key (proj_uid, res_uid));
 
@@ -32,7 +31,6 @@ insert into ts_rules values ('Check Gaps', 2, 0), ('Check Rejected', 3, 0), ('Ch
   ('Check Timesheet Has an Active Filter', 0, 0);
 insert into ts_resource_settings (res_uid, maxhoursperday, maxhoursperweek) values
   ('a0000000-0000-0000-0000-000000000001', 10, 45), ('a0000000-0000-0000-0000-000000000002', 9, 40);
-insert into ts_delete_timesheet_group values ('NORVOTOR\epmadmin', 'Delete Timesheets');
 insert into ts_engagement values ('b0000000-0000-0000-0000-000000000002', 'a0000000-0000-0000-0000-000000000002', 'Portal support', 'Eva Kral', 20, false);
 insert into module values (31, 'TsValidationChecks'), (32, 'AcValidationChecks');
 insert into parameter values (3101, 'TsValidationCheckWidth', 2), (3102, 'TsValidationCheckHeight', 2),

@@ -32,7 +32,7 @@ namespace Norvotor.Epm.Business.Part3.Tests
         [Fact]
         public void DeletesATimesheetOnlyForTheSecurityGroup()
         {
-            Assert.True(DeleteTimesheetFacade.IsUserInDeleteTimesheetSecurityGroup(Epm.Url, Epm.ConfigPath, "norvotor\\EPMADMIN"));
+            Assert.True(DeleteTimesheetFacade.IsUserInDeleteTimesheetSecurityGroup(Epm.Url, Epm.ConfigPath, "norvotor\\PDVORAK"));
             Assert.False(DeleteTimesheetFacade.IsUserInDeleteTimesheetSecurityGroup(Epm.Url, Epm.ConfigPath, "NORVOTOR\\jnovak"));
 
             var ts = Guid.NewGuid();
