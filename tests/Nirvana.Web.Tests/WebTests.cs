@@ -3,12 +3,15 @@ using System.Collections;
 using System.Configuration;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Web;
+using System.Web.Hosting;
 using System.Web.SessionState;
 using Nirvana.Common;
 using Nirvana.Core.Common;
+using Nirvana.Core.Navigation;
 using Nirvana.Core.State;
 using Nirvana.Data.Oracle.Localization;
 using Nirvana.Web.Diagnostics;
@@ -26,12 +29,9 @@ namespace Nirvana.Web.Tests
     {
         static RequestTest()
         {
-            // Mono's System.Web takes over ConfigurationManager for a hosted application's web.config; these tests
-            // run unhosted, so the client configuration (the test assembly's .config) is put back once System.Web is up.
-            var field = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
-            var clientConfig = ConfigurationManager.ConnectionStrings != null && field != null ? field.GetValue(null) : null;
-            new HttpRequest("Default.aspx", "http://localhost/Default.aspx", string.Empty).ToString();
-            if (clientConfig != null) field.SetValue(null, clientConfig);
+            // a site's application path and folder, where Mono's System.Web reads the configuration (System.Web.dll.config, unhosted)
+            AppDomain.CurrentDomain.SetData(".appVPath", "/");
+            AppDomain.CurrentDomain.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
         }
 
         protected RequestTest() : this("http://localhost/Default.aspx") { }
@@ -49,29 +49,6 @@ namespace Nirvana.Web.Tests
         {
             HttpContext.Current = null;
         }
-    }
-
-    /// <summary>Nirvana state of the unhosted test requests, kept in memory (registered in app.config).</summary>
-    public class MemoryStateProvider : IStateProvider
-    {
-        private readonly Hashtable _application = new Hashtable();
-        public void AddDependent(string key, object value, string[] fileNames) { _application[key] = value; }
-        public void Add(string key, object value, DateTime absoluteExpiration, TimeSpan slidingExpiration) { _application[key] = value; }
-        public object GetValue(string key) { return _application[key]; }
-        public Hashtable ApplicationState { get { return _application; } }
-        public void ClearApplicationState() { _application.Clear(); }
-        public void ClearRequestState() { RequestState.Clear(); }
-        public void ClearSessionState() { SessionState.Clear(); }
-        public void ClearStackState() { }
-        public object GetDependent(string key) { return _application[key]; }
-        public void RemoveDependent(string key) { _application.Remove(key); }
-        public Hashtable RequestState { get { return Slot(HttpContext.Current.Items, "request"); } }
-        public string SessionId { get; set; }
-        public Hashtable SessionState { get { return Slot(HttpContext.Current.Items, "session"); } }
-        public System.Collections.Generic.Stack<Nirvana.Core.Process.ControllerBase> StackState { get { return null; } }
-        public void Update(string key, object value) { _application[key] = value; }
-        public void Remove(string key) { _application.Remove(key); }
-        private static Hashtable Slot(IDictionary items, string key) { return (Hashtable)(items[key] ?? (items[key] = new Hashtable())); }
     }
 
     public class ValidatorTests : RequestTest
@@ -201,6 +178,37 @@ namespace Nirvana.Web.Tests
             Assert.True(service.PingDatabase("Nirvana.Data.Oracle.Properties.Settings.NirvanaConnectionString"));
             Assert.False(service.PingDatabase("Unreachable"));
             Assert.Throws<ConfigurationErrorsException>(() => service.PingDatabase("NotConfigured"));
+        }
+
+        [Fact]
+        public void ListsThePostgreSqlDatabaseWithItsVersionAndTheUnreachableOneAsFailed()
+        {
+            var databases = new DiagnosticsService().GetDatabaseInfoList().ToDictionary(d => d.ConnectionName);
+            var nirvana = databases["Nirvana.Data.Oracle.Properties.Settings.NirvanaConnectionString"];
+            Assert.Equal(new[] { "localhost/norvotor_epm", "norvotor" }, new[] { nirvana.DataSource, nirvana.UserId });
+            Assert.True(nirvana.IsAvailable && nirvana.IsTransactional);
+            Assert.Matches(@"^\d+\.\d+", nirvana.DatabaseVersion);
+            var down = databases["Unreachable"];
+            Assert.False(down.IsAvailable || down.IsTransactional);
+            Assert.Equal(string.Empty, down.DatabaseVersion);
+        }
+    }
+
+    /// <summary>The Filter module's navigation: NavigationManager on the container's WebNavigationProvider.</summary>
+    public class NavigationTests : RequestTest
+    {
+        public NavigationTests()
+        {
+            HttpContext.Current = new HttpContext(new SimpleWorkerRequest("/", Environment.CurrentDirectory, "Error.aspx", string.Empty, new StringWriter()));
+        }
+
+        [Fact]
+        public void ErrorOnTheErrorPageIsServedWithoutRedirectAndHomeNeedsAHomeScenario()
+        {
+            Assert.False(NavigationManager.GoHome()); // no HomeScenario configured: the requested page is served
+            Assert.True(NavigationManager.GoError()); // ErrorPage "Error" is ~/Error.aspx, the page requested
+            Assert.Equal(200, HttpContext.Current.Response.StatusCode);
+            Assert.Null(HttpContext.Current.Response.RedirectLocation);
         }
     }
 

@@ -205,7 +205,7 @@ namespace Nirvana.Web.Diagnostics
                         // set the appropriate server version information
                         if ((conn as OracleConnection) == null)
                         {
-                            SqlConnection sqlConn = conn as SqlConnection;
+                            DbConnection sqlConn = conn as DbConnection;
                             if (sqlConn != null) retValue = sqlConn.ServerVersion;
                         }
                         else
@@ -253,6 +253,8 @@ namespace Nirvana.Web.Diagnostics
                     string dataSource = null;
                     if (connBuilder.ContainsKey("Data Source"))
                         dataSource = connBuilder["Data Source"] as string;
+                    else if (connBuilder.ContainsKey("Host")) // PostgreSQL (Npgsql): host and database
+                        dataSource = connBuilder["Host"] + (connBuilder.ContainsKey("Database") ? "/" + connBuilder["Database"] : string.Empty);
 
                     // skip this one if it doesn't include a Data Source setting
                     if (!string.IsNullOrEmpty(dataSource))
@@ -261,6 +263,8 @@ namespace Nirvana.Web.Diagnostics
                         databaseInfo.DataSource = dataSource;
                         if (connBuilder.ContainsKey("User Id"))
                             databaseInfo.UserId = connBuilder["User Id"] as string;
+                        else if (connBuilder.ContainsKey("Username"))
+                            databaseInfo.UserId = connBuilder["Username"] as string;
                         databaseInfo.IsAvailable = PingDatabase(connStr.Name);
                         databaseInfo.IsTransactional = databaseInfo.IsAvailable &&
                                                        IsDatabaseTransactional(

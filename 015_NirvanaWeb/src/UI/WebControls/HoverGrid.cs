@@ -66,8 +66,19 @@ namespace Nirvana.Web.UI.WebControls
             {
                 e.Row.Style["cursor"] = "pointer";
                 e.Row.Attributes["onclick"] = Page.ClientScript.GetPostBackClientHyperlink(this,
-                    RowClickArgument + e.Row.RowIndex.ToString(CultureInfo.InvariantCulture), true);
+                    RowClickArgument + e.Row.RowIndex.ToString(CultureInfo.InvariantCulture), false);
             }
+        }
+
+        /// <summary>The row clicks are valid postbacks (event validation is registered while rendering only).</summary>
+        protected override void Render(System.Web.UI.HtmlTextWriter writer)
+        {
+            if (EnableRowClick && Page != null)
+            {
+                foreach (GridViewRow row in Rows)
+                    Page.ClientScript.RegisterForEventValidation(UniqueID, RowClickArgument + row.RowIndex.ToString(CultureInfo.InvariantCulture));
+            }
+            base.Render(writer);
         }
 
         protected override void RaisePostBackEvent(string eventArgument)
