@@ -105,7 +105,7 @@ namespace Norvotor.Epm.Data.Peregrine.PeregrineTableAdapters
                 projectId, peregrineId, objectType, (int)projectTaskUniqueId);
         }
 
-        /// <summary>Records now as the last refresh of the project's objects.</summary>
+        /// <summary>Records now as the last refresh of the project's objects; <paramref name="lastUpdate"/> receives the previous one (now when none).</summary>
         public virtual int InsertPeregrineProjectsLastUpdate(Guid projectId, ref DateTime? lastUpdate)
         {
             lastUpdate = Value<DateTime>(Scalar("select pg_projects_last_update_insert(@p0)", projectId));
@@ -119,7 +119,7 @@ namespace Norvotor.Epm.Data.Peregrine.PeregrineTableAdapters
 
         public virtual FilterListDataTable SelectByProjects(Guid projectId)
         {
-            return Fill(new FilterListDataTable(), "select f.filterlistid, f.filtertype, f.filtername, f.filterexpressionsql, f.filterexpressiongrid, f.useridcreator, f.lastusagedate, f.filtername || ' (' || coalesce(f.useridcreator, '') || ')' as tbstring from pg_filter_list f join pg_filters_in_project p on p.filterlistid = f.filterlistid where p.projectid = @p0 order by f.filtername", projectId);
+            return Fill(new FilterListDataTable(), "select f.filterlistid, f.filtertype, f.filtername, f.filterexpressionsql, f.filterexpressiongrid, f.useridcreator, f.lastusagedate from pg_filter_list f join pg_filters_in_project p on p.filterlistid = f.filterlistid where p.projectid = @p0 order by f.filtername", projectId);
         }
 
         /// <summary>SP FilterList insert; <paramref name="result"/> receives the id of the new filter.</summary>
@@ -164,7 +164,7 @@ namespace Norvotor.Epm.Data.Peregrine.PeregrineTableAdapters
 
         public virtual FilterOperatorsDataTable SelectBySet(int lcid, string operatorSet)
         {
-            return Fill(new FilterOperatorsDataTable(), "select operator, operatorvalue, surroundwithjokers from pg_filter_operators where lcid = @p0 and operatorset = @p1 order by sortorder", lcid, operatorSet);
+            return Fill(new FilterOperatorsDataTable(), "select operator, operatorvalue, surroundwithjokers, datatype from pg_filter_operators where lcid = @p0 and operatorset = @p1 order by sortorder", lcid, operatorSet);
         }
     }
 

@@ -16,7 +16,6 @@ namespace Norvotor.Epm.Entities.Peregrine {
         private DataColumn columnFilterExpressionGrid;
         private DataColumn columnUserIDCreator;
         private DataColumn columnLastUsageDate;
-        private DataColumn columnTBSTRING;
 
         public FilterListDataTable() {
             this.TableName = "FilterList";
@@ -37,7 +36,6 @@ namespace Norvotor.Epm.Entities.Peregrine {
         public DataColumn FilterExpressionGridColumn { get { return this.columnFilterExpressionGrid; } }
         public DataColumn UserIDCreatorColumn { get { return this.columnUserIDCreator; } }
         public DataColumn LastUsageDateColumn { get { return this.columnLastUsageDate; } }
-        public DataColumn TBSTRINGColumn { get { return this.columnTBSTRING; } }
 
         public int Count { get { return this.Rows.Count; } }
 
@@ -63,11 +61,10 @@ namespace Norvotor.Epm.Entities.Peregrine {
             this.columnFilterExpressionGrid = base.Columns["FilterExpressionGrid"];
             this.columnUserIDCreator = base.Columns["UserIDCreator"];
             this.columnLastUsageDate = base.Columns["LastUsageDate"];
-            this.columnTBSTRING = base.Columns["TBSTRING"];
         }
 
         private void InitClass() {
-            this.columnFilterListId = new DataColumn("FilterListId", typeof(int), null, MappingType.Element);
+            this.columnFilterListId = new DataColumn("FilterListId", typeof(decimal), null, MappingType.Element);
             base.Columns.Add(this.columnFilterListId);
             this.columnFilterType = new DataColumn("FilterType", typeof(int), null, MappingType.Element);
             base.Columns.Add(this.columnFilterType);
@@ -81,8 +78,6 @@ namespace Norvotor.Epm.Entities.Peregrine {
             base.Columns.Add(this.columnUserIDCreator);
             this.columnLastUsageDate = new DataColumn("LastUsageDate", typeof(DateTime), null, MappingType.Element);
             base.Columns.Add(this.columnLastUsageDate);
-            this.columnTBSTRING = new DataColumn("TBSTRING", typeof(string), null, MappingType.Element);
-            base.Columns.Add(this.columnTBSTRING);
         }
 
         protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new FilterListRow(builder); }
@@ -94,8 +89,8 @@ namespace Norvotor.Epm.Entities.Peregrine {
         private FilterListDataTable tableFilterList;
 
         internal FilterListRow(DataRowBuilder rb) : base(rb) { this.tableFilterList = ((FilterListDataTable)(this.Table)); }
-        public int FilterListId {
-            get { try { return ((int)(this[this.tableFilterList.FilterListIdColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'FilterListId' in table 'FilterList' is DBNull.", e); } }
+        public decimal FilterListId {
+            get { try { return ((decimal)(this[this.tableFilterList.FilterListIdColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'FilterListId' in table 'FilterList' is DBNull.", e); } }
             set { this[this.tableFilterList.FilterListIdColumn] = value; }
         }
         public int FilterType {
@@ -121,10 +116,6 @@ namespace Norvotor.Epm.Entities.Peregrine {
         public DateTime LastUsageDate {
             get { try { return ((DateTime)(this[this.tableFilterList.LastUsageDateColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'LastUsageDate' in table 'FilterList' is DBNull.", e); } }
             set { this[this.tableFilterList.LastUsageDateColumn] = value; }
-        }
-        public string TBSTRING {
-            get { try { return ((string)(this[this.tableFilterList.TBSTRINGColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'TBSTRING' in table 'FilterList' is DBNull.", e); } }
-            set { this[this.tableFilterList.TBSTRINGColumn] = value; }
         }
     }
 
@@ -211,6 +202,7 @@ namespace Norvotor.Epm.Entities.Peregrine {
         private DataColumn columnOPERATOR;
         private DataColumn columnOPERATORVALUE;
         private DataColumn columnSurroundWithJokers;
+        private DataColumn columnDataType;
 
         public FilterOperatorsDataTable() {
             this.TableName = "FilterOperators";
@@ -227,6 +219,7 @@ namespace Norvotor.Epm.Entities.Peregrine {
         public DataColumn OPERATORColumn { get { return this.columnOPERATOR; } }
         public DataColumn OPERATORVALUEColumn { get { return this.columnOPERATORVALUE; } }
         public DataColumn SurroundWithJokersColumn { get { return this.columnSurroundWithJokers; } }
+        public DataColumn DataTypeColumn { get { return this.columnDataType; } }
 
         public int Count { get { return this.Rows.Count; } }
 
@@ -248,6 +241,7 @@ namespace Norvotor.Epm.Entities.Peregrine {
             this.columnOPERATOR = base.Columns["OPERATOR"];
             this.columnOPERATORVALUE = base.Columns["OPERATORVALUE"];
             this.columnSurroundWithJokers = base.Columns["SurroundWithJokers"];
+            this.columnDataType = base.Columns["DataType"];
         }
 
         private void InitClass() {
@@ -257,6 +251,8 @@ namespace Norvotor.Epm.Entities.Peregrine {
             base.Columns.Add(this.columnOPERATORVALUE);
             this.columnSurroundWithJokers = new DataColumn("SurroundWithJokers", typeof(bool), null, MappingType.Element);
             base.Columns.Add(this.columnSurroundWithJokers);
+            this.columnDataType = new DataColumn("DataType", typeof(string), null, MappingType.Element);
+            base.Columns.Add(this.columnDataType);
         }
 
         protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new FilterOperatorsRow(builder); }
@@ -540,7 +536,7 @@ namespace Norvotor.Epm.Entities.Peregrine {
             set { this[this.tableObjectsInProject.PeregrineObjectsNumberColumn] = value; }
         }
         public string PeregrineObjectsObjectType {
-            get { try { return ((string)(this[this.tableObjectsInProject.PeregrineObjectsObjectTypeColumn])); } catch (InvalidCastException e) { throw new StrongTypingException("The value for column 'PeregrineObjectsObjectType' in table 'ObjectsInProject' is DBNull.", e); } }
+            get { if (this.IsNull(this.tableObjectsInProject.PeregrineObjectsObjectTypeColumn)) { return string.Empty; } else { return ((string)(this[this.tableObjectsInProject.PeregrineObjectsObjectTypeColumn])); } }
             set { this[this.tableObjectsInProject.PeregrineObjectsObjectTypeColumn] = value; }
         }
         public bool IsValid {

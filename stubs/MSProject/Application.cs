@@ -84,21 +84,27 @@ namespace Microsoft.Office.Interop.MSProject
         public int LocaleID() => _localeId;
         public bool IsOffline() => Offline || Profiles.ActiveProfile.ConnectionState == PjProfileConnectionState.pjProfileOffline;
 
-        /// <summary>Declares an enterprise custom task field (as the server's enterprise global does) and returns its constant.</summary>
-        public PjField AddCustomField(string name)
+        /// <summary>Declares an enterprise custom task field (as the server's enterprise global does) and returns its constant;
+        /// a task reads <paramref name="unset"/> from it until it is set (a number field "0", a flag field "No").</summary>
+        public PjField AddCustomField(string name, string unset = "")
         {
             if (!_fields.TryGetValue(name, out var f))
                 _fields[name] = f = PjField.pjTaskEnterpriseText1 + _fields.Count;
+            Unset[f] = unset;
             return f;
         }
 
-        /// <summary>Creates a new project (NewProject event) or opens one from the active profile's server, in its own window.</summary>
+        internal Dictionary<PjField, string> Unset { get; } = new Dictionary<PjField, string>();
+
+        /// <summary>Creates a new project (NewProject event) or opens one from the active profile's server (with the project UID and the
+        /// plan the server keeps for it), in its own window.</summary>
         public Project FileNew(string name = "Project1") => Open(new Project(this, name, null), true);
 
         public Project FileOpen(string name, bool readOnly = false)
         {
-            var profile = Profiles.ActiveProfile;
-            var pj = new Project(this, name, profile is ServerProfile sp ? sp.ServerURL : null) { ReadOnly = readOnly };
+            var server = Profiles.ActiveProfile as ServerProfile;
+            var pj = new Project(this, name, server?.ServerURL) { ReadOnly = readOnly };
+            server?.Load(pj);
             pj.Type = pj.ServerURL == null ? PjProjectType.pjProjectTypeNonEnterprise
                 : readOnly ? PjProjectType.pjProjectTypeEnterpriseReadOnly : PjProjectType.pjProjectTypeEnterpriseCheckedOut;
             return Open(pj, false);
@@ -122,6 +128,7 @@ namespace Microsoft.Office.Interop.MSProject
             ProjectBeforeSave2?.Invoke(pj, false, info);
             if (info.Cancel) return false;
             pj.Saved = true;
+            (Profiles.ActiveProfile as ServerProfile)?.Keep(pj);
             return true;
         }
 

@@ -41,6 +41,15 @@ namespace Microsoft.Office.Interop.MSProject
         public string GetServerProjectGuid() => ProjectGuid == Guid.Empty ? string.Empty : ProjectGuid.ToString("B").ToUpperInvariant();
 
         internal List<ProjectTask> TaskRows => _tasks;
+
+        /// <summary>Takes over the tasks (fields, outline, dates, work) and the team of the plan as the server keeps it.</summary>
+        internal void CopyPlan(Project saved)
+        {
+            foreach (Resource r in saved.Resources) ((ResourceList)Resources).Add(r.Name, (bool)r.Enterprise, r.UniqueID);
+            _tasks.AddRange(saved.TaskRows.Select(t => new ProjectTask(this, t)));
+            _nextUid = saved._nextUid;
+            Renumber();
+        }
         internal int NextUid() => _nextUid++;
         internal void Renumber() { for (var i = 0; i < _tasks.Count; i++) _tasks[i].ID = i + 1; }
 
@@ -121,6 +130,13 @@ namespace Microsoft.Office.Interop.MSProject
             Assignments = new Assignments(this);
         }
 
+        internal ProjectTask(Project project, ProjectTask from) : this(project, from.UniqueID, from.Name)
+        {
+            foreach (var f in from._fields) _fields[f.Key] = f.Value;
+            OutlineLevel = from.OutlineLevel; Work = from.Work; Milestone = from.Milestone; Start = from.Start; Finish = from.Finish;
+            UniqueIDPredecessors = from.UniqueIDPredecessors; Type = from.Type;
+        }
+
         public Project Project => _project;
         public int ID { get; internal set; }
         public int UniqueID { get; }
@@ -170,7 +186,7 @@ namespace Microsoft.Office.Interop.MSProject
                 case PjField.pjTaskStart: return Convert.ToString(Start);
                 case PjField.pjTaskFinish: return Convert.ToString(Finish);
             }
-            return _fields.TryGetValue(FieldID, out var v) ? v : string.Empty;
+            return _fields.TryGetValue(FieldID, out var v) || _project.Application.Unset.TryGetValue(FieldID, out v) ? v : string.Empty;
         }
 
         public void SetField(PjField FieldID, string Value)
@@ -469,7 +485,22 @@ namespace Microsoft.Office.Interop.MSProject
     /// <summary>A Project Server profile: projects opened under it come from ServerURL (the PWA address).</summary>
     public class ServerProfile : LocalProfile
     {
+        private readonly Dictionary<Guid, Project> _saved = new Dictionary<Guid, Project>();
         public string ServerURL { get; set; }
         public override PjProfileType Type => PjProfileType.pjServerProfile;
+        /// <summary>The plans the server keeps, by name, with the project UID Project Server gave each; a plan that is not there yet gets a new one.</summary>
+        public Dictionary<string, Guid> Projects { get; } = new Dictionary<string, Guid>(StringComparer.OrdinalIgnoreCase);
+
+        internal void Load(Project pj)
+        {
+            if (!Projects.TryGetValue(pj.Name, out var uid)) Projects[pj.Name] = uid = Guid.NewGuid();
+            pj.ProjectGuid = uid;
+            if (_saved.TryGetValue(uid, out var saved)) pj.CopyPlan(saved);
+        }
+
+        internal void Keep(Project pj)
+        {
+            if (pj.ServerURL != null) _saved[pj.ProjectGuid] = pj;
+        }
     }
 }

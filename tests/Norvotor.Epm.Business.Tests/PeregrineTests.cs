@@ -76,18 +76,17 @@ namespace Norvotor.Epm.Business.Tests
             PeregrineFacade.InsertPersonnalGridLayout(Epm.Url, Epm.ConfigPath, _project, "Description", 400, null);
             PeregrineFacade.InsertPersonnalGridLayout(Epm.Url, Epm.ConfigPath, _project, "Description", null, 9);
 
-            var personal = PeregrineFacade.GetPersonnalGridLayout(Epm.Url, Epm.ConfigPath, _project, 1033, "Objects");
-            var standard = PeregrineFacade.GetGridLayouts(Epm.Url, Epm.ConfigPath, 1033, "Objects");
-            Assert.Equal(400, personal.Last().ColumnWidth);
-            Assert.Equal("Description", personal.Last().ColumnName);
-            Assert.Equal(250, standard.Single(c => c.ColumnName == "Description").ColumnWidth);
+            var personal = PeregrineFacade.GetPersonnalGridLayout(Epm.Url, Epm.ConfigPath, _project, 1033, "PEREGRINE");
+            var standard = PeregrineFacade.GetGridLayouts(Epm.Url, Epm.ConfigPath, 1033, "PEREGRINE");
+            Assert.Equal(new[] { 400, 9 }, personal.Where(c => c.ColumnName == "Description").Select(c => new[] { c.ColumnWidth, c.ColumnOrder }).Single());
+            Assert.Equal(200, standard.Single(c => c.ColumnName == "Description").ColumnWidth);
         }
 
         [Fact]
         public void GivesFilterFieldsOperatorsTranslationsAndParameters()
         {
             Assert.Contains(PeregrineFacade.GetFilterFieldsByLcid(Epm.Url, Epm.ConfigPath, 1043), f => f.FilterField == "Omschrijving" && f.TableName == "Description");
-            Assert.True(PeregrineFacade.GetFilterOperatorBySet(Epm.Url, Epm.ConfigPath, 1033, "System.String").Single(o => o.OPERATOR == "LIKE").SurroundWithJokers);
+            Assert.True(PeregrineFacade.GetFilterOperatorBySet(Epm.Url, Epm.ConfigPath, 1033, "LOGIC").Single(o => o.OPERATOR == "LIKE" && (string)o["DataType"] == "System.String").SurroundWithJokers);
             Assert.Equal("Importeren", PeregrineFacade.GetTranslationSet(Epm.Url, Epm.ConfigPath, 1043).Single(t => t.Code == "btnImport").Translation);
             Assert.Equal("2000", PeregrineFacade.SelectAllGeneralParameters(Epm.Url, Epm.ConfigPath).Single(p => p.ParameterName == "TOP").Value);
             Assert.Equal(2, PeregrineFacade.GetAllObjects(Epm.Url, Epm.ConfigPath, "RFC").Count(o => o.IsValid));
