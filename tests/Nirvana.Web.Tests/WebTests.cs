@@ -198,7 +198,7 @@ namespace Nirvana.Web.Tests
     {
         public NavigationTests()
         {
-            HttpContext.Current = new HttpContext(new SimpleWorkerRequest("/", Environment.CurrentDirectory, "Error.aspx", string.Empty, new StringWriter()));
+            HttpContext.Current = new HttpContext(new SimpleWorkerRequest("Error.aspx", string.Empty, new StringWriter()) /* hosted: maps paths in the application folder */);
         }
 
         [Fact]
