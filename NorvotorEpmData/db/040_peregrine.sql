@@ -112,6 +112,9 @@ begin
   insert into pg_filters_in_project values (p_project, id);
   return id;
 end $$;
+-- The plan "ERP upgrade" starts with one filter, as the add-in's filter screen stores it (its SQL and grid strings).
+select pg_filter_insert('b0000000-0000-0000-0000-000000000001', 4, 'Open objects', 'Status = ''Open'' COLLATE Latin1_General_CI_AI_WS ',
+  '@*|Status|=|Open|*', 'jnovak', 'jnovak', '2024-03-10');
 
 -- SP FiltersInProject delete: unlinks the filter from the project; a filter no project uses any more goes.
 create function pg_filter_delete(p_project uuid, p_filter int) returns int language plpgsql as $$
