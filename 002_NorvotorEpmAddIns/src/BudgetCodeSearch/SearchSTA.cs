@@ -23,6 +23,8 @@ namespace Norvotor.Epm.Addins.BudgetCodeSearch
         private readonly List<Project> _bindedProjects;
         private int _topResults;
         private string _windowTitle;
+        private DataGridViewColumn _defaultSortColumn;
+        private ListSortDirection _defaultSortDirection;
 
         private void SetWindowTitle(Project pj)
         {
@@ -466,11 +468,13 @@ namespace Norvotor.Epm.Addins.BudgetCodeSearch
                     column.DataPropertyName.Equals(settings.DefaultSortColumn, StringComparison.OrdinalIgnoreCase)
                     )
                 {
+                    _defaultSortColumn = column;
+                    _defaultSortDirection = settings.SortType.Equals("asc", StringComparison.OrdinalIgnoreCase)
+                            ? ListSortDirection.Ascending
+                            : ListSortDirection.Descending;
                     dgResult.Sort(
                         column,
-                        settings.SortType.Equals("asc", StringComparison.OrdinalIgnoreCase)
-                            ? ListSortDirection.Ascending
-                            : ListSortDirection.Descending);
+                        _defaultSortDirection);
                     break;
                 }
             }
@@ -617,6 +621,9 @@ namespace Norvotor.Epm.Addins.BudgetCodeSearch
             }
 
             dgResult.DataSource = CreateDataTable(results);
+
+            if (_defaultSortColumn != null)
+                dgResult.Sort(_defaultSortColumn, _defaultSortDirection);
         }
 
         private static DataTable CreateDataTable(IEnumerable<BudgetCodeRow> data)
