@@ -45,6 +45,9 @@ namespace Norvotor.Epm.Addins.Common
         {
             foreach (var message in _messages)
             {
+                if (message.End < DateTime.Now || message.Start > DateTime.Now)
+                    continue;
+
                 if (!message.LastDisplayed.HasValue)
                 {
                     ShowMessageBox(message);
