@@ -46,6 +46,19 @@ namespace Norvotor.Epm.Addins.Tests
         }
 
         [Fact]
+        public void The_real_global_is_kept_whatever_the_case_of_its_name()
+        {
+            string profile = "EPM-" + Guid.NewGuid().ToString("N");
+            Create(profile, "Global.mpt", "Global (1).MPT", "Global (2).MPT", "Global (3).MPT");
+
+            var template = new EntrepriseGlobalTemplate();
+            template.GetVersions(profile);
+            template.CleanOld();
+
+            Assert.Equal(new[] { "Global (2).MPT", "Global (3).MPT", "Global.mpt" }, Left(profile));
+        }
+
+        [Fact]
         public void Nothing_is_deleted_when_there_are_only_two_copies()
         {
             string profile = "EPM-" + Guid.NewGuid().ToString("N");

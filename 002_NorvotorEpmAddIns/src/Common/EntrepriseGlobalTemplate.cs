@@ -25,7 +25,7 @@ namespace Norvotor.Epm.Addins.Common
          {
             try
             {
-               if (_sfi[i].FileName != "Global.MPT") //don't delete the real Global.mpt! 
+               if (!string.Equals(_sfi[i].FileName, "Global.MPT", StringComparison.OrdinalIgnoreCase)) //don't delete the real Global.mpt! 
                   File.Delete(_egtDirectory + _sfi[i].FileName);
             }
             catch (Exception ex)
