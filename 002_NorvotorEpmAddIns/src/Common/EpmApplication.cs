@@ -124,7 +124,7 @@ namespace Norvotor.Epm.Addins.Common
       {
          get
          {
-            if (Application.ActiveProject.ServerURL == null)
+            if (String.IsNullOrEmpty(Application.ActiveProject.ServerURL))
                return string.Empty;
 
             var uri = new Uri(Application.ActiveProject.ServerURL);
