@@ -70,7 +70,7 @@ namespace Norvotor.Epm.Addins.Common
         public void SetViewPosum(string projectOwner)
         {
             bool enableAlerts = EpmApplication.Application.DisplayAlerts;
-            
+            EpmApplication.Application.DisplayAlerts = false;
             try
             {
                 ((MSProject._MSProject)EpmApplication.Application).FilterEdit(Name: PosumFilter,
