@@ -360,7 +360,7 @@ namespace Norvotor.Epm.Addins.Peregrine
                          switch (GetDataType((string)row.Cells["col_filterfields"].Value))
                          { 
 
-                            case "System.DateTime":  sql.Append("'" + EscapeSqlValue(row.Cells["col_value"].Value) + "' ");
+                            case "System.DateTime":  sql.Append("'" + FormatSqlDate(row.Cells["col_value"].Value) + "' ");
                              break;
                             case "System.Decimal" :  sql.Append(FormatSqlDecimal(row.Cells["col_value"].Value) + " ");  
                              break;                      
@@ -393,6 +393,7 @@ namespace Norvotor.Epm.Addins.Peregrine
                    {
 
                        Miscellaneous.WriteToEventLog(EpmApplication.LocalDirectory, ex);
+                       throw;
                    }
                }
             
@@ -405,6 +406,12 @@ namespace Norvotor.Epm.Addins.Peregrine
         private static string EscapeSqlValue(object value)
         {
             return value == null ? string.Empty : value.ToString().Replace("'", "''");
+        }
+
+        private static string FormatSqlDate(object value)
+        {
+            DateTime date = Convert.ToDateTime(value, CultureInfo.CurrentCulture);
+            return date.ToString("yyyyMMdd HH:mm:ss", CultureInfo.InvariantCulture);
         }
 
         private static string FormatSqlDecimal(object value)
@@ -915,7 +922,7 @@ namespace Norvotor.Epm.Addins.Peregrine
 
             else if (dataGridViewFilter.Rows[e.RowIndex].Cells["col_value"].Value != null &&
                      dataGridViewFilter.Columns[e.ColumnIndex].Name == "col_value" &&
-                     !String.IsNullOrEmpty( dataGridViewFilter.Rows[e.RowIndex].Cells["col_filterfields"].Value.ToString())
+                     !String.IsNullOrEmpty( Convert.ToString(dataGridViewFilter.Rows[e.RowIndex].Cells["col_filterfields"].Value))
                      )
             {
                 string dtype = GetDataType((string)dataGridViewFilter.Rows[e.RowIndex].Cells["col_filterfields"].Value);
