@@ -734,7 +734,7 @@ namespace Norvotor.Epm.AddIns.Peregrine
                 
             if (RBUT_assginwithworkload.Checked || RBUT_donotassign.Checked)
             {
-                if (Convert.ToDouble(dgvr.Cells["EstimatedWorkLoad"].Value)* PeregrineController.GeneralSetting.Scworkrecalcfactor > 0)
+                if (!DGVCellContainsNull(dgvr, "EstimatedWorkLoad") && Convert.ToDouble(dgvr.Cells["EstimatedWorkLoad"].Value)* PeregrineController.GeneralSetting.Scworkrecalcfactor > 0)
                 {
                     tsk.Work = (Convert.ToDouble(dgvr.Cells["EstimatedWorkLoad"].Value)*PeregrineController.GeneralSetting.Scworkrecalcfactor);
                     tsk.Milestone = false;
@@ -1312,7 +1312,7 @@ namespace Norvotor.Epm.AddIns.Peregrine
         {
             foreach (DataGridViewRow dgvr in DG_peregrine.Rows)
             {
-                if ((bool)dgvr.Cells["Select"].Value)
+                if (dgvr.Cells["Select"].Value != null && (bool)dgvr.Cells["Select"].Value)
                 {
                     dgvr.Cells["Hidden"].Value = !(bool)dgvr.Cells["Hidden"].Value;
                     dgvr.Cells["Select"].Value = false;
