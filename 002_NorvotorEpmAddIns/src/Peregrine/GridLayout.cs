@@ -91,9 +91,13 @@ namespace Norvotor.Epm.Addins.Peregrine
 
         private void GetValues()
         {
+            if (_dv == null)
+                return;
             var v = _dv.Where(s => s.ColumnName.Equals(_columnName))
                 .Select(s=>s)
                 .FirstOrDefault();
+            if (v == null)
+                return;
             _columnLabel = v.ColumnLabel;
             _columnWidth =Convert.ToInt32(v.ColumnWidth);
             _columnVisible = v.ColumnVisible;
