@@ -373,8 +373,10 @@ namespace Norvotor.Epm.Addins.Peregrine
                     .DefaultIfEmpty().FirstOrDefault();
             if (v != null)
             {
+                var state = v.RowState;
                 v["StillExists"] = true;
-                _dv.AcceptChanges();
+                if (state == DataRowState.Unchanged)
+                    v.AcceptChanges();
             }
         }
 
