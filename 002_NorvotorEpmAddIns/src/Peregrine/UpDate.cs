@@ -649,7 +649,7 @@ namespace Norvotor.Epm.AddIns.Peregrine
                                 {
                                     if (!string.IsNullOrEmpty(_objectsInProjects.ExecutionUserName))
                                     {
-                                        var splittedUser = _objectsInProjects.ExecutionUserName.Split(new[] { '/' });
+                                        var splittedUser = _objectsInProjects.ExecutionUserName.Split(new[] { ',' });
                                         foreach (var user in splittedUser)
                                         {
                                             var aParsedName = user.Trim();
@@ -713,7 +713,9 @@ namespace Norvotor.Epm.AddIns.Peregrine
 
         private bool BoundaryConditionsFullFilled(Task tsk)
         {
-                               if (Math.Round((double)tsk.Work, 0) == Math.Round(((double.Parse(tsk.GetField(CustomFields.ScEstimatedWorkload))) * PeregrineController.GeneralSetting.Scworkrecalcfactor), 0) && string.IsNullOrEmpty(tsk.ResourceNames)) return true; else return false;
+                               double estimWorkload;
+                               double.TryParse(tsk.GetField(CustomFields.ScEstimatedWorkload), out estimWorkload);
+                               if (Math.Round((double)tsk.Work, 0) == Math.Round((estimWorkload * PeregrineController.GeneralSetting.Scworkrecalcfactor), 0) && string.IsNullOrEmpty(tsk.ResourceNames)) return true; else return false;
         }
 
         #endregion
