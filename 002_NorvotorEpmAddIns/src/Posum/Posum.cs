@@ -90,6 +90,7 @@ namespace Norvotor.Epm.Addins.Posum
                 var dt = EpmApplication.Application.ActiveSelection.Tasks;
                 foreach (Task task in dt)
                 {
+                    if (task == null) continue;
                     try
                     {
                         task.SetField(PjField.pjTaskStatusManagerName, statusManagerName);
