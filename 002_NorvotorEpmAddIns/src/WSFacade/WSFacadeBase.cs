@@ -69,7 +69,7 @@ namespace Norvotor.Epm.Addins.WSFacade
             {
             }
 
-            fb.Client.Close();
+            if (fb.Client.State == CommunicationState.Faulted) fb.Client.Abort(); else fb.Client.Close();
 
             binding.Security.Transport.ClientCredentialType = HttpClientCredentialType.Ntlm;
             binding.AllowCookies = true;
@@ -86,7 +86,7 @@ namespace Norvotor.Epm.Addins.WSFacade
         {
             if (Client != null)
             {
-                Client.Close();
+                if (Client.State == CommunicationState.Faulted) Client.Abort(); else Client.Close();
                 Client = null;
             }
         }
