@@ -247,13 +247,13 @@ namespace Norvotor.Epm.Business.Btaw
                                  var obsResults = result.NewObsResults;
                                  if (hasEnterpriseResources && actualWork <= 0 &&
                                      !obsResults.CheckObsIsNotArchivedFailed &&
-                                     !bcResults.CheckBcIsNotEmptyFailed)
+                                     bcResults.CheckBcIsNotEmptyFailed)
                                  {
                                      return true;
                                  }
                                  if (hasEnterpriseResources && actualWork <= 0 &&
                                      !obsResults.CheckObsIsNotArchivedFailed &&
-                                     bcResults.CheckBcIsNotEmptyFailed &&
+                                     !bcResults.CheckBcIsNotEmptyFailed &&
                                      !bcResults.CheckBcIsNotArchivedFailed)
                                  {
                                      if (!obsResults.CheckObsHasRelationWithBcFailed)
@@ -264,7 +264,7 @@ namespace Norvotor.Epm.Business.Btaw
                                  }
                                  if (hasEnterpriseResources && actualWork <= 0 &&
                                      !obsResults.CheckObsIsNotArchivedFailed &&
-                                     bcResults.CheckBcIsNotEmptyFailed &&
+                                     !bcResults.CheckBcIsNotEmptyFailed &&
                                      bcResults.CheckBcIsNotArchivedFailed)
                                  {
                                      AddMessageBcIsArchivedObs(task, newBudgetCode);
