@@ -131,7 +131,7 @@ namespace Norvotor.Epm.Business.BudgetCode
 				_context.Logger.Write(ELoggingLevel.Warning, "CheckBudget is Empty for BudgetCode {0}, insert aborted", budgetCode);
 				return false;
 			}
-			if (inputDataTable[i].IsTimeRegistrationStatusNull() | string.IsNullOrEmpty(inputDataTable[i].TimeRegistrationStatus))
+			if (inputDataTable[i].IsTimeRegistrationStatusNull() || string.IsNullOrEmpty(inputDataTable[i].TimeRegistrationStatus))
 			{
 				_context.Logger.Write(ELoggingLevel.Warning, "TimeRegistrationStatus is Empty for BudgetCode {0}, insert aborted", budgetCode);
 				return false;
