@@ -48,7 +48,11 @@ namespace Norvotor.Epm.Business.General
             using (NewTraceInputs(table))
             using (ISession session = SessionManager.CreateSession())
             {
-                new SavePOFDateOperation(instanceUrl,epmConfigPath).Execute(context, table);
+                using (ITransaction transaction = session.CreateTransaction())
+                {
+                    new SaveConfigurationOperation(instanceUrl,epmConfigPath).Execute(table);
+                    transaction.Commit();
+                }
             }
         }
 
