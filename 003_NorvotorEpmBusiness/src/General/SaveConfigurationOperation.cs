@@ -30,8 +30,14 @@ namespace Norvotor.Epm.Business.General
                 {
                     using (var adapter = new ConfigurationTableAdapter(this.InstanceUrl, this.EpmConfigPath))
                     {
-                        foreach (ConfigurationRow configurationRow in configurationDataTable)
+                        foreach (ConfigurationRow configurationRow in new System.Collections.Generic.List<ConfigurationRow>(configurationDataTable))
                         {
+                            if (configurationRow.RowState == System.Data.DataRowState.Deleted)
+                            {
+                                adapter.Update(configurationRow);
+                                continue;
+                            }
+
                             DateTime? valueDate = null;
                             decimal? valueDecimal = null;
                             bool? valueFlag = null;
