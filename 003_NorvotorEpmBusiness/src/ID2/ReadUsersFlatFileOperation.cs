@@ -107,6 +107,7 @@ namespace Norvotor.Epm.Business.ID2
                     {
                         throw new Exception("Remove the constraint on personnelnumber or userid on the Users dataset", ex);
                     }
+                    throw;
 
                 }
 
@@ -161,9 +162,9 @@ namespace Norvotor.Epm.Business.ID2
                             //Suppose the line we want to parse is not as long as what we expect, we should only only take what we can get 
                             //(e.g. total length - startposition). It is up to the validation operation to catch those errors.
 
-                            int fieldLength = field.StartPosition + field.FieldLength > line.Length ? line.Length - field.StartPosition : field.FieldLength;
+                            int fieldLength = field.StartPosition + field.FieldLength > line.Length ? Math.Max(0, line.Length - field.StartPosition) : field.FieldLength;
 
-                            parsedLine[field.FieldName] = line.Substring(field.StartPosition, fieldLength).Trim();
+                            parsedLine[field.FieldName] = line.Substring(Math.Min(field.StartPosition, line.Length), fieldLength).Trim();
                             parsedLine[ROWNUMBER] = lineNumber;
                         }
                         if (parsedLine.RowState == DataRowState.Detached)
