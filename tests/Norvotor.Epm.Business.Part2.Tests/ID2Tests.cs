@@ -27,7 +27,7 @@ namespace Norvotor.Epm.Business.Part2.Tests
             File.WriteAllLines(users, new[] { "HEADER", User("2001", "dvorak", "Dvorak", "Ales", "NORV"), User("2002", "ruzicka", "Ruzicka", "Iva", ""),
                 User("2003", "noroles", "Novy", "Jan", "NORV") });
             var roles = Path.GetTempFileName();
-            File.WriteAllLines(roles, new[] { "HEADER", Role("dvorak", "EPM", "NORV01", "EPM_PM", "20301231"), Role("ruzicka", "EPM", "NORV01", "EPM_TM", ""),
+            File.WriteAllLines(roles, new[] { "HEADER", Role("ghost", "EPM", "NORV01", "EPM_PM", ""), Role("ghost", "EPM", "NORV01", "EPM_TM", ""), Role("dvorak", "EPM", "NORV01", "EPM_PM", "20301231"), Role("ruzicka", "EPM", "NORV01", "EPM_TM", ""),
                 Role("ruzicka", "OTHER", "NORV01", "EPM_ADM", ""), Role("ruzicka", "EPM", "NORV02", "EPM_ADM", ""), Role("ruzicka", "EPM", "NORV01", "NOPE", "") });
 
             NirvanaContainer.Default.ID2ServiceAgent().MainProcess(context, users, roles, "DEFDOM", "EPM", "EPM");
@@ -38,6 +38,7 @@ namespace Norvotor.Epm.Business.Part2.Tests
             Assert.Equal(new[] { 1m, 2m }, savedRoles.Where(r => r.UserID == "dvorak").Select(r => r.RoleID));
             Assert.Equal(2030, savedRoles.First(r => r.UserID == "dvorak").EndDate.Year);
             Assert.Equal(new[] { 1m }, savedRoles.Where(r => r.UserID == "ruzicka").Select(r => r.RoleID));
+            Assert.DoesNotContain(savedRoles, r => r.UserID == "ghost");   // not in the users file: none of its roles is kept
             Assert.Equal("NEWDOM", Epm.Scalar("select domain from id2_users where userid = 'ruzicka'"));
             Assert.Equal("Dvorak Ales", Epm.Scalar("select name from id2_users where userid = 'dvorak'"));
             Assert.Contains(log, m => m.Contains("Application 'OTHER' for authorisations does not match"));

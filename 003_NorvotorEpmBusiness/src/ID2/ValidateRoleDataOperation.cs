@@ -67,7 +67,8 @@ namespace Norvotor.Epm.Business.ID2
             string previousUserID = string.Empty;
             for (int i = roleInputData.Rows.Count - 1; i >= 0; )
             {
-                if (roleInputData[i].UserID != previousUserID)
+                string currentUserID = roleInputData[i].UserID;
+                if (currentUserID != previousUserID)
                 {
                     bool validRecord = true;
                     DataRow row = roleInputData.Rows[i];
@@ -78,14 +79,16 @@ namespace Norvotor.Epm.Business.ID2
                     if (!validRecord)
                     {
                         row.Delete();
+                        //the next record of this user is validated (and deleted) too
+                        currentUserID = null;
                     }
                 }
 
                 if (i > 0)
                 {
-                    i--;
                     //save userid for comparison in next iteration
-                    previousUserID = roleInputData[i].UserID;
+                    previousUserID = currentUserID;
+                    i--;
                 }
                 else
                 {
