@@ -98,7 +98,7 @@ namespace Norvotor.Epm.Business.Obs
         {
             return
                 existingDataTable
-                    .Where(childRow => childRow.OBSName.StartsWith(row.OBSName) & row.OBSName != childRow.OBSName)
+                    .Where(childRow => childRow.OBSName.StartsWith(string.Concat(row.OBSName, Separator)) & row.OBSName != childRow.OBSName)
                     .DefaultIfEmpty(null).FirstOrDefault() == null;
         }
 
@@ -536,6 +536,7 @@ namespace Norvotor.Epm.Business.Obs
             }
             else
                 _context.Logger.Write(ELoggingLevel.Critical, "Update Project Server Failed due to Client/Server communication error(s): '{0}'", ex.Message);
+            throw new Exception(string.Format("Update Project Server Failed due to Client/Server communication error(s): '{0}'", ex.Message), ex);
         }
 
         private List<string> GetObsInUseUids()
