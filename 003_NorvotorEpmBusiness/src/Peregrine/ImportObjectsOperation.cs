@@ -175,13 +175,14 @@ namespace Norvotor.Epm.Business.Peregrine
                 || !DatesAreEqual("TimeStampLastUpdate", object2, object1.timestamplastupdate)
                 || !DatesAreEqual("Timestampclose", object2, object1.timestampclose)
                 || !object1.releaseidsubscription.Equals(object2.ReleaseIdSubscription, StringComparison.Ordinal)
+                || !Equals(object1.uoc, object2.UOC)
                 || !DatesAreEqual("RequiredByDate", object2, object1.requiredbydate)) return false;
             
             if(string.IsNullOrEmpty(object1.exportnumber) ^ object2.IsExportNumberNull()) return false;
             
             if((!string.IsNullOrEmpty(object1.exportnumber) || !object2.IsExportNumberNull()) && !object1.exportnumber.Equals(object2.ExportNumber)) return false;
 
-            if(!object1.completioncode.HasValue || string.IsNullOrEmpty(object2.Completioncode) || !object1.completioncode.ToString().Equals(object2.Completioncode, StringComparison.Ordinal)) return false;
+            if(object1.completioncode.HasValue && (string.IsNullOrEmpty(object2.Completioncode) || !object1.completioncode.ToString().Equals(object2.Completioncode, StringComparison.Ordinal))) return false;
 
             return true;
         }
