@@ -68,6 +68,15 @@ namespace Norvotor.Epm.Business.ResourceAssignments
                     ResourceDataSet resourceDataSetRead = ReadResources(string.Empty, false);
                     List<Guid> checkedInResources = GetCheckedOutResources(currentUserUid, resourceDataSetRead);
 
+                    foreach (var resUid in deleteResourceUidRows.Select(row => (Guid)row["RES_UID"]).Distinct().ToList())
+                    {
+                        if (checkedInResources.Contains(resUid) && !obsStrings.Any(o => o.Key == resUid))
+                        {
+                            CreateResourceCustomFieldRow(resourceDataSet.ResourceCustomFields, resUid, "OBS-MV", null);
+                            modifiedResources.Add(resUid);
+                        }
+                    }
+
                     foreach (KeyValuePair<Guid, string> obsMv in obsStrings)
                     {
                         if (checkedInResources.Contains(obsMv.Key))
@@ -177,7 +186,7 @@ namespace Norvotor.Epm.Business.ResourceAssignments
                     {
                         customFieldValues.Add(resAs.OBSName);
 
-                        if (!resAssignmentsObsEntries.Contains(resAs.OBSName))
+                        if (!resAssignmentsObsEntries.Split(new[] { ", " }, StringSplitOptions.None).Contains(resAs.OBSName))
                             resAssignmentsObsEntries = resAssignmentsObsEntries + resAs.OBSName + ", ";
                     }
                 }
@@ -319,8 +328,9 @@ namespace Norvotor.Epm.Business.ResourceAssignments
 
                     // Check if the resource is already conditioned for modification.
                     // There is only one ResourceCustomFields table per resource.
-                    if (resUidHash.ContainsKey(rAssignRow.RES_UID)) continue;
-                    resUidHash.Add(rAssignRow.RES_UID, null);
+                    var assignResUid = (Guid)rAssignRow["RES_UID", rAssignRow.RowState == DataRowState.Deleted ? DataRowVersion.Original : DataRowVersion.Current];
+                    if (resUidHash.ContainsKey(assignResUid)) continue;
+                    resUidHash.Add(assignResUid, null);
                 }
 
                 foreach (ResourceDataSet.ResourcesRow rRow in resourceDataSet.Resources)
