@@ -39,7 +39,7 @@ namespace Norvotor.Epm.Business.Resources
                     type = 21;
                     break;
                 case EPSITypeHelper.tBool:
-                    type = 21;
+                    type = 17;
                     break;
                 default:
                     throw new Exception("Unknown Type Exception in CustomFieldValueType method.");
