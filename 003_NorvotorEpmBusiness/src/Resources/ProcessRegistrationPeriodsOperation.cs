@@ -122,13 +122,13 @@ namespace Norvotor.Epm.Business.Resources
             {
                 MisNORVOTOR.RegistrationPeriodsRow row = inPeriodsDataTable[i];
 
-                if (row.StartDateTRP == null)
+                if (row.IsNull(inPeriodsDataTable.StartDateTRPColumn))
                 {
                     blnResult = false;
                     _context.Logger.Write(ELoggingLevel.Information, "Timeregistration Period for Resource '{0}' is invalid (StartDate is Empty), insert aborted.", row.PersonnelNumber);
                     row.Delete();
                 }
-                else if (row.EndDateTRP == null)
+                else if (row.IsNull(inPeriodsDataTable.EndDateTRPColumn))
                 {
                     blnResult = false;
                     _context.Logger.Write(ELoggingLevel.Information, "Timeregistration Period for Resource '{0}' is invalid (EndDate is Empty), insert aborted.", row.PersonnelNumber);
