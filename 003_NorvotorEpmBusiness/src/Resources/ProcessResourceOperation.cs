@@ -193,7 +193,7 @@ namespace Norvotor.Epm.Business.Resources
         {
             try
             {
-                if (existingRow.IsUserIDNull() != inputRow.IsUserIDNull() || existingRow.UserID != inputRow.UserID)
+                if (existingRow.IsUserIDNull() != inputRow.IsUserIDNull() || (!existingRow.IsUserIDNull() && existingRow.UserID != inputRow.UserID))
                     _context.Logger.Write(ELoggingLevel.Warning, "MISKBC-user changed for Resource '{0}' with personnelID.", existingRow.PersonnelNumber);
                 if (existingRow.IsNoLongerInterfacedNull() || existingRow.NoLongerInterfaced)
                     _context.Logger.Write(ELoggingLevel.Information, "Resource with personnelID '{0}' has been reactivated.", existingRow.PersonnelNumber);
