@@ -390,7 +390,7 @@ namespace Norvotor.Epm.Business.Resources
 
                     var customFields = resourceDataSet.ResourceCustomFields;
 
-                    string subject2TSRulesTrueFalse = customDevRow.Subject2TSRules_Calc ? "Yes" : "No" ;
+                    string subject2TSRulesTrueFalse = customDevRow.IsSubject2TSRules_CalcNull() ? null : (customDevRow.Subject2TSRules_Calc ? "Yes" : "No");
                     if (!customDevRow.IsSubject2TSRules_CalcNull())
                         psiSynced &= ResourceCustomFieldHelper(customFields, epm_ResouceUID,
                                                                SUBJECTTOTIMEREGISTRATIONRULES,
@@ -471,7 +471,7 @@ namespace Norvotor.Epm.Business.Resources
                 var customFields = resourceDataSet.ResourceCustomFields;
 
                 
-                string subject2TSRulesTrueFalse = customDevRow.Subject2TSRules_Calc ? "Yes" : "No";
+                string subject2TSRulesTrueFalse = customDevRow.IsSubject2TSRules_CalcNull() ? null : (customDevRow.Subject2TSRules_Calc ? "Yes" : "No");
                 if (!customDevRow.IsSubject2TSRules_CalcNull())
                     psiSynced &= ResourceCustomFieldHelper(customFields, epm_ResouceUID,
                                                            SUBJECTTOTIMEREGISTRATIONRULES,
@@ -715,8 +715,6 @@ namespace Norvotor.Epm.Business.Resources
                                                     c["CODE_VALUE"] != null && !string.IsNullOrEmpty(c["CODE_VALUE"].ToString()) && 
                                                     (Guid) c["MD_PROP_UID"] == customFieldValueType.MD_PROP_UID).First();
 
-                        psiLookupTableStructure.Delete();
-                        psiLookupTableValue.Delete();
                         resourceCustomField.Delete();
                     }
                     else
@@ -853,8 +851,6 @@ namespace Norvotor.Epm.Business.Resources
                             {
                                 resourceAuthorizationDataSet.GroupMemberships.AddGroupMembershipsRow(groupMembershipRow);
                             }
-
-                            SetResourceAuthorization(resourceAuthorizationDataSet, customDevRow.PersonnelNumber);
                         }
                         catch (Exception ex)
                         {
@@ -865,6 +861,8 @@ namespace Norvotor.Epm.Business.Resources
                                                      ex.Message);
                         }
                     }
+
+                    SetResourceAuthorization(resourceAuthorizationDataSet, customDevRow.PersonnelNumber);
                 }
                 else
                 {
