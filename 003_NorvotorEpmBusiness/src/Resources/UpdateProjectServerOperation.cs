@@ -131,7 +131,6 @@ namespace Norvotor.Epm.Business.Resources
                             ActivateResource(customDevRow);
                             customDevRow.PSISyncMISKBC = true;
                             customDevRow.PSISyncID2 = SetAuthorisations(customDevRow, id2Domain);
-                            customDevRow.PSISyncID2 = true;
                         }
                         else if (hasRoles && !wasNoLongerInterfaced)
                         {
@@ -268,7 +267,15 @@ namespace Norvotor.Epm.Business.Resources
                     if (updatedResUid != Guid.Empty)
                     {
                         resource.CheckOutResources(updatedResUid);
-                        resource.UpdateResources(updateResourceDataSet, false, false, updatedResUid);
+                        try
+                        {
+                            resource.UpdateResources(updateResourceDataSet, false, false, updatedResUid);
+                        }
+                        catch
+                        {
+                            resource.CheckInResource(updatedResUid, true);
+                            throw;
+                        }
                         resource.CheckInResource(updatedResUid, false);
                         return true;
                     }
