@@ -367,7 +367,7 @@ namespace Norvotor.Epm.Business.Resources2
 
             if (!string.IsNullOrEmpty(_inputResourceData.Resource.lastname))
             {
-                lastn = _inputResourceData.Resource.lastname.Replace("'", " ").Split(' ');
+                lastn = _inputResourceData.Resource.lastname.Replace("'", " ").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             }
             if (lastn != null && lastn.Length == 1)
             {
