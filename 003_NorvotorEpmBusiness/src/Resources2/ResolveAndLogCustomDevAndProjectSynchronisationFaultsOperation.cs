@@ -70,13 +70,13 @@ namespace Norvotor.Epm.Business.Resources2
 				{
 					if (resource.ManualEpmUser == false)
 					{
-                        _context.Logger.Write(ELoggingLevel.Warning, "Resource <PersonnelNumber: '{0}',Name: '{1}',GUID: '{2}'> was known in MISKBC_Resources and in XML-source file, but did not exist in EPM. Resource was deleted in MISKBC_Resources and reinserted from XML-source file", resource.PersonnelNumber, name, resource.EPM_ResourceUID);
+                        _context.Logger.Write(ELoggingLevel.Warning, "Resource <PersonnelNumber: '{0}',Name: '{1}',GUID: '{2}'> was known in MISKBC_Resources and in XML-source file, but did not exist in EPM. Resource was deleted in MISKBC_Resources and reinserted from XML-source file", resource.PersonnelNumber, name, resource.IsEPM_ResourceUIDNull() ? (object)string.Empty : resource.EPM_ResourceUID);
                         resource.Delete();
                     }
 				}
                 else
 				{
-                    _context.Logger.Write(ELoggingLevel.Warning, "Resource <PersonnelNumber: '{0}',Name: '{1}',GUID: '{2}'> in MISKBC_Resources is not known in EPM or in xml-source file", resource.PersonnelNumber, name, resource.EPM_ResourceUID);
+                    _context.Logger.Write(ELoggingLevel.Warning, "Resource <PersonnelNumber: '{0}',Name: '{1}',GUID: '{2}'> in MISKBC_Resources is not known in EPM or in xml-source file", resource.PersonnelNumber, name, resource.IsEPM_ResourceUIDNull() ? (object)string.Empty : resource.EPM_ResourceUID);
                 }
             }
 
