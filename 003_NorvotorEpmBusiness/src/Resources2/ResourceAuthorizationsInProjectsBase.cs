@@ -62,7 +62,7 @@ namespace Norvotor.Epm.Business.Resources2
                 if (row != null)
                 {
                     result = true;
-                    groupMembershipTable.RemoveGroupMembershipsRow(row);
+                    row.Delete();
                 }
             }
 
