@@ -15,6 +15,11 @@ namespace Norvotor.Epm.Business.TsValidationChecks
         {
         }
 
+        private static Object DbValue(Object value)
+        {
+            return value == DBNull.Value ? null : value;
+        }
+
         internal List<Message> Execute(TimeSheet timeSheetData, Int32 lcId, SourceOfAssignments sourceOfAssignments, IEnumerable<RulesInfoRow> rulesInfo, IEnumerable<ResourceSettingsRow> resourceSettings)
         {
             List<Message> result = new List<Message>();
@@ -73,10 +78,10 @@ namespace Norvotor.Epm.Business.TsValidationChecks
                         if (dtSP_PWA_Rules_GetUserDetails.Count > 0)
                         {
                             Norvotor.Epm.Data.PWA.PWA.SP_PWA_Rules_GetUserDetailsRow drSP_PWA_Rules_GetUserDetailsRow = dtSP_PWA_Rules_GetUserDetails[0];
-                            userDetails.IsBussinesUser = Convert.ToBoolean(drSP_PWA_Rules_GetUserDetailsRow[dtSP_PWA_Rules_GetUserDetails.IsBusinessUserColumn]??false);
-                            userDetails.TimesheetValidationType = UserDetailsTimesheetValidationTypeUtils.ConvertFromInt(Convert.ToInt32(drSP_PWA_Rules_GetUserDetailsRow[dtSP_PWA_Rules_GetUserDetails.TimesheetValidationTypeColumn] ?? 1));
-                            userDetails.WorkingTimePerWeek = Convert.ToInt32(drSP_PWA_Rules_GetUserDetailsRow[dtSP_PWA_Rules_GetUserDetails.WorkingTimePerWeekColumn] ?? 0);
-                            userDetails.CapacityUsage = Convert.ToDecimal(drSP_PWA_Rules_GetUserDetailsRow[dtSP_PWA_Rules_GetUserDetails.CapacityUsageColumn]);
+                            userDetails.IsBussinesUser = Convert.ToBoolean(DbValue(drSP_PWA_Rules_GetUserDetailsRow[dtSP_PWA_Rules_GetUserDetails.IsBusinessUserColumn])??false);
+                            userDetails.TimesheetValidationType = UserDetailsTimesheetValidationTypeUtils.ConvertFromInt(Convert.ToInt32(DbValue(drSP_PWA_Rules_GetUserDetailsRow[dtSP_PWA_Rules_GetUserDetails.TimesheetValidationTypeColumn]) ?? 1));
+                            userDetails.WorkingTimePerWeek = Convert.ToInt32(DbValue(drSP_PWA_Rules_GetUserDetailsRow[dtSP_PWA_Rules_GetUserDetails.WorkingTimePerWeekColumn]) ?? 0);
+                            userDetails.CapacityUsage = Convert.ToDecimal(DbValue(drSP_PWA_Rules_GetUserDetailsRow[dtSP_PWA_Rules_GetUserDetails.CapacityUsageColumn]));
                             userDetails.Exists = true;
                         }
                     }
