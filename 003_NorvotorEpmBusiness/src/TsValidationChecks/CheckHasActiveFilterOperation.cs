@@ -30,7 +30,7 @@ namespace Norvotor.Epm.Business.TsValidationChecks
                 {
                     var messageText = new ErrorMessage(InstanceUrl, EpmConfigPath).GetTranslated(ErrorMessageArea.System,
                             PwaValidationMessage.SummaryValidationErrorMessageTimeSheetHasActiveFilterMessage, lcId, sourceOfAssignments);
-                    var bwinValue = GetBWinValue(rulseInfo, "Check Day max Time");
+                    var bwinValue = GetBWinValue(rulseInfo, "Check Timesheet Has an Active Filter");
                     messages.Add(new Message(null, bwinValue, messageText));
                 }
             }
