@@ -73,7 +73,7 @@ namespace Norvotor.Epm.Business.TsValidationChecks
         private static HrPrefixOBSRow GetFirstOrderedByPrefixLengthAndObsLevel(
             IEnumerable<HrPrefixOBSRow> hrPrefixObsTable, ObsInfoRow obsInfo)
         {
-            var obsNameWithDot = obsInfo.OBSname + ".";
+            var obsNameWithDot = (obsInfo.IsOBSnameNull() ? "" : obsInfo.OBSname) + ".";
 
             HrPrefixOBSRow prefix =
                 hrPrefixObsTable
