@@ -55,14 +55,15 @@ namespace Norvotor.Epm.Business.Utils
         {
             if (transaction != null)
             {
+                var cn = transaction.Connection;
                 transaction.Commit();
-                if (transaction.Connection != null)
+                if (cn != null)
                 {
-                    if (transaction.Connection.State != ConnectionState.Closed)
+                    if (cn.State != ConnectionState.Closed)
                     {
-                        transaction.Connection.Close();
+                        cn.Close();
                     }
-                    transaction.Connection.Dispose();
+                    cn.Dispose();
                 }
                 transaction.Dispose();
             }
@@ -72,14 +73,15 @@ namespace Norvotor.Epm.Business.Utils
         {
             if (transaction != null)
             {
+                var cn = transaction.Connection;
                 transaction.Rollback();
-                if (transaction.Connection != null)
+                if (cn != null)
                 {
-                    if (transaction.Connection.State != ConnectionState.Closed)
+                    if (cn.State != ConnectionState.Closed)
                     {
-                        transaction.Connection.Close();
+                        cn.Close();
                     }
-                    transaction.Connection.Dispose();
+                    cn.Dispose();
                 }
                 transaction.Dispose();
             }
