@@ -72,7 +72,7 @@ namespace Norvotor.Epm.BusinessEntities.BtawFlags
         {
             get
             {
-                return CheckObsIsNotArchivedFailed || CheckCodeStartDateFailed || CheckCodeEndDateFailed 
+                return CheckObsExistsFailed || CheckObsIsNotArchivedFailed || CheckCodeStartDateFailed || CheckCodeEndDateFailed 
                     || CheckObsHasRelationWithBcFailed || CheckObsIsNotEmptyFailed || CheckTaskWithObsCanBeDeletedFailed;
             }
         }
