@@ -54,7 +54,7 @@ namespace Norvotor.Epm.BusinessEntities.BtawFlags
             get
             {
                 return NewObsResults.HasFailedTest || OldObsResults.HasFailedTest || NewBudgetCodeResults.HasFailedTest ||
-                       OldBudgetCodeResults.HasFailedTest || CutOffDateTestFailed;
+                       OldBudgetCodeResults.HasFailedTest || CutOffDateTestFailed || ManagedPeriodsLimitDateTestFailed;
             }
         }
 
@@ -65,7 +65,9 @@ namespace Norvotor.Epm.BusinessEntities.BtawFlags
                 NewObsResults = NewObsResults.ApplyMask(~obsMask.ToInt()),
                 OldObsResults = OldObsResults.ApplyMask(~obsMask.ToInt()),
                 NewBudgetCodeResults = NewBudgetCodeResults.ApplyMask(~bcMask.ToInt()),
-                OldBudgetCodeResults = OldBudgetCodeResults.ApplyMask(~bcMask.ToInt())
+                OldBudgetCodeResults = OldBudgetCodeResults.ApplyMask(~bcMask.ToInt()),
+                CutOffDateTestFailed = CutOffDateTestFailed,
+                ManagedPeriodsLimitDateTestFailed = ManagedPeriodsLimitDateTestFailed
             };
         }
     }
