@@ -399,6 +399,11 @@ namespace Nirvana.Common.Content.FileSystem
                             lmetadata = RetrieveMetadataByDocumentNumber(fileSystemMetaData.DocumentNumber);
                         }
 
+                        if (lmetadata == null)
+                        {
+                            throw new BusinessException(RTResources.DocumentNotFound);
+                        }
+
                         updateExisting = true;
                     }
 
