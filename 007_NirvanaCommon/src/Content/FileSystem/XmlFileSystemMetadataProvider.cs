@@ -15,6 +15,7 @@ namespace Nirvana.Common.Content.FileSystem
     {
         private static readonly object _sync = new object();
         private static readonly XmlSerializer _serializer = new XmlSerializer(typeof(List<FileSystemMetadata>));
+        private static readonly Dictionary<string, int> _issuedIds = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
 
         /// <summary>
         /// Uses the FileSystemServerPath and FileSystemAppCode settings.
@@ -71,7 +72,14 @@ namespace Nirvana.Common.Content.FileSystem
         {
             using (Tracing.NewTraceInputs())
             {
-                return Read(items => items.Select(m => int.TryParse(m.DocumentNumber, out int n) ? n : 0).DefaultIfEmpty(0).Max() + 1);
+                return Read(items =>
+                {
+                    int id = items.Select(m => int.TryParse(m.DocumentNumber, out int n) ? n : 0).DefaultIfEmpty(0).Max() + 1;
+                    string key = Path.GetFullPath(MetadataFile);
+                    if (_issuedIds.TryGetValue(key, out int last) && last >= id) id = last + 1;
+                    _issuedIds[key] = id;
+                    return id;
+                });
             }
         }
 
