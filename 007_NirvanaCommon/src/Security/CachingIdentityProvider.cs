@@ -40,13 +40,13 @@ namespace Nirvana.Common.Security {
         /// Generates a cache key suitable for the cache using the specified parameters.
         /// </summary>
         /// <param name="methodIdentifier">A method identifier.</param>
-        /// <param name="parameters">Additional values used to calculate a hash code from that value is then concatenated to the cache key.</param>
+        /// <param name="parameters">Additional values whose string representations are then concatenated to the cache key.</param>
         /// <returns>A string representing the cache key.</returns>
         protected virtual string GenerateCacheKey(string methodIdentifier, params object[] parameters) {
             StringBuilder sb = new StringBuilder();
             sb.Append(methodIdentifier);
             foreach (object value in parameters) {
-                sb.Append(":").Append(value.GetHashCode().ToString(CultureInfo.InvariantCulture));
+                sb.Append(":").Append(Convert.ToString(value, CultureInfo.InvariantCulture));
             }
 
             return sb.ToString();
