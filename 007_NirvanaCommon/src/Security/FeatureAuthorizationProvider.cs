@@ -100,7 +100,11 @@ namespace Nirvana.Common.Security {
         /// <returns>The security resource resourceSecurityProperties for the specified feature.</returns>
         public virtual IFeatureProperties GetSecurityPropertiesForFeature(string feature, string[] allowedRolesForCurrentUser, object userContext) {
             FeatureProperties resourceSecurityProperties = new FeatureProperties();
-            Feature featureResource = FindFeature(FeatureMap, feature);
+            Map map = FeatureMap;
+            Feature featureResource = map != null ? FindFeature(map, feature) : null;
+            if (featureResource == null) {
+                return resourceSecurityProperties;
+            }
 
             if (featureResource.defaultMandatorySpecified) {
                 resourceSecurityProperties.Mandatory = featureResource.defaultMandatory;
