@@ -58,7 +58,14 @@ namespace Nirvana.Core.Common
             {
                 return formatSpec;
             }
-            return string.Format(Thread.CurrentThread.CurrentUICulture, formatSpec, args);
+            try
+            {
+                return string.Format(Thread.CurrentThread.CurrentUICulture, formatSpec, args);
+            }
+            catch (FormatException)
+            {
+                return formatSpec;
+            }
         }
         #endregion
 
