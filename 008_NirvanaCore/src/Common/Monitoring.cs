@@ -101,13 +101,13 @@ namespace Nirvana.Core.Common
                             prefixedInstance = prefixedInstance.Substring(0, 125) + "..";
                         }
 
-                        var counter =  new PerformanceCounter
+                        using (var counter =  new PerformanceCounter
                         {
                             CategoryName = category,
                             CounterName = name,
                             InstanceName = prefixedInstance,
                             ReadOnly = false
-                        };
+                        })
 
                         lock (_counterLock)
                         {
@@ -138,13 +138,13 @@ namespace Nirvana.Core.Common
                         prefixedInstance = prefixedInstance.Substring(0, 125) + "..";
                     }
 
-                    var counter =  new PerformanceCounter
+                    using (var counter =  new PerformanceCounter
                     {
                         CategoryName = category,
                         CounterName = name,
                         InstanceName = prefixedInstance,
                         ReadOnly = false
-                    };
+                    })
                     counter.IncrementBy(value);
                 }
                 else
