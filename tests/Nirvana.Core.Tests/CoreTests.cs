@@ -241,6 +241,12 @@ namespace Nirvana.Core.Tests
             Assert.Equal(1, BatchManager.Run(new Hashtable()));
             Assert.Equal(1, BatchManager.Run("NotAJob"));
         }
+
+        [Fact]
+        public void A_switch_value_keeps_its_colons()
+        {
+            Assert.Equal(@"C:\data\in.csv", Nirvana.Core.Common.Utils.GetParameters(new[] { @"/file:C:\data\in.csv" })["/file"]);
+        }
     }
 }
 

@@ -216,7 +216,7 @@ namespace Nirvana.Core.Common
 					if (pi.Length > 0)
 					{
 						object[] p = new object[pi.Length];
-						for (int i = 0; i < pi.Length && i < args.Length; ++i)
+						for (int i = 0; args != null && i < pi.Length && i < args.Length; ++i)
 						{
 							p[i] = args[i];
 						}
@@ -351,7 +351,7 @@ namespace Nirvana.Core.Common
 
 					if (IsSwitch(test))
 					{
-						string[] pair = test.Split(':');
+						string[] pair = test.Split(new char[] { ':' }, 2);
 						string sw = NormalizeSwitch(pair[0]);
 						string val = "";
 
