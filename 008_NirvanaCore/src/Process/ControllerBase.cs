@@ -544,10 +544,9 @@ namespace Nirvana.Core.Process
                     cAction = CurrentScenarioAction(LastActionInCurrentStep);
                 }
 
-                if (cAction != null)
                 {
 
-                    if (!cAction.verbSpecified || cAction.verb == verb.CallScenario)
+                    if (cAction == null || !cAction.verbSpecified || cAction.verb == verb.CallScenario)
                     {
                         var ctrlr = NavigationManager.CallScenario(scenario);
 
@@ -634,7 +633,7 @@ namespace Nirvana.Core.Process
                         {
                             actionMap = state.Step.Actions.Action.FirstOrDefault(a => a.name == state.LastAction);
                         }
-                        if (actionMap == null)
+                        if (actionMap == null && state.Step.Actions.ActionGroup != null)
                         {
                             foreach (var actionGroup in state.Step.Actions.ActionGroup)
                             {
@@ -692,19 +691,27 @@ namespace Nirvana.Core.Process
                     LeaveStep();
                     _inboundStepName = Steps.Pop().Step.name;
                     OnReturnScenario();
-                    StepState stepState = Steps.Pop();
+                    StepState stepState = Steps.Peek();
                     if ((Steps.Count > 0) && (!string.IsNullOrEmpty(Steps.Peek().LastAction)))
                     {
-                        MoveToStep(stepState.Step);
+                        TransferToStep(stepState.Step);
                     }
                     else
                     {
-                        MoveToStep(stepState.Step);
+                        TransferToStep(stepState.Step);
                     }
                 }
             }
         }
 		#endregion
+
+        private void TransferToStep(Step step)
+        {
+            if (step.target != null)
+            {
+                NavigationManager.Transfer(this.Scenario.Base + step.target);
+            }
+        }
 
         internal Nirvana.Core.Navigation.Map.Action CurrentStepAction(string action)
         {
