@@ -89,7 +89,6 @@ namespace Nirvana.Core.State
 				if (_state != null)
 				{
 					_state.Clear();
-					_state = null;
 				}
 			}
 
