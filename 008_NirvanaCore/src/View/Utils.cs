@@ -50,7 +50,7 @@ namespace Nirvana.Core.View
             // Look in the array of strings in the specific view, since not all codes may be in the RuntimeResources...
             var translated = viewWithResources.GetGlobalResource(code) as string;
 
-            if (translated != null && translated.Length == 0)
+            if (string.IsNullOrEmpty(translated))
             {
                 // Not found, so  look in the gloabl array
                 translated = RTResources.ResourceManager.GetString(code);
