@@ -100,6 +100,7 @@ namespace Nirvana.Data.Ado.Codes
 		{
 			reader.MoveToContent();
 			Id = Convert.ToInt32(reader.GetAttribute("Id"));
+			Version = Convert.ToInt32(reader.GetAttribute("Version"));
 			bool empty = reader.IsEmptyElement;
 			reader.ReadStartElement();
 			if (!empty)
@@ -115,6 +116,7 @@ namespace Nirvana.Data.Ado.Codes
 		public void WriteXml(XmlWriter writer)
 		{
 			writer.WriteAttributeString("Id", Convert.ToString(Id));
+			writer.WriteAttributeString("Version", Convert.ToString(Version));
 			writer.WriteElementString("TypeName", TypeName);
 			writer.WriteElementString("IsGenerated", Convert.ToString(IsGenerated));
 			XmlSerializer ser = new XmlSerializer(typeof(Globalization.Translatable));
