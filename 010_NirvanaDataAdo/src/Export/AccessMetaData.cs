@@ -206,7 +206,7 @@ namespace Nirvana.Data.Ado.Export
                     for (k = 0; k < cols.Count; k++)
                     {
                         var col = cols[k];
-                        ii.Columns.Add(ii.IndexName, this.Tables[ii.TableName].Columns[col.Name]);
+                        ii.Columns.Add(col.Name, this.Tables[ii.TableName].Columns[col.Name]);
 
                         Marshal.ReleaseComObject(col);
                     }
