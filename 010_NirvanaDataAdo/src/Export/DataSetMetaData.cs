@@ -69,10 +69,10 @@ namespace Nirvana.Data.Ado.Export
                                         { typeof(int), DbType.Int32 },
                                         { typeof(long), DbType.Int64 },
                                         { typeof(double), DbType.Double },
-                                        { typeof(decimal), DbType.VarNumeric },
+                                        { typeof(decimal), DbType.Decimal },
                                         { typeof(string), DbType.String },
                                         { typeof(DateTime), DbType.DateTime},
-                                        { typeof(byte[]), DbType.Byte },
+                                        { typeof(byte[]), DbType.Binary },
                                         { typeof(Guid), DbType.String }
                                      };
                 }
