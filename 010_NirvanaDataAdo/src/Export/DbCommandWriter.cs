@@ -58,7 +58,7 @@ namespace Nirvana.Data.Ado.Export
                 p.Direction = ParameterDirection.Input;
                 var tc = TypeDescriptor.GetConverter(p.DbType);
                 Type dataType = dataRecord.GetFieldType(i);
-                if (tc.CanConvertFrom(dataType))
+                if (tc.IsValid(dataType.Name))
                 {
                     p.DbType = (DbType)tc.ConvertFrom(dataType.Name);
                 }
