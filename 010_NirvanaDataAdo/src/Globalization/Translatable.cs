@@ -185,6 +185,7 @@ namespace Nirvana.Data.Ado.Globalization
                 }
                 reader.ReadEndElement();
             }
+            reader.ReadEndElement();
         }
 
         public void WriteXml(XmlWriter writer)
