@@ -81,7 +81,8 @@ namespace Nirvana.Data.Oracle.Export
                             indexNameTemp = indexInfo.IndexName;
                         }
 
-                        if (indexInfo != null)
+                        if (indexInfo != null && Tables.ContainsKey(reader.GetString(0)) &&
+                            Tables[reader.GetString(0)].Columns.ContainsKey(reader.GetString(2)))
                             indexInfo.Columns.Add(reader.GetString(2), Tables[reader.GetString(0)].Columns[reader.GetString(2)]);
                     }
 
@@ -151,7 +152,7 @@ namespace Nirvana.Data.Oracle.Export
             string dbTypeString = reader.GetString(3);
             if (dbTypeString.Equals("VARCHAR2")) return DbType.String;
             if (dbTypeString.Equals("NVARCHAR2")) return DbType.String;
-            if (dbTypeString.Equals("CHAR")) return DbType.Byte;
+            if (dbTypeString.Equals("CHAR")) return DbType.String;
             if (dbTypeString.Equals("BLOB")) return DbType.Binary;
             if (dbTypeString.Equals("DATE")) return DbType.Date;
             if (dbTypeString.Equals("NCLOB")) return DbType.String;
