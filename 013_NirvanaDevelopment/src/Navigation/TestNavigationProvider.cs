@@ -102,6 +102,12 @@ namespace Nirvana.Development.Navigation
             }
             catch (Exception ex)
             {
+                // A transfer raised inside an invoked method arrives wrapped; rethrow it so the right views are displayed / active.
+                if (ex.InnerException is NavigationTransferException)
+                {
+                    throw ex.InnerException;
+                }
+
                 // Exception from invoke, get inner exception and store as last exception.
                 if (ex.InnerException != null)
                 {
