@@ -34,7 +34,8 @@ namespace Nirvana.Services
             get
             {
                 ServiceSecurityContext context = ServiceSecurityContext.Current;
-                return context != null && !context.IsAnonymous ? context.PrimaryIdentity.Name : Environment.UserName;
+                if (context == null) return Environment.UserName;
+                return context.IsAnonymous ? string.Empty : context.PrimaryIdentity.Name;
             }
         }
 
