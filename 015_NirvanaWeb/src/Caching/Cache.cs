@@ -121,7 +121,8 @@ namespace Nirvana.Web.Caching
             else
             {
                 retValue = func();
-                Add(key, retValue);
+                if (retValue != null)
+                    Add(key, retValue);
             }
 
             return retValue;
