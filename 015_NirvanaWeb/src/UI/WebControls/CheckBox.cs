@@ -148,7 +148,7 @@ namespace Nirvana.Web.UI.WebControls
 				{
 					if (DataTextField.Length > 0) {
 						object val = Utilities.GetIndexedPropertyValue(obj, DataTextField);
-						Checked = (bool)val;
+						Checked = val != null && !Convert.IsDBNull(val) && (bool)val;
 						break;
 					} else {
 						Checked = false;
@@ -177,7 +177,7 @@ namespace Nirvana.Web.UI.WebControls
 							}
 							else
 							{
-								if (pi.CanWrite)
+								if (pi.CanWrite && pi.GetSetMethod() != null)
 								{
 									// bug 1038 - make sure that it really is writeable..
 									pi.GetSetMethod().Invoke(val, new object[] { DataControl.Checked});
@@ -268,6 +268,12 @@ namespace Nirvana.Web.UI.WebControls
         {
             base.AddAttributesToRender(writer);
             this.RegisterExpandoAttribute("controltovalidate", this.GetControlRenderID(this.ControlToValidate));
+        }
+
+        protected override bool EvaluateIsValid()
+        {
+            CheckBoxControl checkBox = this.NamingContainer.FindControl(this.ControlToValidate) as CheckBoxControl;
+            return (checkBox == null || checkBox.Checked) && base.EvaluateIsValid();
         }
     }
 }
