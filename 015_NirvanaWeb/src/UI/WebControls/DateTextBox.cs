@@ -28,8 +28,8 @@ namespace Nirvana.Web.UI.WebControls
         [DefaultValue(true)]
         public bool ShowPopCalendar
         {
-            get { return PopCalendar.Visible; }
-            set { PopCalendar.Visible = value; }
+            get { EnsureChildControls(); return PopCalendar.Visible; }
+            set { EnsureChildControls(); PopCalendar.Visible = value; }
         }
         
         public override bool ReadOnly
