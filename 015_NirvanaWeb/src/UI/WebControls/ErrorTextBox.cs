@@ -26,7 +26,7 @@ namespace Nirvana.Web.UI.WebControls
                         foreach (string errLine in errLines)
                         {
                             Label lbl = new Label();
-                            lbl.Text = errLine;
+                            lbl.Text = System.Web.HttpUtility.HtmlEncode(errLine);
                             lbl.SkinID = this.SkinID;
                             foreach (string style in this.Style.Keys)
                             {
