@@ -618,7 +618,7 @@ namespace Nirvana.Web.UI.WebControls
                         }
                         if (AddEmptyItem)
                         {
-                            Items.Insert(0, new ListItem(EmptyItemText,EmptyItemText));
+                            Items.Insert(0, new ListItem(EmptyItemText,EmptyItemValue));
                         }
                         #endregion
                     }
