@@ -33,7 +33,10 @@ namespace Nirvana.Web.UI.WebControls
                     ViewState[ViewStateKey.ValueText] = text;
                     ViewState[ViewStateKey.Value] = result;
                 }
-                return (TDataType)ViewState[ViewStateKey.Value];
+                var value = ViewState[ViewStateKey.Value];
+                if (value == null)
+                    value = default(TDataType);
+                return (TDataType)value;
             }
             set
             {
