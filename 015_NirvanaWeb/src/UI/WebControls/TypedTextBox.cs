@@ -200,6 +200,7 @@ namespace Nirvana.Web.UI.WebControls
 
 				if (_labelTextRow != null)
 				{
+					_headerLabel.Text = _labelText;
 					_labelTextRow.Visible = !string.IsNullOrEmpty(_labelText);
 				}
 			}
@@ -940,7 +941,7 @@ namespace Nirvana.Web.UI.WebControls
 							break;
 
 						case ValidationDataType.String:
-							result = (string)source;
+							result = Convert.ToString(source, c);
 							break;
 
 						default:
@@ -1324,7 +1325,7 @@ namespace Nirvana.Web.UI.WebControls
 			{
 				CultureInfo c = this.DesignMode ? Thread.CurrentThread.CurrentCulture : GlobalizationManager.CurrentCulture;
 
-				this._rangeValidator.MinimumValue = this._rangeMinValue;
+				this._rangeValidator.MinimumValue = this.RangeMinimumValue;
 
 				if (string.IsNullOrEmpty(this._rangeValidator.MinimumValue))
 				{
@@ -1348,7 +1349,7 @@ namespace Nirvana.Web.UI.WebControls
 					}
 				}
 
-				this._rangeValidator.MaximumValue = this._rangeMaxValue;
+				this._rangeValidator.MaximumValue = this.RangeMaximumValue;
 
 				if (string.IsNullOrEmpty(this._rangeValidator.MaximumValue))
 				{
