@@ -163,7 +163,7 @@ namespace Nirvana.Windows.Forms.Controls
                 }
                 return (DataControl.SelectedItem == null
                     || (DataControl.SelectedIndex == 0
-                        && string.IsNullOrEmpty(DataControl.SelectedText)));
+                        && string.IsNullOrEmpty(DataControl.Text)));
             }
         }
 
@@ -202,21 +202,32 @@ namespace Nirvana.Windows.Forms.Controls
 
         private static void BindingFormat(object sender, ConvertEventArgs e)
         {
-            e.Value = e.Value.ToString();
+            e.Value = Convert.ToString(e.Value);
         }
 
         private static void BindingParse(object sender, ConvertEventArgs e)
         {
             if (e.DesiredType == typeof(Guid))
             {
-                string guidString = e.Value.ToString();
+                string guidString = Convert.ToString(e.Value);
                 if (string.IsNullOrEmpty(guidString))
                 {
                     e.Value = Guid.Empty;
                 }
                 else
                 {
-                    e.Value = new Guid(guidString);
+                    try
+                    {
+                        e.Value = new Guid(guidString);
+                    }
+                    catch (FormatException)
+                    {
+                        e.Value = Guid.Empty;
+                    }
+                    catch (OverflowException)
+                    {
+                        e.Value = Guid.Empty;
+                    }
                 }
             }
             if (e.DesiredType == typeof(string))
