@@ -262,6 +262,9 @@ namespace Nirvana.Windows.Forms.Controls
 		{
 			bool isEqual = true;
 
+			if (dataRow.Table.PrimaryKey.Length == 0)
+				return ReferenceEquals(dataRow, dataRowToCompare);
+
 			foreach (DataColumn dataRowToFindColumn in dataRow.Table.PrimaryKey)
 			{
 				if (!dataRowToCompare[dataRowToFindColumn.ColumnName].Equals(dataRow[dataRowToFindColumn]))
