@@ -52,6 +52,7 @@ namespace Nirvana.Windows.Forms.Controls
 
         protected override void OnShown(EventArgs e)
         {
+            base.OnShown(e);
             var ctrl = FindFocusedControl(Controls);
             if (ctrl is ReadOnlyTextBox)
             {
