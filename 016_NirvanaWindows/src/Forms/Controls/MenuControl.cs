@@ -146,6 +146,15 @@ namespace Nirvana.Windows.Forms.Controls
             {
                 SuspendLayout();
 
+                for (int i = Controls.Count - 1; i >= 0; i--)
+                {
+                    Control old = Controls[i];
+                    Font oldFont = (old is Label && !(old is LinkLabel)) ? old.Font : null;
+                    old.Dispose();
+                    if (oldFont != null)
+                        oldFont.Dispose();
+                }
+
                 Controls.Clear();
 
                 int left = _leftIndent;
