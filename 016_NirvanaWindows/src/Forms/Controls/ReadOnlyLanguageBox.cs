@@ -18,6 +18,8 @@ namespace Nirvana.Windows.Forms.Controls
         {
             var binding = new Binding("Text", bindingSource, expression.Name(), true, DataSourceUpdateMode.OnValidation);
 
+            _languageTextBox = _languageTextBox ?? new LanguageTextBox {Dock = DockStyle.Fill, ReadOnly = true, AutoSize = true};
+
             _languageTextBox.AddBinding(binding);
 
             var bindingManager = BindingContext[bindingSource];
@@ -50,7 +52,7 @@ namespace Nirvana.Windows.Forms.Controls
             pictureBox.Click+= PictureBoxClick;
             Controls.Add(pictureBox, 0, 0);
 
-            _languageTextBox = new LanguageTextBox {Dock = DockStyle.Fill, ReadOnly = true, AutoSize = true};
+            _languageTextBox = _languageTextBox ?? new LanguageTextBox {Dock = DockStyle.Fill, ReadOnly = true, AutoSize = true};
             
             if(!DesignMode)
             {
