@@ -871,7 +871,7 @@ namespace Nirvana.Windows.Forms
         {
             using (Tracing.NewTraceInputs(message,args))
             {
-                SendMessage(new [] { message },new [] {new object[] { args }});
+                SendMessage(new [] { message },new [] { args });
             }
         }
 
@@ -949,7 +949,7 @@ namespace Nirvana.Windows.Forms
         {
             using (Tracing.NewTraceInputs(message, args))
             {
-                SendScenarioMessage(new string[] { message }, new object[][] { new object[] { args } });
+                SendScenarioMessage(new string[] { message }, new object[][] { args });
             }
         }
 
