@@ -81,11 +81,11 @@ namespace Nirvana.Windows.Forms {
 		}
 
 		private void Application_ThreadException(object sender, ThreadExceptionEventArgs e) {
-			HandleException(e.ToString());
+			HandleException(e.Exception.ToString());
 		}
 
 		private void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e) {
-			HandleException(e.ToString());
+			HandleException(Convert.ToString(e.ExceptionObject));
 		}
 
 		private static void HandleException(string msg) {
