@@ -20,7 +20,7 @@ namespace Norvotor.Epm.Data.DeleteTimesheet {
 
         public UserInGroupDeleteTimesheetDataTable UserInGroupDeleteTimesheet { get { return this.tableUserInGroupDeleteTimesheet; } }
 
-        public override DataSet Clone() { DeleteTimesheet cln = ((DeleteTimesheet)(base.Clone())); return cln; }
+        public override DataSet Clone() { DeleteTimesheet cln = ((DeleteTimesheet)(base.Clone())); cln.tableUserInGroupDeleteTimesheet = ((UserInGroupDeleteTimesheetDataTable)(cln.Tables["UserInGroupDeleteTimesheet"])); if (cln.tableUserInGroupDeleteTimesheet != null) { cln.tableUserInGroupDeleteTimesheet.InitVars(); } return cln; }
 
         [Serializable()]
         [System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
