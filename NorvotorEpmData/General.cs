@@ -36,7 +36,9 @@ namespace Norvotor.Epm.Data.General.GeneralTableAdapters
         public virtual int Update(ConfigurationDataTable dataTable)
         {
             int count = 0;
-            foreach (ConfigurationRow row in dataTable.Rows) count += Update(row);
+            DataRow[] rows = new DataRow[dataTable.Rows.Count];
+            dataTable.Rows.CopyTo(rows, 0);
+            foreach (ConfigurationRow row in rows) count += Update(row);
             return count;
         }
 
