@@ -41,7 +41,14 @@ namespace Norvotor.Epm.Data.MisNORVOTOR {
         public baselineDataTable baseline { get { return this.tablebaseline; } }
         public hoursDataTable hours { get { return this.tablehours; } }
 
-        public override DataSet Clone() { root cln = ((root)(base.Clone())); return cln; }
+        public override DataSet Clone() { root cln = ((root)(base.Clone())); cln.InitVars(); return cln; }
+
+        private void InitVars() {
+            this.tabletacticalFile = ((tacticalFileDataTable)(base.Tables["tacticalFile"])); if (this.tabletacticalFile != null) { this.tabletacticalFile.InitVars(); }
+            this.tablewbslevel = ((wbslevelDataTable)(base.Tables["wbslevel"])); if (this.tablewbslevel != null) { this.tablewbslevel.InitVars(); }
+            this.tablebaseline = ((baselineDataTable)(base.Tables["baseline"])); if (this.tablebaseline != null) { this.tablebaseline.InitVars(); }
+            this.tablehours = ((hoursDataTable)(base.Tables["hours"])); if (this.tablehours != null) { this.tablehours.InitVars(); }
+        }
 
         [Serializable()]
         [System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
