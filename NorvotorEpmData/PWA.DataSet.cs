@@ -20,7 +20,7 @@ namespace Norvotor.Epm.Data.PWA {
 
         public SP_PWA_Rules_GetUserDetailsDataTable SP_PWA_Rules_GetUserDetails { get { return this.tableSP_PWA_Rules_GetUserDetails; } }
 
-        public override DataSet Clone() { PWA cln = ((PWA)(base.Clone())); return cln; }
+        public override DataSet Clone() { PWA cln = ((PWA)(base.Clone())); cln.tableSP_PWA_Rules_GetUserDetails = ((SP_PWA_Rules_GetUserDetailsDataTable)(cln.Tables["SP_PWA_Rules_GetUserDetails"])); if (cln.tableSP_PWA_Rules_GetUserDetails != null) { cln.tableSP_PWA_Rules_GetUserDetails.InitVars(); } return cln; }
 
         [Serializable()]
         [System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
