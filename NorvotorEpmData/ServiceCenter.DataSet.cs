@@ -24,7 +24,12 @@ namespace Norvotor.Epm.Data.ServiceCenter {
         public DataForExportFileDataTable DataForExportFile { get { return this.tableDataForExportFile; } }
         public PeregrineObjectTypesDataTable PeregrineObjectTypes { get { return this.tablePeregrineObjectTypes; } }
 
-        public override DataSet Clone() { ServiceCenterData cln = ((ServiceCenterData)(base.Clone())); return cln; }
+        public override DataSet Clone() {
+            ServiceCenterData cln = ((ServiceCenterData)(base.Clone()));
+            cln.tableDataForExportFile = ((DataForExportFileDataTable)(cln.Tables["DataForExportFile"])); if (cln.tableDataForExportFile != null) { cln.tableDataForExportFile.InitVars(); }
+            cln.tablePeregrineObjectTypes = ((PeregrineObjectTypesDataTable)(cln.Tables["PeregrineObjectTypes"])); if (cln.tablePeregrineObjectTypes != null) { cln.tablePeregrineObjectTypes.InitVars(); }
+            return cln;
+        }
 
         [Serializable()]
         [System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
