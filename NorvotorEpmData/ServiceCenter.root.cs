@@ -20,7 +20,7 @@ namespace Norvotor.Epm.Data.ServiceCenter {
 
         public actualworkDataTable actualwork { get { return this.tableactualwork; } }
 
-        public override DataSet Clone() { root cln = ((root)(base.Clone())); return cln; }
+        public override DataSet Clone() { root cln = ((root)(base.Clone())); cln.tableactualwork = ((actualworkDataTable)(cln.Tables["actualwork"])); if (cln.tableactualwork != null) { cln.tableactualwork.InitVars(); } return cln; }
 
         [Serializable()]
         [System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
