@@ -20,7 +20,7 @@ namespace Norvotor.Epm.Data.TimeRegistrations.ImportMiskbcFeedback {
 
         public MisNorvotorFeedbackDataTable MisNorvotorFeedback { get { return this.tableMisNorvotorFeedback; } }
 
-        public override DataSet Clone() { ImportMisNorvotorFeedbackData cln = ((ImportMisNorvotorFeedbackData)(base.Clone())); return cln; }
+        public override DataSet Clone() { ImportMisNorvotorFeedbackData cln = ((ImportMisNorvotorFeedbackData)(base.Clone())); cln.tableMisNorvotorFeedback = ((MisNorvotorFeedbackDataTable)(cln.Tables["MisNorvotorFeedback"])); if (cln.tableMisNorvotorFeedback != null) { cln.tableMisNorvotorFeedback.InitVars(); } return cln; }
 
         [Serializable()]
         [System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
