@@ -20,7 +20,14 @@ namespace Norvotor.Epm.Data.TimeRegistrations {
 
         public registrationDataTable registration { get { return this.tableregistration; } }
 
-        public override DataSet Clone() { root cln = ((root)(base.Clone())); return cln; }
+        public override DataSet Clone() {
+            root cln = ((root)(base.Clone()));
+            cln.tableregistration = ((registrationDataTable)(cln.Tables["registration"]));
+            if ((cln.tableregistration != null)) {
+                cln.tableregistration.InitVars();
+            }
+            return cln;
+        }
 
         [Serializable()]
         [System.CodeDom.Compiler.GeneratedCode("System.Data.Design.TypedDataSetGenerator", "4.0.0.0")]
