@@ -35,8 +35,14 @@ namespace Norvotor.Epm.Business.Resources2
                 {
                     CheckOutResource(resourceUid);
                     //Update resource
-                    _webServiceResourceServiceAgent.UpdateResources(resourceTable, false, false);
-                    _webServiceResourceServiceAgent.CheckInResources(new[] { resourceUid }, true);
+                    try
+                    {
+                        _webServiceResourceServiceAgent.UpdateResources(resourceTable, false, false);
+                    }
+                    finally
+                    {
+                        _webServiceResourceServiceAgent.CheckInResources(new[] { resourceUid }, true);
+                    }
                 }
             }
         }
