@@ -57,10 +57,15 @@ namespace Norvotor.Epm.Business.UpdateMassHrIds
             CheckOutResource(resourceUid);
 
             // update resource
-            _webServiceResourceServiceAgent.UpdateResources(resourceDataSet, false, false);
-
-            // check in the resource
-            _webServiceResourceServiceAgent.CheckInResources(new[] { resourceUid }, true);
+            try
+            {
+                _webServiceResourceServiceAgent.UpdateResources(resourceDataSet, false, false);
+            }
+            finally
+            {
+                // check in the resource
+                _webServiceResourceServiceAgent.CheckInResources(new[] { resourceUid }, true);
+            }
         }
 
         private void CheckOutResource(Guid resourceUid)
