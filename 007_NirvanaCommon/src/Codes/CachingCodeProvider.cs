@@ -85,7 +85,7 @@ namespace Nirvana.Common.Codes
 
             foreach (var parameter in parameters)
             {
-                result.Append(":").Append(parameter.GetHashCode().ToString(System.Globalization.CultureInfo.InvariantCulture));
+                result.Append(":").Append(Convert.ToString(parameter, System.Globalization.CultureInfo.InvariantCulture));
             }
 
             return result.ToString();
