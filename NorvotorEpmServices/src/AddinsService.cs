@@ -24,7 +24,7 @@ using Instance = Norvotor.Epm.Common.Configuration.Instance;
 namespace Norvotor.Epm.Services.Addins
 {
     /// <summary>
-    /// IAddinsService over the 003 facades, with the server's own EPM config file. The add-in names its instance by the
+    /// IAddinsService over the NorvotorEpmBusiness facades, with the server's own EPM config file. The add-in names its instance by the
     /// host and path of its project's ServerURL; the service hands the facades the configured instance of that host and path.
     /// </summary>
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]

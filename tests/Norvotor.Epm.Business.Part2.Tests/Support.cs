@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Norvotor.Epm.Business.Part2.Tests
 {
-    /// <summary>The EPM instance of the tests: EPM2010_Config.xml (005) next to the tests, PostgreSQL loaded by .ci/db.</summary>
+    /// <summary>The EPM instance of the tests: EPM2010_Config.xml (NorvotorEpmCommon) next to the tests, PostgreSQL loaded by .ci/db.</summary>
     internal static class Epm
     {
         public const string Url = "https://localhost:8443/pwa";

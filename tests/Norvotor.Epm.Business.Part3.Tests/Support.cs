@@ -9,7 +9,7 @@ using Nirvana.Core.State;
 
 namespace Norvotor.Epm.Business.Part3.Tests
 {
-    /// <summary>The EPM instance of the tests: EPM2010_Config.xml (005) next to the tests, PostgreSQL loaded by .ci/db.</summary>
+    /// <summary>The EPM instance of the tests: EPM2010_Config.xml (NorvotorEpmCommon) next to the tests, PostgreSQL loaded by .ci/db.</summary>
     internal static class Epm
     {
         public const string Url = "https://localhost:8443/pwa";

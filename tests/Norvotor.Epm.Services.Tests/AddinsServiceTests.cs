@@ -18,7 +18,7 @@ using FilterType = Norvotor.Epm.Common.Enumerables.Peregrine.FilterType;
 namespace Norvotor.Epm.Services.Tests
 {
     /// <summary>
-    /// The service on a free port of localhost over https, with the EPM config file (005) next to the tests; the add-in's
+    /// The service on a free port of localhost over https, with the EPM config file (NorvotorEpmCommon) next to the tests; the add-in's
     /// client names the instance by host:port/path as it does from a ServerURL, the service maps it to the configured instance.
     /// </summary>
     public sealed class Service : IDisposable
