@@ -29,9 +29,9 @@ namespace Norvotor.Epm.ServiceAgents
     public static class MSProServiceAgentExtensions
     {
         [GeneratedCode("Nirvana.Guidance.ServiceAgentGenerator", "3.2.0.0")]
-        public static Norvotor.Epm.ServiceAgents.MSPro.VELLENOProServiceAgent MSProServiceAgent(this CommonServiceLocator.IServiceLocator serviceLocator)
+        public static Norvotor.Epm.ServiceAgents.MSPro.IMSProServiceAgent MSProServiceAgent(this CommonServiceLocator.IServiceLocator serviceLocator)
         {
-            return serviceLocator.GetInstance<Norvotor.Epm.ServiceAgents.MSPro.VELLENOProServiceAgent>();
+            return serviceLocator.GetInstance<Norvotor.Epm.ServiceAgents.MSPro.IMSProServiceAgent>();
         }
     }
     

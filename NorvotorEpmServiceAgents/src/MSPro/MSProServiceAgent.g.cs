@@ -10,7 +10,7 @@ namespace Norvotor.Epm.ServiceAgents.MSPro
     /// </summary>
     [GeneratedCode("Nirvana.Guidance", "3.2.0.0")]
     [System.Diagnostics.DebuggerNonUserCode()]
-    public class MSProServiceAgent : VELLENOProServiceAgent
+    public class MSProServiceAgent : IMSProServiceAgent
     {
         [GeneratedCode("Nirvana.Guidance", "3.2.0.0")]
         public static Norvotor.Epm.Entities.MSPro.RibbonTabDataTable GetAllRibbonTabsByLcId(string instanceUrl, string epmConfigPath, decimal lcId)
@@ -50,7 +50,7 @@ namespace Norvotor.Epm.ServiceAgents.MSPro
         /// <param name="lcId">Lc Id</param>
         [GeneratedCode("Nirvana.Guidance", "3.2.0.0")]
         Norvotor.Epm.Entities.MSPro.RibbonTabDataTable
-            VELLENOProServiceAgent.GetAllRibbonTabsByLcId(string instanceUrl, string epmConfigPath, decimal lcId)
+            IMSProServiceAgent.GetAllRibbonTabsByLcId(string instanceUrl, string epmConfigPath, decimal lcId)
         {
             return GetAllRibbonTabsByLcId(instanceUrl, epmConfigPath, lcId);
         }
@@ -94,7 +94,7 @@ namespace Norvotor.Epm.ServiceAgents.MSPro
         /// <param name="lcId">Lc Id</param>
         [GeneratedCode("Nirvana.Guidance", "3.2.0.0")]
         Norvotor.Epm.Entities.MSPro.RibbonGroupDataTable
-            VELLENOProServiceAgent.GetGroupsByRibbonIdAndLcId(string instanceUrl, string epmConfigPath, string ribbonId, decimal lcId)
+            IMSProServiceAgent.GetGroupsByRibbonIdAndLcId(string instanceUrl, string epmConfigPath, string ribbonId, decimal lcId)
         {
             return GetGroupsByRibbonIdAndLcId(instanceUrl, epmConfigPath, ribbonId, lcId);
         }
@@ -139,7 +139,7 @@ namespace Norvotor.Epm.ServiceAgents.MSPro
         /// <param name="lcId">Lc Id</param>
         [GeneratedCode("Nirvana.Guidance", "3.2.0.0")]
         Norvotor.Epm.Entities.MSPro.RibbonButtonDataTable
-            VELLENOProServiceAgent.GetButtonsByRibbonIdGroupIdAndLcId(string instanceUrl, string epmConfigPath, string ribbonId, string groupId, decimal lcId)
+            IMSProServiceAgent.GetButtonsByRibbonIdGroupIdAndLcId(string instanceUrl, string epmConfigPath, string ribbonId, string groupId, decimal lcId)
         {
             return GetButtonsByRibbonIdGroupIdAndLcId(instanceUrl, epmConfigPath, ribbonId, groupId, lcId);
         }
@@ -182,7 +182,7 @@ namespace Norvotor.Epm.ServiceAgents.MSPro
         /// <param name="lcId">Lc Id</param>
         [GeneratedCode("Nirvana.Guidance", "3.2.0.0")]
         Norvotor.Epm.Entities.MSPro.AdminMessagesDataTable
-            VELLENOProServiceAgent.GetAdminMessagesByLcId(string instanceUrl, string epmConfigPath, decimal lcId)
+            IMSProServiceAgent.GetAdminMessagesByLcId(string instanceUrl, string epmConfigPath, decimal lcId)
         {
             return GetAdminMessagesByLcId(instanceUrl, epmConfigPath, lcId);
         }

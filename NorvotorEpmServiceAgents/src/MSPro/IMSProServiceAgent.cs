@@ -6,7 +6,7 @@ namespace Norvotor.Epm.ServiceAgents.MSPro
     
     
     [System.CodeDom.Compiler.GeneratedCode("Nirvana.Guidance.ServiceAgentGenerator", "3.2.0.0")]
-    public interface VELLENOProServiceAgent
+    public interface IMSProServiceAgent
     {
         Norvotor.Epm.Entities.MSPro.RibbonTabDataTable GetAllRibbonTabsByLcId(string instanceUrl, string epmConfigPath, decimal lcId);
 
