@@ -5,7 +5,7 @@ using Norvotor.Epm.Business.ID2;
 using Norvotor.Epm.ServiceAgents;
 using Xunit;
 
-namespace Norvotor.Epm.Business.Part2.Tests
+namespace Norvotor.Epm.Business.Imports.Tests
 {
     public class ID2ImportTests
     {

@@ -11,7 +11,7 @@ using Norvotor.Epm.Entities.MisNORVOTOR;
 using Norvotor.Epm.Services.WebServiceLookupTable;
 using Xunit;
 
-namespace Norvotor.Epm.Business.Part2.Tests
+namespace Norvotor.Epm.Business.Imports.Tests
 {
     public class BudgetCodeImportTests
     {

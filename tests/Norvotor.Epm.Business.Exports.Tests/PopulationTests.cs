@@ -5,7 +5,7 @@ using Norvotor.Epm.Business.TsPopulation;
 using Norvotor.Epm.Services.WebServiceTimeSheet;
 using Xunit;
 
-namespace Norvotor.Epm.Business.Part3.Tests
+namespace Norvotor.Epm.Business.Exports.Tests
 {
     public class PopulationTests
     {

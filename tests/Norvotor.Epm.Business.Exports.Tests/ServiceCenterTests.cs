@@ -5,7 +5,7 @@ using Norvotor.Epm.Data.TsValidation.TsValidationChecksTableAdapters;
 using Norvotor.Epm.Entities.TsValidationChecks;
 using Xunit;
 
-namespace Norvotor.Epm.Business.Part3.Tests
+namespace Norvotor.Epm.Business.Exports.Tests
 {
     public class ServiceCenterTests
     {

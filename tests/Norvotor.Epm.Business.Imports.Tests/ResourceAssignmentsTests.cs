@@ -7,7 +7,7 @@ using Norvotor.Epm.Services.WebServiceResource;
 using ProjectServerPsi;
 using Xunit;
 
-namespace Norvotor.Epm.Business.Part2.Tests
+namespace Norvotor.Epm.Business.Imports.Tests
 {
     public class ResourceAssignmentsTests
     {

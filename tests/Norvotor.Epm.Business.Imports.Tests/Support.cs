@@ -11,7 +11,7 @@ using Xunit;
 // The jobs share one database and one in-memory Project Server: run the tests one after the other.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-namespace Norvotor.Epm.Business.Part2.Tests
+namespace Norvotor.Epm.Business.Imports.Tests
 {
     /// <summary>The EPM instance of the tests: EPM2010_Config.xml (NorvotorEpmCommon) next to the tests, PostgreSQL loaded by .ci/db.</summary>
     internal static class Epm
@@ -73,7 +73,7 @@ namespace Norvotor.Epm.Business.Part2.Tests
     }
 }
 
-namespace Norvotor.Epm.Business.Part2.Tests
+namespace Norvotor.Epm.Business.Imports.Tests
 {
     using System.Collections;
     using Nirvana.Core.Process;

@@ -8,7 +8,7 @@ using Norvotor.Epm.Common.Enumerables.Logging;
 using Norvotor.Epm.Entities.Logging;
 using Xunit;
 
-namespace Norvotor.Epm.Business.Part2.Tests
+namespace Norvotor.Epm.Business.Imports.Tests
 {
     public class LoggingTests
     {

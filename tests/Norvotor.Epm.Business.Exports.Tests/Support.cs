@@ -7,7 +7,7 @@ using System.Threading;
 using Nirvana.Core.Process;
 using Nirvana.Core.State;
 
-namespace Norvotor.Epm.Business.Part3.Tests
+namespace Norvotor.Epm.Business.Exports.Tests
 {
     /// <summary>The EPM instance of the tests: EPM2010_Config.xml (NorvotorEpmCommon) next to the tests, PostgreSQL loaded by .ci/db.</summary>
     internal static class Epm

@@ -4,7 +4,7 @@ using Norvotor.Epm.BusinessEntities.TsValidationChecks;
 using Norvotor.Epm.Data.TsValidation.TsValidationChecksTableAdapters;
 using Xunit;
 
-namespace Norvotor.Epm.Business.Part3.Tests
+namespace Norvotor.Epm.Business.Exports.Tests
 {
     public class ValidationTests
     {
