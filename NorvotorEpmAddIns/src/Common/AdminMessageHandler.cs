@@ -55,7 +55,7 @@ namespace Norvotor.Epm.Addins.Common
                 }
 
                 var nextIntervalto = message.LastDisplayed.Value.AddSeconds((double)message.Interval * OneHour);
-                if (message.End >= DateTime.Now && message.Start <= DateTime.Now && nextIntervalto <= DateTime.Now)
+                if (nextIntervalto <= DateTime.Now)
                     ShowMessageBox(message);
             }
         }
