@@ -56,7 +56,6 @@ namespace Norvotor.Epm.Business.ResourceAssignments
                 }
 
                 //Check if StartDate exists
-                var startDate = inputDataTable[index][startDateColumnName];
                 if (inputDataTable[index].IsNull(startDateColumnName))
                 {
                     context.Logger.Write(ELoggingLevel.Warning, "Invaild assignment periods. Empty value for start date in assignment '{0}'. Insert aborted.", inputDataTable[index].PersonnelNumber);
@@ -64,7 +63,6 @@ namespace Norvotor.Epm.Business.ResourceAssignments
                     continue;
                 }
                 //Check if EndDate exists
-                var endDate = inputDataTable[index][endDateColumnName];
                 if (inputDataTable[index].IsNull(endDateColumnName))
                 {
                     context.Logger.Write(ELoggingLevel.Warning, "Invaild assignment periods. Empty value for end date in assignment '{0}'. Insert aborted.", inputDataTable[index].PersonnelNumber);
