@@ -3,9 +3,14 @@
 namespace Norvotor.Epm.Data.Peregrine.PeregrineTableAdapters
 {
     using System;
+    using System.Collections.Generic;
     using System.Data;
+    using System.Globalization;
+    using System.Text;
     using System.Text.RegularExpressions;
     using Norvotor.Epm.Entities.Peregrine;
+    using Npgsql;
+    using NpgsqlTypes;
 
     public partial class ObjectsTableAdapter : TableAdapterBase
     {
@@ -62,19 +67,45 @@ namespace Norvotor.Epm.Data.Peregrine.PeregrineTableAdapters
             return Fill(new ObjectsInProjectDataTable(), string.Format(Select, "") + " order by projecttaskuniqueid", projectId);
         }
 
+        // A token of a filter: a quoted text ('' inside it is a quote), a number, a word (column or keyword), an operator or bracket.
+        private static readonly Regex FilterToken = new Regex(@"\G\s*(?:'(?<text>(?:[^']|'')*)'|(?<number>-?\d+(?:\.\d+)?)|(?<word>[A-Za-z_]\w*)|(?<symbol><>|<=|>=|!=|[=<>()]))\s*");
+
         /// <summary>
         /// The objects matching a filter of the add-in (a SQL condition on the columns of ObjectsInProject, written for
-        /// SQL Server: its case-insensitive collation clause becomes ILIKE), with their link to the project.
+        /// SQL Server: its case-insensitive collation clause becomes ILIKE), with their link to the project. The condition
+        /// is read token by token: columns and keywords stay, texts and numbers are passed as parameters.
         /// </summary>
         public virtual ObjectsInProjectDataTable LoadDynamic(string filterExpression, Guid projectId)
         {
-            string where = string.Empty;
-            if (!string.IsNullOrWhiteSpace(filterExpression))
+            var where = new StringBuilder();
+            var args = new List<object> { projectId };
+            var columns = new ObjectsInProjectDataTable().Columns;
+            int position = 0;
+            bool collation = false;
+            for (Match token = FilterToken.Match(filterExpression ?? string.Empty); token.Success && token.Length > 0; token = token.NextMatch())
             {
-                where = Regex.Replace(filterExpression, @"\s+COLLATE\s+\w+", " ", RegexOptions.IgnoreCase);
-                where = " where " + Regex.Replace(where, @"\bLIKE\b", "ILIKE", RegexOptions.IgnoreCase);
+                position = token.Index + token.Length;
+                string word = token.Groups["word"].Value.ToUpperInvariant();
+                if (collation) collation = false; // the name of the collation
+                else if (word == "COLLATE") collation = true;
+                else if (word == "LIKE") where.Append("ILIKE ");
+                else if (word == "AND" || word == "OR" || word == "NOT" || word == "IS" || word == "NULL") where.Append(word + " ");
+                else if (word.Length > 0 && columns.Contains(word)) where.Append("\"" + word.ToLowerInvariant() + "\" ");
+                else if (token.Groups["symbol"].Success) where.Append(token.Groups["symbol"].Value + " ");
+                else if (token.Groups["number"].Success) where.Append(Parameter(args, decimal.Parse(token.Groups["number"].Value, CultureInfo.InvariantCulture)));
+                else if (token.Groups["text"].Success) // typed by the server from where it stands, as the literal was
+                    where.Append(Parameter(args, new NpgsqlParameter { NpgsqlDbType = NpgsqlDbType.Unknown, Value = token.Groups["text"].Value.Replace("''", "'") }));
+                else throw new ArgumentException("Not a filter: " + filterExpression, "filterExpression");
             }
-            return Fill(new ObjectsInProjectDataTable(), string.Format(Select, "left") + where + " order by peregrineobjectsobjecttype, peregrineobjectsnumber", projectId);
+            if (position < (filterExpression ?? string.Empty).TrimEnd().Length)
+                throw new ArgumentException("Not a filter: " + filterExpression, "filterExpression");
+            return Fill(new ObjectsInProjectDataTable(), string.Format(Select, "left") + (where.Length > 0 ? " where " + where : "") + " order by peregrineobjectsobjecttype, peregrineobjectsnumber", args.ToArray());
+        }
+
+        private static string Parameter(List<object> args, object value)
+        {
+            args.Add(value);
+            return "@p" + (args.Count - 1) + " ";
         }
 
         /// <summary>SP ObjectsInProject insert: links an object to a task of the project (or updates the link).</summary>

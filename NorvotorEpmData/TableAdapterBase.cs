@@ -1,6 +1,6 @@
 // Base of the TableAdapters, in the style of the designer-generated ones: a Component (IDisposable) holding the
 // connection of one EPM instance (its connection string read from the EPM config file), commands run through Npgsql.
-// Parameters are passed in order as @p0, @p1, ...; a null is sent as DBNull.
+// Parameters are passed in order as @p0, @p1, ... (values, or NpgsqlParameters given their name); a null is sent as DBNull.
 namespace Norvotor.Epm.Data
 {
     using System;
@@ -44,7 +44,8 @@ namespace Norvotor.Epm.Data
         {
             var command = new NpgsqlCommand(sql, _connection);
             for (int i = 0; i < args.Length; i++)
-                command.Parameters.AddWithValue("p" + i, args[i] ?? DBNull.Value);
+                if (args[i] is NpgsqlParameter) command.Parameters.Add((NpgsqlParameter)args[i]).ParameterName = "p" + i;
+                else command.Parameters.AddWithValue("p" + i, args[i] ?? DBNull.Value);
             return command;
         }
 

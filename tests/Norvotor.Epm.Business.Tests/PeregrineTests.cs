@@ -34,6 +34,7 @@ namespace Norvotor.Epm.Business.Tests
 
             Assert.Equal(new[] { "RFC0001", "RFC0002" }, rows.Select(r => r.PeregrineObjectsNumber));
             Assert.Equal(PeregrineFacade.GetAllObjects(Epm.Url, Epm.ConfigPath, null).Count, PeregrineFacade.LoadServiceCenterObjects(Epm.Url, Epm.ConfigPath, "", _project).Count);
+            Assert.Equal("INC0100", PeregrineFacade.LoadServiceCenterObjects(Epm.Url, Epm.ConfigPath, "RequestDate > '20240301 00:00:00' AND RequestDate < '20240401 00:00:00' AND Description <> 'O''Neil'", _project).Single().PeregrineObjectsNumber);
         }
 
         [Fact]
