@@ -249,6 +249,8 @@ namespace Norvotor.Epm.Business.Resources
             }
             catch (Exception e)
             {
+                existingRow.RejectChanges(); // the stored values, not half of the input's
+                existingRow["WasNoLongerInterfaced"] = wasNoLongerInterfaced;
                 StaticHelper.TraceException(e, "Norvotor.Epm.Business.Resources.ProcessResourceOperation.UpdateRow");
                 _context.Logger.Write(ELoggingLevel.Error, "Updating Resource '{0}' failed, update aborted:\r\n{1}", existingRow.PersonnelNumber, e.Message);
             }
