@@ -664,6 +664,8 @@ namespace Norvotor.Epm.Entities.Peregrine {
 
         public bool IsCoordinationTeamNull() { return this.IsNull(this.tableObjectsInProject.CoordinationTeamColumn); }
 
+        public bool IsCoordinationWorkEntityNull() { return this.IsNull(this.tableObjectsInProject.CoordinationWorkEntityColumn); }
+
         public bool IsCoordinationWorkEntityDescriptionNull() { return this.IsNull(this.tableObjectsInProject.CoordinationWorkEntityDescriptionColumn); }
 
         public bool IsCoordinatorNameNull() { return this.IsNull(this.tableObjectsInProject.CoordinatorNameColumn); }

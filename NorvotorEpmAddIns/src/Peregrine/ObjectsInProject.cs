@@ -422,6 +422,8 @@ namespace Norvotor.Epm.Addins.Peregrine
                 _requestDate = v.RequestDate;
                 if(!v.IsCoordinationTeamNull())
                 _coordinationTeam = v.CoordinationTeam;
+                if(!v.IsCoordinationWorkEntityNull())
+                _coordinationWorkEntity = v.CoordinationWorkEntity;
                 if (!v.IsCoordinationWorkEntityDescriptionNull())
                 _coordinationWorkEntityDescription = v.CoordinationWorkEntityDescription;
                 if(!v.IsCoordinatorNameNull())
