@@ -67,12 +67,17 @@ namespace Norvotor.Epm.Business.Imports.Tests
             var uid = Epm.CreatePsiResource("Stara Jana (4101)");
             Epm.Sql("insert into resources (personnelnumber, epm_resourceuid, resourcename_calc, initials_calc, firstname, lastname, entrancedate, exitdate, " +
                 "calendarid_calc, type_calc, tsprofileid_calc, acprofileid_calc) values ('4101', @p0, 'Stara Jana (4101)', 'JST', 'Jana', 'Stara', '2020-01-01', '2040-01-01', 100, 1, 1, 1)", uid);
+            var failing = Epm.CreatePsiResource("Stary Petr (4102)");
+            Epm.Sql("insert into resources (personnelnumber, epm_resourceuid, resourcename_calc, initials_calc, firstname, lastname, entrancedate, exitdate, " +
+                "calendarid_calc, type_calc, tsprofileid_calc, acprofileid_calc, workingtimeperweek) values ('4102', @p0, 'Stary Petr (4102)', 'PST', 'Petr', 'Stary', '2020-01-01', '2040-01-01', 100, 1, 1, 1, 40)", failing);
             var input = new ResourcesDataTable();
             Add(input, "4101", "Jana", "Nova", "");
+            Add(input, "4102", "Petr", "Novy", "");
+            input[1].Type_Calc = 9; input[1]["WorkingTimePerWeek"] = DBNull.Value; // a type without a default working time: its update fails midway
 
             input = ResourcesFacade.ValidateResources(context, input);
             var existing = new ResourcesDataTable();
-            foreach (var row in ResourcesFacade.GetResources(Epm.Url, Epm.ConfigPath).Where(r => r.PersonnelNumber == "4101")) existing.ImportRow(row);
+            foreach (var row in ResourcesFacade.GetResources(Epm.Url, Epm.ConfigPath).Where(r => r.PersonnelNumber == "4101" || r.PersonnelNumber == "4102")) existing.ImportRow(row);
             var result = ResourcesFacade.ProcessResource(context, existing, input, new RegistrationPeriodsDataTable());
             ResourcesFacade.SaveResources(context, ResourcesFacade.UpdateProjectServer(context, result, "NORVOTOR"));
 
@@ -80,28 +85,8 @@ namespace Norvotor.Epm.Business.Imports.Tests
             Assert.Equal("Nova Jana (4101)", psi.Resources[0].RES_NAME);
             Assert.True(psi.Resources[0].IsRES_CHECKOUTBYNull());
             Assert.Equal("Nova", Epm.Scalar("select lastname from resources where personnelnumber = '4101'"));
-        }
-
-        [Fact]
-        public void A_resource_whose_update_fails_midway_keeps_its_stored_values()
-        {
-            var context = Epm.Job("resources", out var log);
-            context.Settings[EConfigurationParameter.ID2_Pillar.ToString()] = "EPM";
-            var uid = Epm.CreatePsiResource("Stary Petr (4102)");
-            Epm.Sql("insert into resources (personnelnumber, epm_resourceuid, resourcename_calc, initials_calc, firstname, lastname, entrancedate, exitdate, " +
-                "calendarid_calc, type_calc, tsprofileid_calc, acprofileid_calc, workingtimeperweek) values ('4102', @p0, 'Stary Petr (4102)', 'PST', 'Petr', 'Stary', '2020-01-01', '2040-01-01', 100, 1, 1, 1, 40)", uid);
-            var input = new ResourcesDataTable();
-            Add(input, "4102", "Petr", "Novy", "");
-            input[0].Type_Calc = 9; input[0]["WorkingTimePerWeek"] = DBNull.Value; // a type without a default working time
-
-            input = ResourcesFacade.ValidateResources(context, input);
-            var existing = new ResourcesDataTable();
-            foreach (var row in ResourcesFacade.GetResources(Epm.Url, Epm.ConfigPath).Where(r => r.PersonnelNumber == "4102")) existing.ImportRow(row);
-            var result = ResourcesFacade.ProcessResource(context, existing, input, new RegistrationPeriodsDataTable());
-            ResourcesFacade.SaveResources(context, ResourcesFacade.UpdateProjectServer(context, result, "NORVOTOR"));
-
             Assert.Equal("Stary", Epm.Scalar("select lastname from resources where personnelnumber = '4102'"));
-            Assert.Equal("Stary Petr (4102)", new WebServiceResourceServiceAgent(Epm.Url, Epm.ConfigPath).ReadResource(uid).Resources[0].RES_NAME);
+            Assert.Equal("Stary Petr (4102)", new WebServiceResourceServiceAgent(Epm.Url, Epm.ConfigPath).ReadResource(failing).Resources[0].RES_NAME);
         }
     }
 }
