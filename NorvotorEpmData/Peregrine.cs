@@ -77,12 +77,13 @@ namespace Norvotor.Epm.Data.Peregrine.PeregrineTableAdapters
         /// </summary>
         public virtual ObjectsInProjectDataTable LoadDynamic(string filterExpression, Guid projectId)
         {
+            string filter = filterExpression ?? string.Empty;
             var where = new StringBuilder();
             var args = new List<object> { projectId };
             var columns = new ObjectsInProjectDataTable().Columns;
             int position = 0;
             bool collation = false;
-            for (Match token = FilterToken.Match(filterExpression ?? string.Empty); token.Success && token.Length > 0; token = token.NextMatch())
+            for (Match token = FilterToken.Match(filter); token.Success && token.Length > 0; token = token.NextMatch())
             {
                 position = token.Index + token.Length;
                 string word = token.Groups["word"].Value.ToUpperInvariant();
@@ -97,7 +98,7 @@ namespace Norvotor.Epm.Data.Peregrine.PeregrineTableAdapters
                     where.Append(Parameter(args, new NpgsqlParameter { NpgsqlDbType = NpgsqlDbType.Unknown, Value = token.Groups["text"].Value.Replace("''", "'") }));
                 else throw new ArgumentException("Not a filter: " + filterExpression, "filterExpression");
             }
-            if (position < (filterExpression ?? string.Empty).TrimEnd().Length)
+            if (position < filter.TrimEnd().Length)
                 throw new ArgumentException("Not a filter: " + filterExpression, "filterExpression");
             return Fill(new ObjectsInProjectDataTable(), string.Format(Select, "left") + (where.Length > 0 ? " where " + where : "") + " order by peregrineobjectsobjecttype, peregrineobjectsnumber", args.ToArray());
         }
